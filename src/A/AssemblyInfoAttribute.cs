@@ -1,0 +1,13 @@
+using System;
+
+namespace A {
+    internal class AssemblyInfoAttribute : Attribute {
+
+        /// <summary>
+        /// The argument is accepted and discarded, so the attribute keeps no value.
+        /// </summary>
+        public AssemblyInfoAttribute(string str) {
+        }
+
+    }
+}
