@@ -51,7 +51,7 @@ namespace SimpleMP3Cutter
         {          
             // While playing, the click moves playback to the bookmark instead of only moving the
             // view.
-            if (frmMainOwner.PlayerState == PlayerState.playing)
+            if (frmMainOwner.PlayerState == frmMain.PlayerStateEnum.Playing)
             {
                 frmMainOwner.tsbStop_Click(null, null);
                 

@@ -9,8 +9,6 @@ using NAudio.Wave;
 using System.Diagnostics;
 using Microsoft.Win32;
 using SimpleMP3Cutter.Properties;
-using WaveFormRendererLib;
-using com.brimevio.utils;
 
 namespace SimpleMP3Cutter
 {

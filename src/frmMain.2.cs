@@ -8,11 +8,8 @@ using System.Security.Cryptography;
 using System.Text;
 using Microsoft.Win32;
 using System.Diagnostics;
-using com.norbevan.CoreLibrary;
 using com.softpcapps.download_software;
-using com.softpcapps.help_share;
 using Keys = System.Windows.Forms.Keys;
-using com.softpcapps.WaveViewerCustom4dots.UndoActions;
 
 namespace SimpleMP3Cutter
 {
@@ -20,13 +17,13 @@ namespace SimpleMP3Cutter
     {
         /// <summary>
         /// Runs on the micro-timer's thread and advances the play position only while the player
-        /// reports the Standing state. Any other state leaves the position unchanged.
+        /// is playing. Any other state leaves the position unchanged.
         /// </summary>
         private static void MicroTimer_MicroTimerElapsed(object sender,
                                                         MicroTimerEventArgs timerEventArgs)
         {
          
-            if (PlayMainForm != null && PlayMainForm.PlayerState == FFMPEGPlayerState.Standing)
+            if (PlayMainForm != null && PlayMainForm.PlayerState == PlayerStateEnum.Playing)
             {
                 IncrementMsPosition();
             }

@@ -585,9 +585,19 @@ namespace SimpleMP3Cutter
             if (devEnum == null)
             {
                 // The enumerator and default render endpoint are created only once and reused
-                // after that.
-                devEnum = new MMDeviceEnumerator();
-                defaultDevice = devEnum.GetDefaultAudioEndpoint(NAudio.CoreAudioApi.DataFlow.Render, NAudio.CoreAudioApi.Role.Multimedia);        
+                // after that. Where the system gives no audio endpoint, both stay null and the
+                // level meters keep their last amplitude.
+                try
+                {
+                    devEnum = new MMDeviceEnumerator();
+                    defaultDevice = devEnum.GetDefaultAudioEndpoint(NAudio.CoreAudioApi.DataFlow.Render, NAudio.CoreAudioApi.Role.Multimedia);
+                }
+                catch (Exception ex)
+                {
+                    frmLog.WriteToLog("No audio endpoint: " + ex.Message, true);
+                    devEnum = null;
+                    defaultDevice = null;
+                }
             }
         }
 

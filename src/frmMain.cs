@@ -88,7 +88,6 @@ namespace SimpleMP3Cutter
         public string SameAsInputAlbumArtImageFile = "";
         public bool KeepSameMetadata = false;
         public DataTable dtMetadata = null;
-        public enum PlayerStateEnum{ Playing, Stopped, Paused };
         public PlayerStateEnum PlayerState = PlayerStateEnum.Stopped;
         private frmRecordAudio ActivefrmRecordAudio = null;
 

@@ -8,12 +8,9 @@ using System.Collections.Generic;
 using SimpleMP3Cutter.Properties;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using RoundControls;
 using System.Text;
-using com.brimevio.download_software;
 using System.Management;
 using System.Reflection;
-using SimpleMP3Cutter.cueSharp;
 using NAudio.Wave;
 namespace SimpleMP3Cutter
 {

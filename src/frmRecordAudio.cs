@@ -1,4 +1,3 @@
-using MathExpressionEvaluator;
 using NAudio.Wave;
 using System;
 using System.Drawing;

@@ -1,0 +1,8 @@
+namespace SimpleMP3Cutter
+{
+    public class FFMpegNormalizer
+    {
+        public frmMain frmMainOwner = null;
+        public void NormalizeAudio(string filepath) { }
+    }
+}

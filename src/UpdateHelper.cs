@@ -1,0 +1,7 @@
+namespace SimpleMP3Cutter
+{
+    public class UpdateHelper
+    {
+        public static void InitializeCheckVersionWeek() { }
+    }
+}

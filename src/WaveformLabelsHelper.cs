@@ -1,0 +1,9 @@
+namespace SimpleMP3Cutter
+{
+    public class WaveformLabelsHelper
+    {
+        public frmMain frmMainOwner = null;
+        public void ImportLabels() { }
+        public void ExportLabels() { }
+    }
+}
