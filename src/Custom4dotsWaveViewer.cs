@@ -122,7 +122,6 @@ namespace SimpleMP3Cutter
         public void ZoomIncreaseLeftRight(bool right) { }
         public void UpdatePixelPos() { }
         public void UpdateWaveViewer() { }
-        public void UpdateLabels(object sender) { }
         public void UpdateWaveStream(string filepath) { }
 
         public void WaveViewer_MouseDown(Point p) { }
@@ -146,12 +145,6 @@ namespace SimpleMP3Cutter
         public void WriteSelectionToFile(string filepath) { }
         public void EditSelectionInNewWindow(Custom4dotsWaveViewer sourceViewer) { }
         public void DeleteNotImportantGeneratedFiles() { }
-        public void PrintWholeClip(PrintPageEventArgs e) { }
-        public void PrintSelection(PrintPageEventArgs e) { }
 
-        public void AddLabel() { }
-        public void AddLabel(int startMsecs, int endMsecs, string caption, string outputFilename) { }
-        public void AddLabelMsecs2(int msecs, int delta) { }
-        public void MoveEffectLabelMsecs(int startMsecs, int oldEndMsecs, int newEndMsecs) { }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SimpleMP3Cutter.Tests")]
+
 namespace SimpleMP3Cutter
 {
     static class Program

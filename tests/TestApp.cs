@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using NAudio.Wave;
+
+namespace SimpleMP3Cutter.Tests
+{
+    /// <summary>
+    /// Runs the program's windows as Program does, answers the message boxes they show (keeping
+    /// their texts), and makes test audio with ffmpeg.
+    /// </summary>
+    public static class TestApp
+    {
+        public static List<string> Messages = new List<string>();
+        private static Timer closer;
+
+        /// <summary>
+        /// A new main window, shown and loaded, with message boxes answered by the default button.
+        /// </summary>
+        public static frmMain NewMainWindow()
+        {
+            StartMessageCloser();
+            frmMain frm = new frmMain();
+            frm.Show();
+            Pump();
+            return frm;
+        }
+
+        public static void StartMessageCloser()
+        {
+            if (closer != null) return;
+            Properties.Settings.Default.CheckWeek = false;
+            closer = new Timer() { Interval = 50 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().Name.Contains("MessageBox"))
+                    {
+                        Messages.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+                        f.Close();
+                    }
+                }
+            };
+            closer.Start();
+        }
+
+        /// <summary>
+        /// Lets queued window messages and BeginInvoke calls run for the given time.
+        /// </summary>
+        public static void Pump(int msecs = 100)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            do
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(5);
+            } while (sw.ElapsedMilliseconds < msecs);
+        }
+
+        public static string TempDir
+        {
+            get
+            {
+                string d = Path.Combine(Path.GetTempPath(), "mp3cutter-tests");
+                Directory.CreateDirectory(d);
+                return d;
+            }
+        }
+
+        /// <summary>
+        /// Runs ffmpeg with the arguments and returns its standard error.
+        /// </summary>
+        public static string FFmpeg(string args)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("ffmpeg", "-hide_banner -y " + args) { UseShellExecute = false, RedirectStandardError = true, CreateNoWindow = true };
+            using (Process p = Process.Start(psi))
+            {
+                string err = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                return err;
+            }
+        }
+
+        /// <summary>
+        /// A sine tone of the given length, written by ffmpeg (the extension picks the format).
+        /// </summary>
+        public static string MakeTone(string name, int msecs, int rate = 44100, int channels = 2, int hz = 440)
+        {
+            string path = Path.Combine(TempDir, name);
+            FFmpeg("-f lavfi -i \"sine=frequency=" + hz + ":sample_rate=" + rate + ":duration=" + (msecs / 1000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + "\" -ac " + channels + " \"" + path + "\"");
+            return path;
+        }
+
+        /// <summary>
+        /// The duration of a media file in milliseconds, as ffprobe reads it.
+        /// </summary>
+        public static int ProbeMsecs(string path)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("ffprobe", "-v error -show_entries format=duration -of csv=p=0 \"" + path + "\"") { UseShellExecute = false, RedirectStandardOutput = true, CreateNoWindow = true };
+            using (Process p = Process.Start(psi))
+            {
+                string o = p.StandardOutput.ReadToEnd().Trim();
+                p.WaitForExit();
+                return (int)Math.Round(double.Parse(o, System.Globalization.CultureInfo.InvariantCulture) * 1000);
+            }
+        }
+
+        /// <summary>
+        /// All samples of a WAV file as floats, interleaved.
+        /// </summary>
+        public static float[] ReadSamples(string wavPath)
+        {
+            using (AudioFileReader r = new AudioFileReader(wavPath))
+            {
+                List<float> all = new List<float>();
+                float[] buf = new float[r.WaveFormat.SampleRate * r.WaveFormat.Channels];
+                int n;
+                while ((n = r.Read(buf, 0, buf.Length)) > 0)
+                    all.AddRange(buf.Take(n));
+                return all.ToArray();
+            }
+        }
+    }
+}
