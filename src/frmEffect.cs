@@ -880,6 +880,10 @@ namespace SimpleMP3Cutter
                 }
             }
 
+            // The shown effect's entry (and the CrossFade* fields) are read again from its
+            // controls, which may have changed without an event that refreshes them.
+            UpdateArgsTxt();
+
             // When Crossfade (index 25) is checked, the dialog returns without building ffmpeg
             // arguments. The caller then reads the CrossFade* fields, which GetArgs filled in.
             if (this.lstEffect.GetItemChecked(25))
@@ -1009,9 +1013,7 @@ namespace SimpleMP3Cutter
             else if (this.CurrentEffectType == EffectType.Bs2b)
             {
                 ucBs2b f = (ucBs2b)this.fplEffect.Controls[0];
-                // These use the current culture's ToString, with a comma replaced by a dot so that
-                // ffmpeg can parse the value.
-                filter += "bs2b=fcut=" + ((decimal)f.nudCut.Value).ToString().Replace(",", ".") + ":feed=" + ((decimal)f.nudFeedLevel.Value).ToString().Replace(",", ".");
+                filter += "bs2b=fcut=" + Module.DecimalToString(f.nudCut.Value) + ":feed=" + Module.DecimalToString(f.nudFeedLevel.Value);
             }
             else if (this.CurrentEffectType == EffectType.Chorus)
             {
@@ -1064,12 +1066,12 @@ namespace SimpleMP3Cutter
             else if (this.CurrentEffectType == EffectType.Highpass)
             {
                 ucHighpass f = (ucHighpass)this.fplEffect.Controls[0];
-                filter += "highpass=p=" + ((decimal)f.nudPoles.Value).ToString().Replace(",", ".") + ":f=" + ((decimal)f.nudFrequency.Value).ToString().Replace(",",".") + ":width_type=" + f.GetWidthType() + ":w=" + Module.DecimalToString(f.nudWidth.Value,3);
+                filter += "highpass=p=" + Module.DecimalToString(f.nudPoles.Value) + ":f=" + Module.DecimalToString(f.nudFrequency.Value) + ":width_type=" + f.GetWidthType() + ":w=" + Module.DecimalToString(f.nudWidth.Value,3);
             }
             else if (this.CurrentEffectType == EffectType.Lowpass)
             {
                 ucHighpass f = (ucHighpass)this.fplEffect.Controls[0];
-                filter += "lowpass=p=" + ((decimal)f.nudPoles.Value).ToString().Replace(",", ".") + ":f=" + ((decimal)f.nudFrequency.Value).ToString().Replace(",", ".") + ":width_type=" + f.GetWidthType() + ":w=" + Module.DecimalToString(f.nudWidth.Value, 3);
+                filter += "lowpass=p=" + Module.DecimalToString(f.nudPoles.Value) + ":f=" + Module.DecimalToString(f.nudFrequency.Value) + ":width_type=" + f.GetWidthType() + ":w=" + Module.DecimalToString(f.nudWidth.Value, 3);
             }
             else if (this.CurrentEffectType == EffectType.Treble)
             {
@@ -1091,7 +1093,7 @@ namespace SimpleMP3Cutter
                 ucSilenceRemove f = (ucSilenceRemove)this.fplEffect.Controls[0];
                 // The stop_* values reuse the start controls, so both sides always receive the
                 // same period, duration and threshold.
-                filter += "silenceremove=start_periods=" + ((decimal)f.nudStartPeriods.Value).ToString().Replace(",",".") + ":start_duration=" + Module.DecimalToString(f.nudStartDuration.Value, 2) + ":start_threshold=" + f.GetStartThreshold() + ":stop_periods=" + ((decimal)f.nudStartPeriods.Value).ToString().Replace(",", ".") + ":stop_duration=" + Module.DecimalToString(f.nudStartDuration.Value, 2) + ":stop_threshold=" + f.GetStartThreshold() + ":leave_silence=" + (f.chkLeaveSilence.Checked ? "1" : "0");
+                filter += "silenceremove=start_periods=" + Module.DecimalToString(f.nudStartPeriods.Value) + ":start_duration=" + Module.DecimalToString(f.nudStartDuration.Value, 2) + ":start_threshold=" + f.GetStartThreshold() + ":stop_periods=" + Module.DecimalToString(f.nudStartPeriods.Value) + ":stop_duration=" + Module.DecimalToString(f.nudStartDuration.Value, 2) + ":stop_threshold=" + f.GetStartThreshold() + ":leave_silence=" + (f.chkLeaveSilence.Checked ? "1" : "0");
             }
             else if (this.CurrentEffectType == EffectType.NoiseReduction)
             {
@@ -1149,11 +1151,10 @@ namespace SimpleMP3Cutter
                 // Every other checked entry is joined into one comma-separated filter chain.
                 if (i != 24 && i!=23)
                 {                
-                    if (this.lstEffect.GetItemChecked(i))
+                    if (this.lstEffect.GetItemChecked(i) && this.lstArgs[i] != "")
                     {
-                        // An unchecked effect is left out even if lstArgs holds text for it. A
-                        // checked effect whose entry is still empty adds a bare comma, which the
-                        // trailing-comma trim only removes at the end of the chain.
+                        // An unchecked effect is left out even if lstArgs holds text for it, and
+                        // so is a checked effect whose entry is empty.
                         Args += this.lstArgs[i] + ",";
                     }
                 }
@@ -1210,7 +1211,10 @@ namespace SimpleMP3Cutter
             int msecs = Math.Min(Settings.Default.EffectPreviewSeconds * 1000, frmMainOwner.WaveViewer.EndMsecs - frmMainOwner.WaveViewer.StartMsecs);
             this.PreviewTime = msecs / 1000;
 
-            this.PreviewArgs = " -y -ss " + TimeUpDownControl.MsecsToString2DecimalPlaces(frmMainOwner.WaveViewer.StartMsecs) + " -i \"" + frmMainOwner.Filepath + "\" -t " + TimeUpDownControl.MsecsToString2DecimalPlaces(msecs);
+            // The preview reads the edited audio: the start of the selection, written to a WAV.
+            Module.GeneratedTemporaryFiles.Add(this.InputFilepath);
+            frmMainOwner.WaveViewer.WriteToFile(frmMainOwner.WaveViewer.StartMsecs, frmMainOwner.WaveViewer.StartMsecs + msecs, this.InputFilepath);
+            this.PreviewArgs = " -y -i \"" + this.InputFilepath + "\"";
             
             // The preview uses the text box, which contains only the currently shown effect. The
             // result of GetTotalArgs is used only to refresh OtherArgs, so other checked filters
@@ -1234,10 +1238,10 @@ namespace SimpleMP3Cutter
                 btnPreview.Enabled = false;
                 this.pgPreview.Maximum = this.PreviewTime;
 
-                // The fade-out start is the selection end minus the fade length. For example, an
-                // end of 8000 and FadeOutMsecs 2000 gives "6". The result is then substituted into
-                // the placeholder.
-                string seconds = TimeUpDownControl.MsecsToSecsString(frmMainOwner.WaveViewer.EndMsecs-this.FadeOutMsecs);
+                // The fade-out start is the previewed length minus the fade length, counted from
+                // the start of the preview. For example, 8000 ms and FadeOutMsecs 2000 give "6".
+                // The result is then substituted into the placeholder.
+                string seconds = TimeUpDownControl.MsecsToSecsString(msecs-this.FadeOutMsecs);
 
                 this.PreviewArgs = this.PreviewArgs.Replace("EFFECTS_INPUT_FADEOUT_START_MSECS", seconds);
 

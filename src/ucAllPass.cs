@@ -1,13 +1,27 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace SimpleMP3Cutter
 {
-    public partial class ucAllPass : UserControl
+    /// <summary>
+    /// All-Pass and Bandreject settings: center frequency and filter width.
+    /// </summary>
+    public partial class ucAllPass : ucEffectSettings
     {
-        public NumericUpDown nudFrequency = new NumericUpDown() { Maximum = 100000, DecimalPlaces = 2 };
-        public NumericUpDown nudWidth = new NumericUpDown() { Maximum = 100000, DecimalPlaces = 2 };
-        public string GetWidthType() { return "h"; }
+        public NumericUpDown nudFrequency;
+        public NumericUpDown nudWidth;
+        private ComboBox cmbWidthType;
+
+        public ucAllPass()
+        {
+            nudFrequency = AddNumeric("Frequency", 0, 999999, 3000, 2);
+            cmbWidthType = AddWidthType();
+            nudWidth = AddNumeric("Width", 0, 99999, 0.707m, 3);
+        }
+
+        public string GetWidthType()
+        {
+            return ucEqualizerDetails.GetWidthType(cmbWidthType);
+        }
     }
 }

@@ -1,14 +1,29 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace SimpleMP3Cutter
 {
-    public partial class ucBandPass : UserControl
+    /// <summary>
+    /// Bandpass settings: center frequency, filter width and constant skirt gain.
+    /// </summary>
+    public partial class ucBandPass : ucEffectSettings
     {
-        public NumericUpDown nudFrequency = new NumericUpDown() { Maximum = 100000, DecimalPlaces = 2 };
-        public NumericUpDown nudWidth = new NumericUpDown() { Maximum = 100000, DecimalPlaces = 2 };
-        public CheckBox chkCsg = new CheckBox();
-        public string GetWidthType() { return "h"; }
+        public NumericUpDown nudFrequency;
+        public NumericUpDown nudWidth;
+        public CheckBox chkCsg;
+        private ComboBox cmbWidthType;
+
+        public ucBandPass()
+        {
+            nudFrequency = AddNumeric("Frequency", 0, 999999, 3000, 2);
+            cmbWidthType = AddWidthType();
+            nudWidth = AddNumeric("Width", 0, 99999, 0.5m, 2);
+            chkCsg = AddCheck("Constant Skirt Gain");
+        }
+
+        public string GetWidthType()
+        {
+            return ucEqualizerDetails.GetWidthType(cmbWidthType);
+        }
     }
 }

@@ -34,7 +34,11 @@ namespace SimpleMP3Cutter
         /// </summary>
         public DataTable dtPresets = new DataTable("table");
 
-        private List<String> lstWidthType = new List<string>();
+        /// <summary>
+        /// These codes must stay in the same order as the width type items, because
+        /// GetWidthType maps by index.
+        /// </summary>
+        private static List<String> lstWidthType = new List<string>() { "h", "q", "o", "s" };
         
         public ucEqualizerDetails()
         {
@@ -447,24 +451,31 @@ namespace SimpleMP3Cutter
 
         private void ucEqualizerDetails_Load(object sender, EventArgs e)
         {
+            FillWidthTypes(cmbWidthType, "h");
+        }
+
+        /// <summary>
+        /// Fills a filter-width type box (this one and those of the effect panels) and selects the
+        /// given code.
+        /// </summary>
+        public static void FillWidthTypes(ComboBox cmbWidthType, string selected)
+        {
             cmbWidthType.Items.Add(TranslateHelper.Translate("Hz"));
             cmbWidthType.Items.Add(TranslateHelper.Translate("Q-Factor"));
             cmbWidthType.Items.Add(TranslateHelper.Translate("Octave"));
             cmbWidthType.Items.Add(TranslateHelper.Translate("Slope"));
 
-            // These codes must stay in the same order as the cmbWidthType items, because
-            // GetWidthType maps by index.
-            lstWidthType.Add("h");
-            lstWidthType.Add("q");
-            lstWidthType.Add("o");
-            lstWidthType.Add("s");
-
-            cmbWidthType.SelectedIndex = 0;
+            cmbWidthType.SelectedIndex = lstWidthType.IndexOf(selected);
         }
 
         public String GetWidthType()
         {
-            // This needs a selection. Load sets index 0, and index -1 would throw.
+            return GetWidthType(cmbWidthType);
+        }
+
+        public static String GetWidthType(ComboBox cmbWidthType)
+        {
+            // This needs a selection. FillWidthTypes sets one, and index -1 would throw.
             return lstWidthType[cmbWidthType.SelectedIndex];
         }
 

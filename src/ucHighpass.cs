@@ -1,14 +1,29 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace SimpleMP3Cutter
 {
-    public partial class ucHighpass : UserControl
+    /// <summary>
+    /// Highpass and Lowpass settings: poles, frequency and filter width.
+    /// </summary>
+    public partial class ucHighpass : ucEffectSettings
     {
-        public NumericUpDown nudPoles = new NumericUpDown() { Maximum = 100000, DecimalPlaces = 2 };
-        public NumericUpDown nudFrequency = new NumericUpDown() { Maximum = 100000, DecimalPlaces = 2 };
-        public NumericUpDown nudWidth = new NumericUpDown() { Maximum = 100000, DecimalPlaces = 2 };
-        public string GetWidthType() { return "h"; }
+        public NumericUpDown nudPoles;
+        public NumericUpDown nudFrequency;
+        public NumericUpDown nudWidth;
+        private ComboBox cmbWidthType;
+
+        public ucHighpass()
+        {
+            nudPoles = AddNumeric("Poles", 1, 2, 2, 0);
+            nudFrequency = AddNumeric("Frequency", 0, 999999, 3000, 0);
+            cmbWidthType = AddWidthType();
+            nudWidth = AddNumeric("Width", 0, 99999, 0.707m, 3);
+        }
+
+        public string GetWidthType()
+        {
+            return ucEqualizerDetails.GetWidthType(cmbWidthType);
+        }
     }
 }

@@ -1,11 +1,18 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace SimpleMP3Cutter
 {
-    public partial class ucMuteStereoChannels : UserControl
+    /// <summary>
+    /// Which channel of a stereo file to mute: index 0 the left one, 1 the right one.
+    /// </summary>
+    public partial class ucMuteStereoChannels : ucEffectSettings
     {
-        public ComboBox cmbMuteChannels = new ComboBox();
+        public ComboBox cmbMuteChannels;
+
+        public ucMuteStereoChannels()
+        {
+            cmbMuteChannels = AddCombo("Mute", "Left Channel", "Right Channel");
+        }
     }
 }
