@@ -40,7 +40,7 @@ namespace SimpleMP3Cutter
             }
         }
 
-        private TextBox txtLog;
+        public TextBox txtLog;
         private Button btnClose;
 
         public frmLog()

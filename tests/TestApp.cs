@@ -15,6 +15,7 @@ namespace SimpleMP3Cutter.Tests
     public static class TestApp
     {
         public static List<string> Messages = new List<string>();
+        [ThreadStatic]
         private static Timer closer;
 
         /// <summary>
