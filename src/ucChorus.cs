@@ -17,7 +17,7 @@ namespace SimpleMP3Cutter
         {
             this.nudInputGain.Value = 0.4m;
             this.nudOutputGain.Value = 0.4m;
-            fplSpeeds = AddList("Speeds", 81, 10, 0.25m);
+            fplSpeeds = AddList("Speeds", 81, 10, 0.5m);
             fplDepths = AddList("Depths", 255, 10, 2);
             this.Size = new Size(720, 430);
             this.Load += ucChorus_Load;
@@ -43,7 +43,7 @@ namespace SimpleMP3Cutter
             Button btnRemove = new Button() { Text = TranslateHelper.Translate("&Remove"), Image = Properties.Resources.delete, ImageAlign = ContentAlignment.MiddleLeft, Location = new Point(538, top + 43), Size = new Size(135, 29) };
             EventHandler add = (s, e) =>
             {
-                NumericUpDown nud = new NumericUpDown() { DecimalPlaces = 2, Maximum = max, Value = value };
+                NumericUpDown nud = new NumericUpDown() { DecimalPlaces = 1, Maximum = max, Value = value };
                 fpl.Controls.Add(nud);
                 fpl.SetFlowBreak(nud, true);
             };

@@ -1,0 +1,231 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SimpleMP3Cutter.Tests
+{
+    public class EffectsTests
+    {
+        /// <summary>
+        /// A 2 s mono ramp rising from 0 to 0.8.
+        /// </summary>
+        static string Ramp()
+        {
+            string path = Path.Combine(TestApp.TempDir, "ramp.wav");
+            TestApp.FFmpeg("-f lavfi -i \"aevalsrc=0.4*t:s=44100:d=2\" \"" + path + "\"");
+            return path;
+        }
+
+        static frmMain Open(string path)
+        {
+            TestApp.Messages.Clear();
+            frmMain frm = TestApp.NewMainWindow();
+            frm.AddFile(path);
+            TestApp.Pump();
+            return frm;
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// When a dialog of type T opens, runs setup on it and presses its OK button.
+        /// </summary>
+        static void WhenShown<T>(Action<T> setup) where T : Form
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer() { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (f == null || !f.Visible) return;
+                t.Stop();
+                setup(f);
+                ((Button)(f.AcceptButton ?? Find<Button>(f, "btnOK"))).PerformClick();
+            };
+            t.Start();
+        }
+
+        /// <summary>
+        /// Clicks the effect's item of the Effects menu (as tsi_Click maps it); setup runs on the
+        /// dialog before OK.
+        /// </summary>
+        static void ApplyFromMenu(frmMain frm, frmEffect.EffectType type, Action<frmEffect> setup)
+        {
+            WhenShown<frmEffect>(setup);
+            ToolStripMenuItem effects = (ToolStripMenuItem)typeof(frmMain).GetField("tsiEffects", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+            effects.DropDownItems[effects.DropDownItems.Count - 26 + (int)type].PerformClick();
+            TestApp.Pump();
+        }
+
+        static float[] Audio(frmMain frm)
+        {
+            string path = Path.Combine(TestApp.TempDir, Guid.NewGuid() + ".wav");
+            frm.WaveViewer.WriteToFile(0, frm.WaveViewer.MSecsLength - 1, path);
+            return TestApp.ReadSamples(path);
+        }
+
+        static float Peak(float[] s, int from, int to)
+        {
+            return s.Skip(from).Take(to - from).Max(x => Math.Abs(x));
+        }
+
+        [Fact]
+        public void ReverseFromTheMenuTurnsARisingRampIntoAFallingOne()
+        {
+            frmMain frm = Open(Ramp());
+            ApplyFromMenu(frm, frmEffect.EffectType.Reverse, null);
+            float[] s = Audio(frm);
+            Assert.InRange(s.Length, 88000, 88300);
+            Assert.True(s[100] > 0.75f && s[s.Length - 100] < 0.05f);
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void TwoEffectsTogetherAreOneUndoStep()
+        {
+            frmMain frm = Open(Ramp());
+            float[] before = Audio(frm);
+            ApplyFromMenu(frm, frmEffect.EffectType.Reverse, fe =>
+            {
+                CheckedListBox lst = Find<CheckedListBox>(fe, "lstEffect");
+                lst.SelectedIndex = (int)frmEffect.EffectType.Volume;
+                lst.SetItemChecked((int)frmEffect.EffectType.Volume, true);
+                // Set without an event that refreshes the arguments: OK must read it anyway.
+                ((ucVolume)Find<FlowLayoutPanel>(fe, "fplEffect").Controls[0]).nudVolume.Value = 50;
+            });
+            float[] s = Audio(frm);
+            Assert.InRange(s[100], 0.38f, 0.42f);
+            Assert.True(s[s.Length - 100] < 0.03f);
+            Assert.Equal(1, frm.WaveViewer.UndoManager.UndoActions.Count);
+            frm.tsbtUndo.PerformClick();
+            TestApp.Pump();
+            float[] after = Audio(frm);
+            Assert.Equal(before.Length, after.Length);
+            Assert.True(before.Zip(after, (a, b) => Math.Abs(a - b)).Max() < 0.001f);
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void FadeInFromTheMenuStartsAtSilence()
+        {
+            frmMain frm = Open(TestApp.MakeTone("fadein.wav", 2000, 44100, 1));
+            ApplyFromMenu(frm, frmEffect.EffectType.FadeIn, null);
+            float[] s = Audio(frm);
+            float full = Peak(s, 66150, 88000);
+            Assert.True(full > 0.1f);
+            Assert.True(Peak(s, 0, 220) < full * 0.02f);
+            Assert.InRange(Peak(s, 20000, 24000), full * 0.4f, full * 0.6f);
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void VolumeButtonHalvesThePeakAndNeedsASelection()
+        {
+            frmMain frm = Open(TestApp.MakeTone("volume.wav", 2000, 44100, 1));
+            float full = Peak(Audio(frm), 0, 88000);
+            frm.WaveViewer.SelectMsecs(500, 501);
+            Call(frm, "tsbtVolume_Click", null, null);
+            Call(frm, "tsbtFadeIn_Click", null, null);
+            Assert.Equal(2, TestApp.Messages.Count(m => m.Contains("Please make a selection first !")));
+            frm.WaveViewer.SelectAll();
+            WhenShown<frmVolume>(f => f.VolumeControl.nudVolume.Value = 50);
+            Call(frm, "tsbtVolume_Click", null, null);
+            TestApp.Pump();
+            Assert.InRange(Peak(Audio(frm), 0, 88000), full * 0.48f, full * 0.52f);
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void PreviewPlaysTheEditedSelectionWithTheFadeAtItsEnd()
+        {
+            frmMain frm = Open(TestApp.MakeTone("preview.wav", 4000, 44100, 1));
+            float full = Peak(Audio(frm), 0, 88000);
+            frm.WaveViewer.SelectAll();
+            frmEffect.Volume("0.5", frm.WaveViewer, frm);
+            frm.WaveViewer.SelectMsecs(1000, 2999);
+            frmEffect fe = new frmEffect(frmEffect.EffectType.FadeOut, frm);
+            fe.Show(frm);
+            ucFade f = (ucFade)Find<FlowLayoutPanel>(fe, "fplEffect").Controls[0];
+            f.chkFadeOut.Checked = true;
+            f.nudFadeInSeconds.Value = 0.5m;
+            Call(fe, "UpdateArgsTxt");
+            Find<Button>(fe, "btnPreview").PerformClick();
+            Assert.Contains("st=1.499:", fe.PreviewArgs);
+            float[] s = TestApp.ReadSamples(fe.PreviewFilepath);
+            Assert.InRange(s.Length, 88000, 88300);
+            Assert.InRange(Peak(s, 0, 44100), full * 0.48f, full * 0.52f);
+            Assert.True(Peak(s, s.Length - 200, s.Length) < full * 0.02f);
+            fe.Close();
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void EqualizerPresetAndAddedBandShapeTheFilter()
+        {
+            frmMain frm = Open(TestApp.MakeTone("eq.wav", 1000));
+            frmEffect fe = new frmEffect(frmEffect.EffectType.Equalizer, frm);
+            fe.Show(frm);
+            RichTextBox args = Find<RichTextBox>(fe, "txtEffectArgs");
+            Assert.Equal("", args.Text);
+            ComboBox presets = Find<ComboBox>(fe, "cmbPreset");
+            presets.SelectedIndex = presets.Items.IndexOf("Bass Boost");
+            Assert.StartsWith("volume=volume=-3dB,equalizer=f=20:g=6:w=200:width_type=h,", args.Text);
+            WhenShown<frmNumericUpDown>(f => f.nudValue.Value = 5000);
+            Find<Button>(fe, "btnAddFrequency").PerformClick();
+            ucEqualizer eq = (ucEqualizer)Find<FlowLayoutPanel>(fe, "fplEffect").Controls[0];
+            eq.Controls.OfType<EqualizerSlider>().Single(s => s.Hz == 5000).GainValue = -4;
+            Call(fe, "UpdateArgsTxt");
+            Assert.Contains("equalizer=f=5000:g=-4:w=200", args.Text);
+            fe.Close();
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void EachPanelGivesItsFilterWithADecimalPointInAGermanCulture()
+        {
+            frmMain frm = Open(TestApp.MakeTone("args.wav", 1000));
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            frmEffect fe = new frmEffect(frmEffect.EffectType.FadeIn, frm);
+            fe.Show(frm);
+            CheckedListBox lst = Find<CheckedListBox>(fe, "lstEffect");
+            string[] expected = {
+                "afade=t=in:st=0:curve=tri:d=1", "afade=t=out:st=0:curve=tri:d=1", "aecho=0.6:0.3:1000:0.5",
+                "allpass=f=3000:width_type=q:w=0.71", "aphaser=in_gain=0.4:out_gain=0.74:delay=3:decay=0.4:speed=0.5:type=t",
+                "atempo=1", "bandpass=f=3000:width_type=q:w=0.5:csg=0", "bandreject=f=3000:width_type=q:w=0.71",
+                "bass=g=0:f=100:width_type=q:w=0.5", "bs2b=fcut=700:feed=45", "chorus=0.4:0.4:55:0.4:0.5:2", "earwax", "",
+                "flanger=delay=0:depth=2:regen=0:width=71:speed=0.5:shape=sinusoidal:phase=25:interp=linear",
+                "highpass=p=2:f=3000:width_type=q:w=0.707", "lowpass=p=2:f=500:width_type=q:w=0.707",
+                "silenceremove=start_periods=1:start_duration=0:start_threshold=-60dB:stop_periods=1:stop_duration=0:stop_threshold=-60dB:leave_silence=0",
+                "treble=g=0:f=100:width_type=q:w=0.5", "volume=1", "", "areverse", "pan=2c|c0=.5*c0+.5*c1|c1=.5*c0+.5*c1",
+                "highpass=f=200, lowpass=f=3000", "", "", "" };
+            for (int i = 0; i < expected.Length; i++)
+            {
+                lst.SelectedIndex = i;
+                Assert.Equal(expected[i], Find<RichTextBox>(fe, "txtEffectArgs").Text);
+            }
+            lst.SelectedIndex = (int)frmEffect.EffectType.MuteStereoChannels;
+            ((ucMuteStereoChannels)Find<FlowLayoutPanel>(fe, "fplEffect").Controls[0]).cmbMuteChannels.SelectedIndex = 1;
+            lst.SetItemChecked(0, false);
+            lst.SetItemChecked((int)frmEffect.EffectType.Equalizer, true);
+            lst.SetItemChecked((int)frmEffect.EffectType.Reverse, true);
+            lst.SetItemChecked((int)frmEffect.EffectType.Tempo, true);
+            lst.SetItemChecked((int)frmEffect.EffectType.MuteStereoChannels, true);
+            Find<Button>(fe, "btnOK").PerformClick();
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            Assert.Equal(" -y -i \"EFFECT_INPUT_FILEPATH\" -af \"atempo=1,areverse\"  -map_channel 0.0.0 -map_channel -1   \"EFFECT_OUTPUT_FILEPATH\"", fe.EffectArgs);
+            frm.Dispose();
+        }
+    }
+}
