@@ -36,6 +36,7 @@ namespace SimpleMP3Cutter
         }
 
         public BackgroundWorker bwUpdate = new BackgroundWorker();
+        private string PaintKey { get { return this.WaveFormControl.ActiveFile + this.Size + this.WaveFormControl.PenColor; } }
         public string PaintActiveFile = "";
         public bool SelectingWaveForm;
         private int SelectionStartX;
@@ -64,9 +65,9 @@ namespace SimpleMP3Cutter
 
             try
             {
-                // The bitmap is only rebuilt when the file changes. Labels below are refreshed on
-                // every run.
-                if (this.WaveFormControl.ActiveFile != this.PaintActiveFile)
+                // The bitmap is only rebuilt when the file, the size or the colour changes. Labels
+                // below are refreshed on every run.
+                if (this.PaintKey != this.PaintActiveFile)
                 {
                     this.Image = null;
                     // Position and Read must happen as a pair. The lock keeps other code that
@@ -102,9 +103,6 @@ namespace SimpleMP3Cutter
                                     }
                                     if (this.WaveFormControl.InUpdateWaveViewer) return;
 
-                                    short lowSHORTValue = 0;
-                                    short highSHORTValue = 0;
-
                                     long intSampleEnd = (pos + len);
                                     // The last column is clamped to the stream end. Once pos
                                     // passes the end, the loop stops.
@@ -116,21 +114,13 @@ namespace SimpleMP3Cutter
                                     this.WaveFormControl.WaveStream.Position = pos;
                                     this.WaveFormControl.WaveStream.Read(buffer, 0, (int)cnt);
 
-                                    // Reads 16-bit little-endian samples two bytes at a time. Low
-                                    // and high start at 0, so every column's line reaches the
-                                    // middle.
-                                    for (int n = 0; n < cnt; n += 2)
-                                    {
-                                        short value = BitConverter.ToInt16(buffer, n);
-                                        if (value < lowSHORTValue)
-                                            lowSHORTValue = value;
-                                        if (value > highSHORTValue)
-                                            highSHORTValue = value;
-                                    }
-                                    // Maps the signed 16-bit range onto 0..1 of the height: -32768
-                                    // gives 0, 0 gives about 0.5, 32767 gives 1.
-                                    float lw = (lowSHORTValue - short.MinValue) / (float)ushort.MaxValue;
-                                    float hw = (highSHORTValue - short.MinValue) / (float)ushort.MaxValue;
+                                    // Low and high (16 or 32 bit samples, -1..1) start at 0, so
+                                    // every column's line reaches the middle.
+                                    float lw, hw;
+                                    Custom4dotsWaveViewer.MinMax(buffer, (int)cnt, this.WaveFormControl.WaveFormat.BitsPerSample, out lw, out hw);
+                                    // Maps -1..1 onto 0..1 of the height: -1 gives 0, 0 gives 0.5.
+                                    lw = (lw + 1) / 2;
+                                    hw = (hw + 1) / 2;
 
                                     g2.DrawLine(pen, i - StartIndex, this.Height * lw, i - StartIndex, this.Height * hw);
                                     pos = pos + len;
@@ -142,7 +132,7 @@ namespace SimpleMP3Cutter
                         this.Invalidate();
                     }
 
-                    this.PaintActiveFile = this.WaveFormControl.ActiveFile;
+                    this.PaintActiveFile = this.PaintKey;
                 }
 
                 SetOverviewLabels();

@@ -40,6 +40,11 @@ namespace SimpleMP3Cutter
 			undo.UndoActionType = undo_action_type;
 			undo.StartMsecs = OwnerForm.WaveViewer.StartMsecs;
 			undo.EndMsecs = OwnerForm.WaveViewer.EndMsecs;
+			// A new edit drops the step that could be redone.
+			if (RedoActions.Count > 0) {
+				ClearUndoAction(RedoActions[0]);
+				RedoActions.Clear();
+			}
 			AddUndoAction(undo);
 		}
 
@@ -258,7 +263,7 @@ namespace SimpleMP3Cutter
 			}
 			// The current state goes back on the undo stack first. The count check covers a
 			// maximum of zero, when nothing was added.
-			AddUndoAction(RedoActions[0].UndoActionType);
+			AddUndoAction(new UndoAction() { UndoActionType = RedoActions[0].UndoActionType });
 			if (UndoActions.Count > 0) {
 				UndoActions[0].StartMsecs = RedoActions[0].StartMsecs;
 				UndoActions[0].EndMsecs = RedoActions[0].EndMsecs;

@@ -142,10 +142,11 @@ namespace SimpleMP3Cutter
             // and reader are opened.
             DisposeWave();
             ConvertedFilepath = ConvertAudioVideo(filepath);
-            // When conversion fails, the method returns with the old state already cleared but
-            // without enabling the controls, so the editor is left empty.
+            // When conversion fails, the method returns with the old state already cleared and
+            // the controls disabled, so the editor is left empty.
             if (ConvertedFilepath == null)
             {
+                EnableDisable(false);
                 return; //there was an error, so the file was not converted
             }
             // The viewer reads the converted wave file. The original path is still what

@@ -691,7 +691,7 @@ namespace SimpleMP3Cutter
 		private void zoomToolToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			chkZoomTool.Checked = !chkZoomTool.Checked;
-			zoomToolStripMenuItem.Checked = chkZoomTool.Checked;
+			zoomToolToolStripMenuItem.Checked = chkZoomTool.Checked;
 			cmsiZoomTool.Checked = chkZoomTool.Checked;
 		}
 
@@ -756,7 +756,7 @@ namespace SimpleMP3Cutter
 				return;
 			}
 			// Playback is stopped before the selection is copied into a new window that opens its
-			// own reader on ConvertedFilepath.
+			// own reader on the edited ActiveFile.
 			tsbStop_Click(null, null);
 			frmMain frmR = new frmMain();			
 			frmR.Filepath = Filepath;
@@ -785,7 +785,7 @@ namespace SimpleMP3Cutter
 			frmR.WaveViewer.WaveClipboardManager.WaveClipboards.Clear();
 			frmR.WaveViewer.UndoManager.UndoActions.Clear();
 
-			frmR.waveFileReader = new WaveFileReader(ConvertedFilepath);
+			frmR.waveFileReader = new WaveFileReader(WaveViewer.ActiveFile);
 			frmR.WaveViewer.WaveStream = frmR.waveFileReader;
 						
 			// Copy the current selection from other frmMain to this new frmMain
@@ -797,7 +797,7 @@ namespace SimpleMP3Cutter
 			frmR.tslSamplingRate.Text = finfo.SamplingRate;
 			frmR.tslDuration.Text = TranslateHelper.Translate("Duration") + " : " + frmR.DurationStr;
 
-			SetupWaveFormHeight();
+			frmR.SetupWaveFormHeight();
 			frmR.EnableDisable(true);
 
 			frmR.WindowState = FormWindowState.Normal;
@@ -805,18 +805,17 @@ namespace SimpleMP3Cutter
 			frmR.BringToFront();
 			frmR.WaveViewer.FitToScreen();
 
-			// Paste, undo and redo are turned off in this window after the selection has been
-			// moved out to the new one.
-			tsbtPaste.Enabled = false;
-			tsiPaste.Enabled = false;
-			tsiUndo.Enabled = false;
-			tsiRedo.Enabled = false;
-			tsbtUndo.Enabled = false;
-			tsbtRedo.Enabled = false;
+			// Paste, undo and redo are turned off in the new window, whose lists are empty.
+			frmR.tsbtPaste.Enabled = false;
+			frmR.tsiPaste.Enabled = false;
+			frmR.tsiUndo.Enabled = false;
+			frmR.tsiRedo.Enabled = false;
+			frmR.tsbtUndo.Enabled = false;
+			frmR.tsbtRedo.Enabled = false;
 
-			AlbumArtImageFile = FFMpegAlbumArtHelper.SameAsInputFile;
-			SameAsInputAlbumArtImageFile = "";
-			KeepSameMetadata = false;
+			frmR.AlbumArtImageFile = FFMpegAlbumArtHelper.SameAsInputFile;
+			frmR.SameAsInputAlbumArtImageFile = "";
+			frmR.KeepSameMetadata = false;
 
 			frmMetadata.FillInitialMetadata(frmR.Filepath, frmR);
 

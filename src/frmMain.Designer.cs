@@ -176,6 +176,7 @@ namespace SimpleMP3Cutter
                                 DialogResult q = Module.ShowQuestionDialog(TranslateHelper.Translate("You have unsaved changes. Are you sure you want to exit ?"), TranslateHelper.Translate("Exit without saving changes ?"));
                                 if (q != DialogResult.Yes)
                                 {
+                                    WasInFormClosing = false;
                                     e.Cancel = true;
                                     return;
                                 }
