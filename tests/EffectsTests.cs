@@ -12,7 +12,7 @@ namespace SimpleMP3Cutter.Tests
     public class EffectsTests
     {
         /// <summary>
-        /// A 2 s mono ramp rising from 0 to 0.8.
+        /// A 2 s mono ramp rising from 0 to 0.8 (the program opens it as stereo).
         /// </summary>
         static string Ramp()
         {
@@ -51,7 +51,7 @@ namespace SimpleMP3Cutter.Tests
                 T f = Application.OpenForms.OfType<T>().FirstOrDefault();
                 if (f == null || !f.Visible) return;
                 t.Stop();
-                setup(f);
+                if (setup != null) setup(f);
                 ((Button)(f.AcceptButton ?? Find<Button>(f, "btnOK"))).PerformClick();
             };
             t.Start();
@@ -69,26 +69,41 @@ namespace SimpleMP3Cutter.Tests
             TestApp.Pump();
         }
 
+        /// <summary>
+        /// The samples of a WAV in any PCM width (the viewer works on 32-bit files, which NAudio
+        /// 1.10 does not read as samples).
+        /// </summary>
+        static float[] Samples(string path)
+        {
+            string f32 = path + ".16.wav";
+            TestApp.FFmpeg("-i \"" + path + "\" -c:a pcm_s16le \"" + f32 + "\"");
+            return TestApp.ReadSamples(f32);
+        }
+
         static float[] Audio(frmMain frm)
         {
             string path = Path.Combine(TestApp.TempDir, Guid.NewGuid() + ".wav");
             frm.WaveViewer.WriteToFile(0, frm.WaveViewer.MSecsLength - 1, path);
-            return TestApp.ReadSamples(path);
+            return Samples(path);
         }
 
-        static float Peak(float[] s, int from, int to)
+        /// <summary>
+        /// The peak between two fractions of the length.
+        /// </summary>
+        static float Peak(float[] s, double from, double to)
         {
-            return s.Skip(from).Take(to - from).Max(x => Math.Abs(x));
+            return s.Skip((int)(s.Length * from)).Take((int)(s.Length * (to - from))).Max(x => Math.Abs(x));
         }
 
         [Fact]
         public void ReverseFromTheMenuTurnsARisingRampIntoAFallingOne()
         {
             frmMain frm = Open(Ramp());
+            float top = Peak(Audio(frm), 0, 1);
             ApplyFromMenu(frm, frmEffect.EffectType.Reverse, null);
             float[] s = Audio(frm);
-            Assert.InRange(s.Length, 88000, 88300);
-            Assert.True(s[100] > 0.75f && s[s.Length - 100] < 0.05f);
+            Assert.InRange(frm.WaveViewer.MSecsLength, 1990, 2010);
+            Assert.True(s[100] > top * 0.98f && s[s.Length - 100] < top * 0.02f);
             frm.Dispose();
         }
 
@@ -106,8 +121,8 @@ namespace SimpleMP3Cutter.Tests
                 ((ucVolume)Find<FlowLayoutPanel>(fe, "fplEffect").Controls[0]).nudVolume.Value = 50;
             });
             float[] s = Audio(frm);
-            Assert.InRange(s[100], 0.38f, 0.42f);
-            Assert.True(s[s.Length - 100] < 0.03f);
+            Assert.InRange(s[100] / Peak(before, 0, 1), 0.48f, 0.51f);
+            Assert.True(s[s.Length - 100] < 0.01f);
             Assert.Equal(1, frm.WaveViewer.UndoManager.UndoActions.Count);
             frm.tsbtUndo.PerformClick();
             TestApp.Pump();
@@ -123,10 +138,10 @@ namespace SimpleMP3Cutter.Tests
             frmMain frm = Open(TestApp.MakeTone("fadein.wav", 2000, 44100, 1));
             ApplyFromMenu(frm, frmEffect.EffectType.FadeIn, null);
             float[] s = Audio(frm);
-            float full = Peak(s, 66150, 88000);
+            float full = Peak(s, 0.75, 1);
             Assert.True(full > 0.1f);
-            Assert.True(Peak(s, 0, 220) < full * 0.02f);
-            Assert.InRange(Peak(s, 20000, 24000), full * 0.4f, full * 0.6f);
+            Assert.True(Peak(s, 0, 0.002) < full * 0.02f);
+            Assert.InRange(Peak(s, 0.23, 0.27), full * 0.4f, full * 0.6f);
             frm.Dispose();
         }
 
@@ -134,7 +149,7 @@ namespace SimpleMP3Cutter.Tests
         public void VolumeButtonHalvesThePeakAndNeedsASelection()
         {
             frmMain frm = Open(TestApp.MakeTone("volume.wav", 2000, 44100, 1));
-            float full = Peak(Audio(frm), 0, 88000);
+            float full = Peak(Audio(frm), 0, 1);
             frm.WaveViewer.SelectMsecs(500, 501);
             Call(frm, "tsbtVolume_Click", null, null);
             Call(frm, "tsbtFadeIn_Click", null, null);
@@ -143,7 +158,7 @@ namespace SimpleMP3Cutter.Tests
             WhenShown<frmVolume>(f => f.VolumeControl.nudVolume.Value = 50);
             Call(frm, "tsbtVolume_Click", null, null);
             TestApp.Pump();
-            Assert.InRange(Peak(Audio(frm), 0, 88000), full * 0.48f, full * 0.52f);
+            Assert.InRange(Peak(Audio(frm), 0, 1), full * 0.48f, full * 0.52f);
             frm.Dispose();
         }
 
@@ -151,7 +166,7 @@ namespace SimpleMP3Cutter.Tests
         public void PreviewPlaysTheEditedSelectionWithTheFadeAtItsEnd()
         {
             frmMain frm = Open(TestApp.MakeTone("preview.wav", 4000, 44100, 1));
-            float full = Peak(Audio(frm), 0, 88000);
+            float full = Peak(Audio(frm), 0, 1);
             frm.WaveViewer.SelectAll();
             frmEffect.Volume("0.5", frm.WaveViewer, frm);
             frm.WaveViewer.SelectMsecs(1000, 2999);
@@ -163,10 +178,10 @@ namespace SimpleMP3Cutter.Tests
             Call(fe, "UpdateArgsTxt");
             Find<Button>(fe, "btnPreview").PerformClick();
             Assert.Contains("st=1.499:", fe.PreviewArgs);
-            float[] s = TestApp.ReadSamples(fe.PreviewFilepath);
-            Assert.InRange(s.Length, 88000, 88300);
-            Assert.InRange(Peak(s, 0, 44100), full * 0.48f, full * 0.52f);
-            Assert.True(Peak(s, s.Length - 200, s.Length) < full * 0.02f);
+            Assert.InRange(TestApp.ProbeMsecs(fe.PreviewFilepath), 1990, 2010);
+            float[] s = Samples(fe.PreviewFilepath);
+            Assert.InRange(Peak(s, 0, 0.5), full * 0.48f, full * 0.52f);
+            Assert.True(Peak(s, 0.998, 1) < full * 0.02f);
             fe.Close();
             frm.Dispose();
         }
@@ -174,6 +189,11 @@ namespace SimpleMP3Cutter.Tests
         [Fact]
         public void EqualizerPresetAndAddedBandShapeTheFilter()
         {
+            if (!File.Exists(Module.AppDataDirectory + "equalizer-presets.txt"))
+            {
+                Directory.CreateDirectory(Module.AppDataDirectory);
+                File.Copy("equalizer-presets.txt", Module.AppDataDirectory + "equalizer-presets.txt");
+            }
             frmMain frm = Open(TestApp.MakeTone("eq.wav", 1000));
             frmEffect fe = new frmEffect(frmEffect.EffectType.Equalizer, frm);
             fe.Show(frm);
