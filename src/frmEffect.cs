@@ -92,9 +92,9 @@ namespace SimpleMP3Cutter
             this.frmMainOwner = _frmMainOwner;
             // Each dialog gets its own GUID-named WAV paths in the temp folder, so several dialogs
             // or runs do not overwrite each other's files.
-            this.PreviewFilepath = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
-            this.InputFilepath = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
-            this.OutputFilepath = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
+            this.PreviewFilepath = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
+            this.InputFilepath = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
+            this.OutputFilepath = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
             // The speaker device is captured once here, and the preview playback uses it.
             this.SpeakersIndex = frmMainOwner.cmbSpeakers.SelectedIndex;
         }
@@ -416,8 +416,8 @@ namespace SimpleMP3Cutter
 
             List<UndoAction> lstClones = WaveViewer.UndoManager.CloneUndoActions();
 
-            string selected_cut = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
-            string output_file = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
+            string selected_cut = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
+            string output_file = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
             Module.GeneratedTemporaryFiles.Add(selected_cut);
             Module.GeneratedTemporaryFiles.Add(output_file);
 
@@ -476,11 +476,11 @@ namespace SimpleMP3Cutter
             WaveViewer.UndoManager.AddUndoAction(UndoActionType.CrossFade);
             List<UndoAction> lstClones = WaveViewer.UndoManager.CloneUndoActions();
 
-            string selected_cut = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
-            string fade_in_file = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
-            string selected_cut2 = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
-            string fade_out_file = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
-            string final_file = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
+            string selected_cut = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
+            string fade_in_file = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
+            string selected_cut2 = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
+            string fade_out_file = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
+            string final_file = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
 
             Module.GeneratedTemporaryFiles.Add(selected_cut);
             Module.GeneratedTemporaryFiles.Add(fade_in_file);
@@ -615,10 +615,10 @@ namespace SimpleMP3Cutter
                 {
                     OwnerForm.Cursor = Cursors.WaitCursor;
 
-                    string fade_in_file = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
+                    string fade_in_file = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
                     Module.GeneratedTemporaryFiles.Add(fade_in_file);
 
-                    string fade_in_output_file = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
+                    string fade_in_output_file = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
                     Module.GeneratedTemporaryFiles.Add(fade_in_output_file);
                     int start = 0;
                     int end = this.CrossFadeDuration;
@@ -662,10 +662,10 @@ namespace SimpleMP3Cutter
                 {
                     OwnerForm.Cursor = Cursors.WaitCursor;
 
-                    string fade_out_file = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
+                    string fade_out_file = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
                     Module.GeneratedTemporaryFiles.Add(fade_out_file);
 
-                    string fade_out_output_file = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
+                    string fade_out_output_file = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
                     Module.GeneratedTemporaryFiles.Add(fade_out_output_file);
                     int start2 = WaveViewer.MSecsLength-1 - this.CrossFadeDuration;
                     int end2 = WaveViewer.MSecsLength-1;
@@ -696,11 +696,11 @@ namespace SimpleMP3Cutter
                 }
             }
 
-            string fade_out_file2 = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
-            string fade_out_output_file2 = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
-            string fade_in_file2 = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
-            string fade_in_output_file2 = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
-            string final_file = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";            
+            string fade_out_file2 = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
+            string fade_out_output_file2 = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
+            string fade_in_file2 = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
+            string fade_in_output_file2 = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
+            string final_file = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";            
             Module.GeneratedTemporaryFiles.Add(fade_out_file2);
             Module.GeneratedTemporaryFiles.Add(fade_out_output_file2);
             Module.GeneratedTemporaryFiles.Add(fade_in_file2);
@@ -827,7 +827,7 @@ namespace SimpleMP3Cutter
             WaveViewer.UndoManager.AddUndoAction(UndoActionType.Silence);
             List<UndoAction> lstClones = WaveViewer.UndoManager.CloneUndoActions();
 
-            string output_file = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
+            string output_file = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
             Module.GeneratedTemporaryFiles.Add(output_file);
                        
             int total_msecs = WaveViewer.EndMsecs - WaveViewer.StartMsecs;
@@ -1420,8 +1420,8 @@ namespace SimpleMP3Cutter
             WaveViewer.UndoManager.AddUndoAction(UndoActionType.SetVolume);
             List<UndoAction> lstClones = WaveViewer.UndoManager.CloneUndoActions();
 
-            string selected_cut = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
-            string output_file = Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
+            string selected_cut = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
+            string output_file = Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
             Module.GeneratedTemporaryFiles.Add(selected_cut);
             Module.GeneratedTemporaryFiles.Add(output_file);
 
