@@ -48,8 +48,8 @@ namespace SimpleMP3Cutter.Tests
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer() { Interval = 50 };
             t.Tick += (s, e) =>
             {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (f == null || !f.Visible) return;
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Modal && x.Visible);
+                if (f == null) return;
                 t.Stop();
                 if (setup != null) setup(f);
                 ((Button)(f.AcceptButton ?? Find<Button>(f, "btnOK"))).PerformClick();
@@ -247,6 +247,7 @@ namespace SimpleMP3Cutter.Tests
             Find<Button>(fe, "btnOK").PerformClick();
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             Assert.Equal(" -y -i \"EFFECT_INPUT_FILEPATH\" -af \"atempo=1,areverse\"  -map_channel 0.0.0 -map_channel -1   \"EFFECT_OUTPUT_FILEPATH\"", fe.EffectArgs);
+            fe.Close();
             frm.Dispose();
         }
     }
