@@ -387,11 +387,9 @@ namespace SimpleMP3Cutter
                                     string cmb_desc = comboRegexMatch.Groups["desc"].Value.Trim();
                                     ComboBoxItemTextValue cbv = new ComboBoxItemTextValue();
                                     cbv.Text = cmb + (cmb_desc == string.Empty ? "" : " - " + cmb_desc);
-                                    // Named values get consecutive integers starting at the
-                                    // parameter's "from" bound. The help text is assumed to list
-                                    // them in numeric order with no gaps. For example, from 0 with
-                                    // three names gives 0, 1 and 2.
-                                    cbv.Value = start_nfrom;
+                                    // The value is the number after the name ("twoloop   1"),
+                                    // the help's value column.
+                                    cbv.Value = int.Parse(cmb.Substring(cmb.LastIndexOf(' ') + 1));
                                     lstIntCmbValues.Add(cbv);
                                     start_nfrom += 1;
                                 }
@@ -464,21 +462,15 @@ namespace SimpleMP3Cutter
                                 if (lstIntCmbValues.Count > 0)
                                 {
                                     ComboBox cmbValues = new ComboBox();
-                                    // The combo path parses from, to and def again without
-                                    // symbolic handling. A named bound here would throw.
-                                    int mfrom = int.Parse(from);
-                                    int mto = int.Parse(to);
-                                    int mdef = int.Parse(def);
-                                    int mym = mfrom;
                                     for (int m = 0; m < lstIntCmbValues.Count; m++)
                                     {
                                         cmbValues.Items.Add(lstIntCmbValues[m]);
-                                        // The default row is the one whose consecutive value
-                                        // equals the parsed default.
-                                        if (mym == mdef)
+                                        // The default row is the one whose value or name is the
+                                        // default, which FFmpeg prints either way ("default
+                                        // twoloop", "default -1").
+                                        if (lstIntCmbValues[m].Value.ToString() == def || lstIntCmbValues[m].Text.StartsWith(def + " "))
                                             cmbValues.SelectedIndex = m;
-                                        o.intCmbValues.Add(mym);
-                                        mym++;
+                                        o.intCmbValues.Add(lstIntCmbValues[m].Value);
                                     }
                                     cmbValues.Width        =   combo_width;
                                     cmbValues.Font = new Font(cmbValues.Font.FontFamily, font_size, FontStyle.Regular);
@@ -837,7 +829,7 @@ namespace SimpleMP3Cutter
         {
             string ret = "";
 
-            if (chkCBR.Checked)
+            if (chkCBR.Checked && cmbBitRate.Text.Trim() != string.Empty)
             {
                 // The source-dependent choices are emitted as bracketed placeholders. They are
                 // replaced with the real source values when the arguments are tested and used.
@@ -870,9 +862,9 @@ namespace SimpleMP3Cutter
                     else
                         ret += " -ac " + cmbChannels.Text.Trim();
             }
-            // sample_fmt is left out only when the second row is selected. Any other row,
-            // including "Same as Source", emits -sample_fmt.
-            if (cmbBitsPerSample.SelectedIndex != 1)
+            // sample_fmt is left out only when no row is selected. Any row, including "Same as
+            // Source", emits -sample_fmt.
+            if (cmbBitsPerSample.SelectedIndex != -1)
             {
                 if(cmbBitsPerSample.Text.StartsWith(TranslateHelper.Translate("Same as Source")))
                     ret+=" -sample_fmt [SAME_BITS_PER_SAMPLE_AS_SOURCE]";
@@ -990,7 +982,7 @@ namespace SimpleMP3Cutter
                     {
                         if ((decimal)lstValueControls[f].Tag != ((NumericUpDown)lstValueControls[f]).Value)
                         {
-                            args += "-" + parameters[f].parameter + " " + ((NumericUpDown)lstValueControls[f]).Value.ToString();
+                            args += "-" + parameters[f].parameter + " " + ((NumericUpDown)lstValueControls[f]).Value.ToString(CultureInfo.InvariantCulture);
                             args += " ";
                         }
                     }
@@ -1535,7 +1527,10 @@ namespace SimpleMP3Cutter
 
 
                 //when to add channels same as source
-                int nchannels = int.Parse(frmMainOwner.finfo.ArgsChannels);
+                // A layout such as "5.1(side)" is no count: then no list offers it as the source's.
+                int nchannels;
+                if (!int.TryParse(frmMainOwner.finfo.ArgsChannels, out nchannels))
+                    nchannels = int.MaxValue;
                 if (noe.Attributes.GetNamedItem("multichannels") != null)
                 {
                     int nmultichannels;
@@ -2166,7 +2161,7 @@ namespace SimpleMP3Cutter
         {
             try
             {
-                FFMPEGInfo3 finfo3 = new FFMPEGInfo3(frmMain.Instance.FirstJoinFile);
+                FFMPEGInfo3 finfo3 = new FFMPEGInfo3(frmMainOwner.FirstJoinFile);
                 // Reads bitrate and sample rate from the first joined file. Any failure is ignored
                 // and the fields are left unchanged.
                 cmbBitRate.Text    =    finfo3.AudioBitRate.Replace(" kb/s", "k");
