@@ -376,9 +376,6 @@ namespace SimpleMP3Cutter
                 // Count - 1 is the results group only after one was added. Before that, it is the
                 // last group from the document.
                 this.SelectFormatCategory(FormatCategories.Count - 1, true);
-                // Restores the group the user was browsing, not the results group. The next
-                // keystroke then ranks matches from that group first.
-                this.SelectedFormatCategoryInd = oldCatInd;
                 this.txtSearchFormat.Focus();
                 return;
             }
@@ -429,7 +426,6 @@ namespace SimpleMP3Cutter
             }
 
             this.SelectFormatCategory(FormatCategories.Count - 1, true);
-            this.SelectedFormatCategoryInd = oldCatInd;
             this.txtSearchFormat.Focus();
         }
 
