@@ -48,7 +48,7 @@ namespace SimpleMP3Cutter
             String files_arg = "";
             String time_arg = "";
 
-            string extra_args = Settings.Default.Arguments + " " + Settings.Default.ArgumentsAdditional;
+            string extra_args = Settings.Default.Arguments;
 
             extra_args += GetMetadataArgs();
 
@@ -221,7 +221,7 @@ namespace SimpleMP3Cutter
 
             String argument = "";
             
-            argument = Settings.Default.Arguments + " " + Settings.Default.ArgumentsAdditional;
+            argument = Settings.Default.Arguments;
 
             argument += GetMetadataArgs();
 
@@ -258,7 +258,7 @@ namespace SimpleMP3Cutter
             // positionally around them. "-y" overwrites without a prompt.
             argument =  " -i \"" + tempfilepath +  "\" " + argument + " -y \"" + res.OutputFilenames[0]+ "\" ";
 
-            res.TotalMsecs += frmMainOwner.WaveViewer.EndMsecs - frmMainOwner.WaveViewer.StartMsecs;
+            res.TotalMsecs += EndMsecs - StartMsecs;
 
             res.TotalMsecsForNormalize = res.TotalMsecs;            
 
@@ -318,7 +318,7 @@ namespace SimpleMP3Cutter
             //OPTIONS (OUTPUT)   
 
             //extra
-            string extra_args = Settings.Default.Arguments + " " + Settings.Default.ArgumentsAdditional;
+            string extra_args = Settings.Default.Arguments;
             extra_args = extra_args.Replace("[SAME_SAMPLE_RATE_AS_SOURCE]", frmMainOwner.finfo.ArgsSamplingRate);
                                                                                                                           
             extra_args = extra_args.Replace("[SAME_CHANNELS_AS_SOURCE]", frmMainOwner.finfo.ArgsChannels);                                                          
@@ -355,9 +355,9 @@ namespace SimpleMP3Cutter
 
                 Module.GeneratedTemporaryFiles.Add(tempfilepath);
 
-                res.TotalMsecs += frmMainOwner.WaveViewer.EndMsecs - frmMainOwner.WaveViewer.StartMsecs;
+                res.TotalMsecs += EndMsecs - StartMsecs;
 
-                res.TotalMsecsForNormalize += frmMainOwner.WaveViewer.EndMsecs - frmMainOwner.WaveViewer.StartMsecs;
+                res.TotalMsecsForNormalize += EndMsecs - StartMsecs;
 
                 string output_file = "";
 
@@ -507,7 +507,7 @@ namespace SimpleMP3Cutter
             //OPTIONS (OUTPUT)            
 
             //extra
-            string extra_args = Settings.Default.Arguments + " " + Settings.Default.ArgumentsAdditional;
+            string extra_args = Settings.Default.Arguments;
             extra_args = extra_args.Replace("[SAME_SAMPLE_RATE_AS_SOURCE]", frmMainOwner.finfo.ArgsSamplingRate);
 
             extra_args = extra_args.Replace("[SAME_CHANNELS_AS_SOURCE]", frmMainOwner.finfo.ArgsChannels);
@@ -767,8 +767,8 @@ namespace SimpleMP3Cutter
         }
         /// <summary>
         /// A null label, or a label without its own table, uses the main form's metadata.
-        /// "-map_metadata 0" keeps the source tags and "-1" drops them before explicit tags are
-        /// added.
+        /// "-map_metadata -1" drops the input's tags before explicit tags are added: the source
+        /// file's own when the same metadata is kept.
         /// </summary>
         public string GetMetadataArgs(WaveFormLabel lbl)
         {
@@ -778,7 +778,14 @@ namespace SimpleMP3Cutter
             {
                 if (frmMainOwner.KeepSameMetadata)
                 {
-                    arg += " -map_metadata 0 ";
+                    // The encoder's input is a temporary WAV without tags, so the source file's
+                    // own tags are written out one by one.
+                    arg += " -map_metadata -1 ";
+
+                    foreach (Metadata md in new FFMpegMetadata(frmMainOwner.Filepath, frmMainOwner).Metadata)
+                    {
+                        arg = arg + " -metadata \"" + FFMpegMetadata.Escape(md.Key) + "\"=\"" + FFMpegMetadata.Escape(md.Value) + "\" ";
+                    }
                 }
                 else
                 {

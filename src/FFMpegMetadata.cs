@@ -91,7 +91,16 @@ namespace SimpleMP3Cutter
                             break;
                     }
 
-                    if (delimOffset > 0)
+                    // A previous line ending in an unescaped "\" (an odd count) breaks the open
+                    // field: that "\" stands for a newline and this line continues the field.
+                    if (prevLine != null && (prevLine.Length - prevLine.TrimEnd('\\').Length) % 2 == 1)
+                    {
+                        if (!foundDelim)
+                            keyField = keyField.Remove(keyField.Length - 1) + "\n" + line;
+                        else
+                            valueField = valueField.Remove(valueField.Length - 1) + "\n" + line;
+                    }
+                    else if (delimOffset > 0)
                     {
                         // Holds the state before the line below may set foundDelim.
                         bool wasFindingDelim = foundDelim;
@@ -124,22 +133,6 @@ namespace SimpleMP3Cutter
                             keyField = prep_key;
                             valueField = prep_value;
                         }
-                    }
-                    else if (line == @"\")
-                    {
-                        // line is just a "\" character: add a newline to keyField or valueField
-                        if (!foundDelim)
-                            keyField += Environment.NewLine;
-                        else
-                            valueField += Environment.NewLine;
-                    }
-                    else if (prevLine == @"\")
-                    {
-                        // A line after a lone "\" line continues whichever field is open.
-                        if (!foundDelim)
-                            keyField += line;
-                        else
-                            valueField += line;
                     }
                     else
                     { // we don't have a '=' characrter... just add the line to the
@@ -196,6 +189,7 @@ namespace SimpleMP3Cutter
             // while "a\b" gives "a", newline, "b".
             return str.Replace("\\\"", "\"")
                       .Replace("\\#", "#")
+                      .Replace("\\=", "=")
                       .Replace("\\\\", "|||888|||")
                       .Replace("\\;", ";")
                       .Replace(@"\", "\n") // '\\'

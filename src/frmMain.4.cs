@@ -273,7 +273,7 @@ namespace SimpleMP3Cutter
                         FFMpegNormalizer.NormalizeAudio(ca.OutputFilenames[i]);
                     }
 
-                    if (Properties.Settings.Default.KeepAlbumArt)
+                    if (KeepAlbumArt)
                     {
                         // Per-output album art is used when an entry exists for index i. Otherwise
                         // the form-wide choice applies: either the art from the input file or a

@@ -203,9 +203,10 @@ namespace SimpleMP3Cutter
             Settings.Default.OutputPrefix = txtPrefix.Text;
             Settings.Default.OutputSuffix = txtSuffix.Text;
             // Stored as a position in the combo list, so the order of the fixed entries in
-            // SetupOutputFile must not change.
-            Settings.Default.OutputFolderIndex = cmbOutputFolder.SelectedIndex;
+            // SetupOutputFile must not change. Taken after SaveOutputFolder has moved the folder
+            // to the top of the history.
             OutputFolderHelper.SaveOutputFolder((cmbOutputFolder.Text.Trim()));
+            Settings.Default.OutputFolderIndex = cmbOutputFolder.SelectedIndex;
             Settings.Default.OutputFolder = cmbOutputFolder.SelectedItem.ToString();
             // Codes 0 to 4 must match the ones read back in frmOptions_Load.
             if (rdDoneExplore.Checked)
@@ -231,7 +232,8 @@ namespace SimpleMP3Cutter
             Settings.Default.SilenceNoise = nudSilenceDb.Value;
 
             Settings.Default.DefaultWorkingBitsPerSample = Int32.Parse(cmbBits.SelectedItem.ToString());
-            Settings.Default.TempPath = txtTempPath.Text;
+            // Ends with a separator, as Path.GetTempPath() does: callers append file names to it.
+            Settings.Default.TempPath = txtTempPath.Text.TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             Settings.Default.UndoUnlimited = chkUndoUnlimited.Checked;
             // 1 means 64-bit and 2 means 32-bit. frmOptions_Load reads the same codes.
             Settings.Default.FFMPEG64Bit = chkUseFFMPEG64bit.Checked ? 1 : 2;
