@@ -286,8 +286,11 @@ namespace SimpleMP3Cutter
 
         public object Clone()
         {
-            // Shallow copy: the copy shares frmMainOwner and child controls with the original.
-            return this.MemberwiseClone();
+            // A new control with the same time, caption and number; the constructor's new number
+            // is given back.
+            Bookmark b = new Bookmark(Msecs, frmMainOwner, Caption) { ID = ID };
+            frmMainOwner.WaveViewer.MaxBookmarkID--;
+            return b;
         }
 
         #endregion

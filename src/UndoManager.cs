@@ -216,7 +216,7 @@ namespace SimpleMP3Cutter
 			OwnerForm.WaveViewer.lstBookmarks.Clear();
 			for (int o = 0; o < UndoActions[undoindex].lstBookmarks.Count; o++) {
 				Bookmark new_item = UndoActions[undoindex].lstBookmarks[o];
-				OwnerForm.fplLabels.Controls.Add(new_item);
+				OwnerForm.WaveViewer.Controls.Add(new_item);
 				OwnerForm.WaveViewer.lstBookmarks.Add(new_item);
 			}
 			OwnerForm.WaveViewer.WaveWidth = UndoActions[undoindex].WaveWidth;
@@ -284,11 +284,10 @@ namespace SimpleMP3Cutter
 				RedoActions[0].lstLabels[i].Dispose();
 				RedoActions[0].lstLabels[i] = null;
 			}
-			OwnerForm.fplLabels.Controls.Clear();
 			OwnerForm.WaveViewer.lstBookmarks.Clear();
 			for (int i = 0; i < RedoActions[0].lstBookmarks.Count; i++) {
 				Bookmark new_item = (Bookmark)RedoActions[0].lstBookmarks[i].Clone();
-				OwnerForm.fplLabels.Controls.Add(new_item);
+				OwnerForm.WaveViewer.Controls.Add(new_item);
 				OwnerForm.WaveViewer.lstBookmarks.Add(new_item);
 				RedoActions[0].lstBookmarks[i].Dispose();
 				RedoActions[0].lstBookmarks[i] = null;
