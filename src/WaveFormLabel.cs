@@ -31,6 +31,7 @@ namespace SimpleMP3Cutter
         public string OutputFilenameWithoutExtension = "";
         public string AlbumArtImageFile = "";
         public bool HandleMoveDown = false;
+        private int MoveStartLeft = 0;
 
         public WaveFormLabel()
         {
@@ -68,19 +69,28 @@ namespace SimpleMP3Cutter
 
         private void lblID_MouseDown(object sender, MouseEventArgs e)
         {
-            // The capture is let go so the strip itself gets the mouse moves (fplLabels_MouseMove).
             ActiveMoveLabel = this;
             HandleMoveDown = true;
-            lblID.Capture = false;
+            MoveStartLeft = Left;
         }
 
-        private void WaveFormLabel_MouseUp(object sender, MouseEventArgs e)
+        private void lblID_MouseMove(object sender, MouseEventArgs e)
+        {
+            // The number keeps the mouse while its button is down, so it moves the label as
+            // fplLabels_MouseMove does: centred on the pointer.
+            if (HandleMoveDown)
+                Left = Parent.PointToClient(Control.MousePosition).X - Width / 2;
+        }
+
+        private void lblID_MouseUp(object sender, MouseEventArgs e)
         {
             if (!HandleMoveDown) return;
             HandleMoveDown = false;
-            // The range keeps its length and starts where the control was dropped.
+            if (Left == MoveStartLeft) return;
+            // The range keeps its length and moves by the pixels the control was dragged.
             int len = EndMsecs - StartMsecs;
-            StartMsecs = Math.Max(0, Math.Min(WaveViewer.MSecsFromPixels(Left + WaveViewer.OwnerForm.HScrollBar.Value), WaveViewer.MSecsLength - 1 - len));
+            int start = WaveViewer.MSecsFromPixels(WaveViewer.PixelsFromMSecs(StartMsecs) + Left - MoveStartLeft);
+            StartMsecs = Math.Max(0, Math.Min(start, WaveViewer.MSecsLength - 1 - len));
             EndMsecs = StartMsecs + len;
             WaveViewer.UpdateLabels(this);
             WaveViewer.OwnerForm.CompleteWaveForm.Update();
@@ -96,18 +106,17 @@ namespace SimpleMP3Cutter
             this.lblID.Dock = DockStyle.Left;
             this.lblID.Click += new EventHandler(this.WaveFormLabel_Click);
             this.lblID.MouseDown += new MouseEventHandler(this.lblID_MouseDown);
-            this.lblID.MouseUp += new MouseEventHandler(this.WaveFormLabel_MouseUp);
+            this.lblID.MouseMove += new MouseEventHandler(this.lblID_MouseMove);
+            this.lblID.MouseUp += new MouseEventHandler(this.lblID_MouseUp);
             this.txtLabel.BorderStyle = BorderStyle.None;
             this.txtLabel.Dock = DockStyle.Fill;
             this.txtLabel.BackColor = Color.FromArgb(255, 192, 128);
             this.txtLabel.Click += new EventHandler(this.WaveFormLabel_Click);
-            this.txtLabel.MouseUp += new MouseEventHandler(this.WaveFormLabel_MouseUp);
             this.BackColor = Color.FromArgb(255, 192, 128);
             this.BorderStyle = BorderStyle.FixedSingle;
             this.Controls.Add(this.txtLabel);
             this.Controls.Add(this.lblID);
             this.Click += new EventHandler(this.WaveFormLabel_Click);
-            this.MouseUp += new MouseEventHandler(this.WaveFormLabel_MouseUp);
             this.Name = "WaveFormLabel";
             this.Size = new Size(137, 20);
             this.ResumeLayout(false);
