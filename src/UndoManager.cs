@@ -40,6 +40,11 @@ namespace SimpleMP3Cutter
 			undo.UndoActionType = undo_action_type;
 			undo.StartMsecs = OwnerForm.WaveViewer.StartMsecs;
 			undo.EndMsecs = OwnerForm.WaveViewer.EndMsecs;
+			// A new edit drops the step that could be redone.
+			if (RedoActions.Count > 0) {
+				ClearUndoAction(RedoActions[0]);
+				RedoActions.Clear();
+			}
 			AddUndoAction(undo);
 		}
 
@@ -216,7 +221,7 @@ namespace SimpleMP3Cutter
 			OwnerForm.WaveViewer.lstBookmarks.Clear();
 			for (int o = 0; o < UndoActions[undoindex].lstBookmarks.Count; o++) {
 				Bookmark new_item = UndoActions[undoindex].lstBookmarks[o];
-				OwnerForm.fplLabels.Controls.Add(new_item);
+				OwnerForm.WaveViewer.Controls.Add(new_item);
 				OwnerForm.WaveViewer.lstBookmarks.Add(new_item);
 			}
 			OwnerForm.WaveViewer.WaveWidth = UndoActions[undoindex].WaveWidth;
@@ -258,7 +263,7 @@ namespace SimpleMP3Cutter
 			}
 			// The current state goes back on the undo stack first. The count check covers a
 			// maximum of zero, when nothing was added.
-			AddUndoAction(RedoActions[0].UndoActionType);
+			AddUndoAction(new UndoAction() { UndoActionType = RedoActions[0].UndoActionType });
 			if (UndoActions.Count > 0) {
 				UndoActions[0].StartMsecs = RedoActions[0].StartMsecs;
 				UndoActions[0].EndMsecs = RedoActions[0].EndMsecs;
@@ -284,11 +289,10 @@ namespace SimpleMP3Cutter
 				RedoActions[0].lstLabels[i].Dispose();
 				RedoActions[0].lstLabels[i] = null;
 			}
-			OwnerForm.fplLabels.Controls.Clear();
 			OwnerForm.WaveViewer.lstBookmarks.Clear();
 			for (int i = 0; i < RedoActions[0].lstBookmarks.Count; i++) {
 				Bookmark new_item = (Bookmark)RedoActions[0].lstBookmarks[i].Clone();
-				OwnerForm.fplLabels.Controls.Add(new_item);
+				OwnerForm.WaveViewer.Controls.Add(new_item);
 				OwnerForm.WaveViewer.lstBookmarks.Add(new_item);
 				RedoActions[0].lstBookmarks[i].Dispose();
 				RedoActions[0].lstBookmarks[i] = null;
