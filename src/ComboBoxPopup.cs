@@ -51,7 +51,12 @@ namespace SimpleMP3Cutter
 
             e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 
-            ComboBoxRenderer.DrawTextBox(e.Graphics, topTextBoxRectangle, "", this.Font, textBoxState);
+            // Without visual styles (Mono) the renderer throws: a sunken box and a plain combo
+            // button are drawn instead.
+            if (ComboBoxRenderer.IsSupported)
+                ComboBoxRenderer.DrawTextBox(e.Graphics, topTextBoxRectangle, "", this.Font, textBoxState);
+            else
+                ControlPaint.DrawBorder3D(e.Graphics, topTextBoxRectangle, Border3DStyle.Sunken);
 
             string txt = this.Text;
 
@@ -85,7 +90,10 @@ namespace SimpleMP3Cutter
                 e.Graphics.DrawString(txtRegular, fReg, Brushes.Black, new RectangleF((float)(topTextBoxRectangle.X + szBold.Width), (float)(topTextBoxRectangle.Y + yDelta2), szBold.Width + szSmall.Width, (float)topTextBoxRectangle.Height));
             }
 
-            ComboBoxRenderer.DrawDropDownButton(e.Graphics, arrowRectangle, arrowState);
+            if (ComboBoxRenderer.IsSupported)
+                ComboBoxRenderer.DrawDropDownButton(e.Graphics, arrowRectangle, arrowState);
+            else
+                ControlPaint.DrawComboButton(e.Graphics, arrowRectangle, arrowState == ComboBoxState.Pressed ? ButtonState.Pushed : ButtonState.Normal);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
