@@ -487,11 +487,11 @@ namespace SimpleMP3Cutter
                     for (int i = 0; i < this.ImportCDFiles.Count; i += 2)
                     {
                         // Each label runs from start to start + length - 1, and the next label
-                        // begins at that end. For example, start 0 with lengths 5000 and 3000
-                        // gives labels 0..4999 and 4999..7998.
+                        // begins just after that end. For example, start 0 with lengths 5000 and
+                        // 3000 gives labels 0..4999 and 5000..7999.
                         int end = start + lengths[i / 2] - 1;
                         WaveViewer.AddLabel(start, end, ImportCDFiles[i + 1], "");
-                        start = end;
+                        start = end + 1;
                     }
                 }
                 SetupWaveFormHeight();
