@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.Web;
 
@@ -11,24 +12,40 @@ namespace SimpleMP3Cutter
     {
         public static string ProgramURL = "https://vendor.example/audio-cutter.html";
 
+        /// <summary>
+        /// Opens the address with the system's handler. Mono finds xdg-open for an address but
+        /// does not start it (Win32Exception), so there xdg-open is started by name.
+        /// </summary>
+        private static void Open(string url)
+        {
+            try
+            {
+                Process.Start(url);
+            }
+            catch (System.ComponentModel.Win32Exception) when (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + url + "\"");
+            }
+        }
+
         public static void ShareFacebook()
         {
-            Process.Start("https://www.facebook.com/sharer/sharer.php?u=" + HttpUtility.UrlEncode(ProgramURL));
+            Open("https://www.facebook.com/sharer/sharer.php?u=" + HttpUtility.UrlEncode(ProgramURL));
         }
 
         public static void ShareTwitter()
         {
-            Process.Start("https://twitter.com/intent/tweet?text=" + HttpUtility.UrlEncode(Module.ApplicationTitle) + "&url=" + HttpUtility.UrlEncode(ProgramURL));
+            Open("https://twitter.com/intent/tweet?text=" + HttpUtility.UrlEncode(Module.ApplicationTitle) + "&url=" + HttpUtility.UrlEncode(ProgramURL));
         }
 
         public static void ShareGooglePlus()
         {
-            Process.Start("https://plus.google.com/share?url=" + HttpUtility.UrlEncode(ProgramURL));
+            Open("https://plus.google.com/share?url=" + HttpUtility.UrlEncode(ProgramURL));
         }
 
         public static void ShareLinkedIn()
         {
-            Process.Start("https://www.linkedin.com/shareArticle?mini=true&url=" + HttpUtility.UrlEncode(ProgramURL) + "&title=" + HttpUtility.UrlEncode(Module.ApplicationTitle));
+            Open("https://www.linkedin.com/shareArticle?mini=true&url=" + HttpUtility.UrlEncode(ProgramURL) + "&title=" + HttpUtility.UrlEncode(Module.ApplicationTitle));
         }
 
         /// <summary>
@@ -36,7 +53,7 @@ namespace SimpleMP3Cutter
         /// </summary>
         public static void ShareEmail()
         {
-            Process.Start("mailto:?subject=" + System.Uri.EscapeDataString(Module.ApplicationTitle) + "&body=" + System.Uri.EscapeDataString(ProgramURL));
+            Open("mailto:?subject=" + Uri.EscapeDataString(Module.ApplicationTitle) + "&body=" + Uri.EscapeDataString(ProgramURL));
         }
     }
 }
