@@ -2,7 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Drawing.Printing;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace SimpleMP3Cutter.Tests
@@ -52,7 +55,7 @@ namespace SimpleMP3Cutter.Tests
             frm.txtKey.Text = "ABCDE-12345-FGHIJ";
             frm.btnOK.PerformClick();
             Assert.Contains(TestApp.Messages, m => m.Contains("Invalid License Key !"));
-            Assert.NotEqual(System.Windows.Forms.DialogResult.OK, frm.DialogResult);
+            Assert.NotEqual(DialogResult.OK, frm.DialogResult);
             Assert.Equal("", frmAbout.LDT);
             frm.Dispose();
         }
@@ -66,6 +69,60 @@ namespace SimpleMP3Cutter.Tests
             Properties.Settings.Default.Language = saved;
             Assert.Equal("en-US", Thread.CurrentThread.CurrentUICulture.Name);
             Assert.Equal("en-US", ResTranslate.Culture.Name);
+        }
+
+        [Fact]
+        public void ImportCDInsertsTheTracksWithALabelEach()
+        {
+            string disc = Path.Combine(TestApp.TempDir, "disc");
+            Directory.CreateDirectory(disc);
+            TestApp.MakeTone("disc/01.wav", 1000);
+            TestApp.MakeTone("disc/02.wav", 2000);
+            frmMain frm = TestApp.NewMainWindow();
+            var answer = new System.Windows.Forms.Timer() { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                frmImportCD dlg = Application.OpenForms.OfType<frmImportCD>().FirstOrDefault();
+                if (dlg == null) return;
+                answer.Stop();
+                dlg.cmbDrive.Text = disc;
+                dlg.ReadTracks();
+                dlg.btnOK.PerformClick();
+            };
+            answer.Start();
+            typeof(frmMain).GetMethod("tsiImportCD_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, null });
+            Assert.Equal(new[] { "Track 1 0-999", "Track 2 1000-2999" }, frm.WaveViewer.lstLabels.Select(l => l.txtLabel.Text + " " + l.StartMsecs + "-" + l.EndMsecs));
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void ImportCDFromAnEmptyDriveFindsNoTracksAndChoosesNone()
+        {
+            TestApp.StartMessageCloser();
+            TestApp.Messages.Clear();
+            frmImportCD dlg = new frmImportCD();
+            dlg.cmbDrive.Text = Directory.CreateDirectory(Path.Combine(TestApp.TempDir, "nodisc")).FullName;
+            dlg.ReadTracks();
+            dlg.btnOK.PerformClick();
+            Assert.Contains(TestApp.Messages, m => m.StartsWith("No tracks were found !"));
+            Assert.Empty(dlg.SelectedImportCDArgs.Indexes);
+            Assert.Null(frmMain.ripper.psMPlayer);
+        }
+
+        [Fact]
+        public void PrintWholeClipGivesPagesUntilTheWaveformEnds()
+        {
+            frmMain frm = TestApp.NewMainWindow();
+            frm.AddFile(TestApp.MakeTone("print.wav", 20000));
+            PrintDocument doc = (PrintDocument)typeof(frmMain).GetField("printDocument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+            PreviewPrintController preview = new PreviewPrintController();
+            doc.PrintController = preview;
+            frmPrintSelect.PrintWholeClip = true;
+            doc.Print();
+            int width = doc.DefaultPageSettings.Bounds.Width - doc.DefaultPageSettings.Margins.Left - doc.DefaultPageSettings.Margins.Right;
+            Assert.True(frm.WaveViewer.WaveWidth > width);
+            Assert.Equal((frm.WaveViewer.WaveWidth + width - 1) / width, preview.GetPreviewPageInfo().Length);
+            frm.Dispose();
         }
 
         [Fact]
