@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using NAudio.Wave;
 
 namespace SimpleMP3Cutter
 {
@@ -27,9 +26,8 @@ namespace SimpleMP3Cutter
 
         /// <summary>
         /// Draws the waveform pixels from PrintLastX up to endX (not included) that fit the page's
-        /// margins, one page pixel per waveform pixel, each a line from the lowest to the highest
-        /// sample of its samples; then moves PrintLastX past them. Another page follows while
-        /// pixels remain.
+        /// margins, one page pixel per waveform pixel, as the viewer draws them; then moves
+        /// PrintLastX past them. Another page follows while pixels remain.
         /// </summary>
         private void PrintPixels(PrintPageEventArgs e, int endX)
         {
@@ -41,31 +39,24 @@ namespace SimpleMP3Cutter
             e.Graphics.DrawRectangle(Pens.Gray, r);
             e.Graphics.DrawLine(Pens.Gray, r.Left, mid, r.Right, mid);
 
-            if (toX > PrintLastX)
+            using (Pen pen = new Pen(PenColor, PenWidth))
             {
-                using (WaveFileReader reader = new WaveFileReader(ActiveFile))
+                lock (WaveStream)
                 {
-                    ISampleProvider samples = reader.ToSampleProvider();
-                    long frames = reader.SampleCount;
-                    int channels = reader.WaveFormat.Channels;
-                    float[] buffer = new float[(frames / Math.Max(WaveWidth, 1) + 1) * channels];
-                    using (Pen pen = new Pen(PenColor, PenWidth))
+                    byte[] buffer = new byte[0];
+                    for (int x = PrintLastX; x < toX; x++)
                     {
-                        for (int x = PrintLastX; x < toX; x++)
-                        {
-                            long first = x * frames / WaveWidth;
-                            int count = (int)Math.Max(1, (x + 1) * frames / WaveWidth - first) * channels;
-                            reader.Position = first * reader.WaveFormat.BlockAlign;
-                            int read = samples.Read(buffer, 0, Math.Min(count, buffer.Length));
-                            float min = 0, max = 0;
-                            for (int i = 0; i < read; i++)
-                            {
-                                min = Math.Min(min, buffer[i]);
-                                max = Math.Max(max, buffer[i]);
-                            }
-                            int px = r.Left + x - PrintLastX;
-                            e.Graphics.DrawLine(pen, px, mid - max * r.Height / 2, px, mid - min * r.Height / 2);
-                        }
+                        long f0 = (long)(x * SamplesPerPixel);
+                        long f1 = Math.Max(f0 + 1, (long)((x + 1) * SamplesPerPixel));
+                        if (f0 >= Frames) break;
+                        int cnt = (int)((Math.Min(f1, Frames) - f0) * bytesPerSample);
+                        if (buffer.Length < cnt) buffer = new byte[cnt];
+                        WaveStream.Position = f0 * bytesPerSample;
+                        cnt = WaveStream.Read(buffer, 0, cnt);
+                        float low, high;
+                        MinMax(buffer, cnt, WaveFormat.BitsPerSample, out low, out high);
+                        int px = r.Left + x - PrintLastX;
+                        e.Graphics.DrawLine(pen, px, mid - high * r.Height / 2, px, mid - low * r.Height / 2 + 1);
                     }
                 }
             }

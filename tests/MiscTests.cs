@@ -119,9 +119,10 @@ namespace SimpleMP3Cutter.Tests
             doc.PrintController = preview;
             frmPrintSelect.PrintWholeClip = true;
             doc.Print();
-            int width = doc.DefaultPageSettings.Bounds.Width - doc.DefaultPageSettings.Margins.Left - doc.DefaultPageSettings.Margins.Right;
-            Assert.True(frm.WaveViewer.WaveWidth > width);
-            Assert.Equal((frm.WaveViewer.WaveWidth + width - 1) / width, preview.GetPreviewPageInfo().Length);
+            int pages = preview.GetPreviewPageInfo().Length;
+            Assert.True(pages > 1);
+            Assert.Equal(pages + 1, frm.WaveViewer.PrintPage);
+            Assert.Equal(frm.WaveViewer.WaveWidth, frm.WaveViewer.PrintLastX);
             frm.Dispose();
         }
 
