@@ -112,18 +112,24 @@ namespace SimpleMP3Cutter.Tests
         }
 
         /// <summary>
-        /// All samples of a WAV file as floats, interleaved.
+        /// All samples of a PCM (16 or 32 bit) or float WAV file as floats, interleaved.
         /// </summary>
         public static float[] ReadSamples(string wavPath)
         {
-            using (AudioFileReader r = new AudioFileReader(wavPath))
+            using (WaveFileReader r = new WaveFileReader(wavPath))
             {
-                List<float> all = new List<float>();
-                float[] buf = new float[r.WaveFormat.SampleRate * r.WaveFormat.Channels];
-                int n;
-                while ((n = r.Read(buf, 0, buf.Length)) > 0)
-                    all.AddRange(buf.Take(n));
-                return all.ToArray();
+                byte[] b = new byte[r.Length];
+                r.Read(b, 0, b.Length);
+                int bits = r.WaveFormat.BitsPerSample;
+                bool isFloat = r.WaveFormat.Encoding == WaveFormatEncoding.IeeeFloat;
+                float[] all = new float[b.Length / (bits / 8)];
+                for (int i = 0; i < all.Length; i++)
+                {
+                    if (bits == 16) all[i] = BitConverter.ToInt16(b, i * 2) / 32768f;
+                    else if (isFloat) all[i] = BitConverter.ToSingle(b, i * 4);
+                    else all[i] = BitConverter.ToInt32(b, i * 4) / 2147483648f;
+                }
+                return all;
             }
         }
     }

@@ -63,7 +63,7 @@ namespace SimpleMP3Cutter.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("32")]
+        [global::System.Configuration.DefaultSettingValueAttribute("16")]
         public int DefaultWorkingBitsPerSample {
             get {
                 return ((int)(this["DefaultWorkingBitsPerSample"]));
