@@ -877,12 +877,12 @@ namespace SimpleMP3Cutter
 
 		public int[] ImportFile(string[] filepaths)
 		{
-			return ImportFiles(filepaths, false, WaveViewer.StartMsecs, -1, WaveViewer.StartMsecs, false, null);
+			return ImportFiles(filepaths, false, WaveViewer.StartMsecs, WaveViewer.StartMsecs, -1, false, null);
 		}
 
 		public int[] ImportFile(string[] filepaths, List<string> labels)
 		{
-			return ImportFiles(filepaths, false, WaveViewer.StartMsecs, -1, WaveViewer.StartMsecs, false, labels);
+			return ImportFiles(filepaths, false, WaveViewer.StartMsecs, WaveViewer.StartMsecs, -1, false, labels);
 		}
 
 		public void ImportFile(string filepath)
@@ -953,7 +953,7 @@ namespace SimpleMP3Cutter
 					converted_filepaths[i] = ConvertAudioVideo(filepaths[i]);
 				}
 			}
-			if (converted_filepaths == null)
+			if (Array.IndexOf(converted_filepaths, null) >= 0)
 			{
 				return new int[] { -1 };
 			}

@@ -177,7 +177,7 @@ namespace SimpleMP3Cutter
                 // The undo action is added before any import or mix. The list taken next is passed
                 // back to the undo manager after the edit.
                 this.frmMainOwner.WaveViewer.UndoManager.AddUndoAction(UndoActionType.Record);
-                List<UndoAction> undoActions = frmMainOwner.WaveViewer.UndoManager.UndoActions;
+                List<UndoAction> undoActions = frmMainOwner.WaveViewer.UndoManager.CloneUndoActions();
 
                 // With no recorded file, OK sets no DialogResult and the dialog stays open.
                 if (File.Exists(MicrophoneHelper.RecordTempFile))
@@ -206,10 +206,10 @@ namespace SimpleMP3Cutter
 
                         do
                         {
-                            // Each chunk is at most 1024 bytes and never passes the cap or the end
+                            // Each chunk is whole blocks, at most 1024 bytes, and never passes the cap or the end
                             // of the file. Once either limit is reached the request is zero bytes,
                             // read comes back 0 and the loop ends.
-                            int bytesRequired = (int)Math.Min(1024, Math.Min(bytesToCopy - total, fileLength - total));
+                            int bytesRequired = (int)Math.Min(1024, Math.Min(bytesToCopy - total, fileLength - total)) / MicrophoneHelper.recordingFormat.BlockAlign * MicrophoneHelper.recordingFormat.BlockAlign;
                             var buffer = new byte[bytesRequired];
                             read = reader.Read(buffer, 0, bytesRequired);
                             writer.Write(buffer, 0, read);
