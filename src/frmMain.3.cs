@@ -876,12 +876,12 @@ namespace SimpleMP3Cutter
 
 		public int[] ImportFile(string[] filepaths)
 		{
-			return ImportFiles(filepaths, false, WaveViewer.StartMsecs, WaveViewer.StartMsecs, -1, false, null);
+			return ImportFiles(filepaths, false, WaveViewer.StartMsecs, -1, WaveViewer.StartMsecs, false, null);
 		}
 
 		public int[] ImportFile(string[] filepaths, List<string> labels)
 		{
-			return ImportFiles(filepaths, false, WaveViewer.StartMsecs, WaveViewer.StartMsecs, -1, false, labels);
+			return ImportFiles(filepaths, false, WaveViewer.StartMsecs, -1, WaveViewer.StartMsecs, false, labels);
 		}
 
 		public void ImportFile(string filepath)

@@ -41,7 +41,7 @@ namespace SimpleMP3Cutter.Tests
                 {
                     if (f.GetType().Name.Contains("MessageBox"))
                     {
-                        Messages.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+                        Messages.Add(f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(f) + " " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
                         f.Close();
                     }
                 }
