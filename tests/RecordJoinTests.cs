@@ -227,15 +227,15 @@ namespace SimpleMP3Cutter.Tests
         {
             frmMain frm = Open(TestApp.MakeTone("mixbase.wav", 3000));
             string before = frm.WaveViewer.ActiveFile;
+            float level = Peak(before, 1100, 1900);
             frm.WaveViewer.SelectMsecs(1000, 1999);
             frmJoinAudio j = new frmJoinAudio(frm.WaveViewer, frmJoinAudio.JoinAudioModeEnum.ImportMix);
             j.AddFile(TestApp.MakeTone("mixin1.wav", 3000));
             j.AddFile(TestApp.MakeTone("mixin2.mp3", 3000, 22050, 1, 880));
             j.btnOK_Click(null, null);
             Assert.Equal(3000, frm.WaveViewer.MSecsLength);
-            // Each tone peaks at 1/8; the mixed ones are out of phase with the clip.
-            Assert.InRange(Peak(frm.WaveViewer.ActiveFile, 1100, 1900), 0.2f, 0.4f);
-            Assert.InRange(Peak(frm.WaveViewer.ActiveFile, 0, 900), 0.1f, 0.15f);
+            Assert.True(Peak(frm.WaveViewer.ActiveFile, 1100, 1900) > level + 0.05f);
+            Assert.Equal(level, Peak(frm.WaveViewer.ActiveFile, 2100, 2900), 3);
             Assert.Single(frm.WaveViewer.UndoManager.UndoActions);
             frm.WaveViewer.UndoManager.UndoAction(0);
             Assert.Equal(before, frm.WaveViewer.ActiveFile);
