@@ -173,6 +173,9 @@ namespace SimpleMP3Cutter
             try
             {
                 this.Cursor = Cursors.WaitCursor;
+                // An empty window becomes a blank document first, which the take is inserted into.
+                if (frmMainOwner.WaveViewer.WaveStream == null && File.Exists(MicrophoneHelper.RecordTempFile))
+                    frmMainOwner.InitializeBlank();
 
                 // The undo action is added before any import or mix. The list taken next is passed
                 // back to the undo manager after the edit.

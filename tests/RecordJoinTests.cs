@@ -89,6 +89,7 @@ namespace SimpleMP3Cutter.Tests
             Assert.Equal("00:00:00.000", rec.lblRemainingTime.Text);
             Click(rec, "btnOK_Click");
             Assert.InRange(frm.WaveViewer.MSecsLength, 990, 1010);
+            Assert.True(frm.CompleteWaveForm.Visible);
             rec.Dispose();
             frm.Dispose();
         }
