@@ -8,7 +8,7 @@ cd tests/bin/Debug/net48
 export MONO_IOMAP=all PATH="$(cd ../../../../stubs && pwd):$PATH"
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 status=0
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" SimpleMP3Cutter.Tests.dll -xml results.xml -parallel none "$@" || status=$?
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" SimpleMP3Cutter.Tests.dll -xml results.xml -parallel none -noshadow "$@" || status=$?
 python3 - <<'PY'
 import xml.etree.ElementTree as ET
 a = ET.parse("results.xml").getroot().find("assembly")
