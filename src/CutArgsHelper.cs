@@ -247,7 +247,7 @@ namespace SimpleMP3Cutter
             // A fresh GUID name per call, so parallel or repeated cuts never share a temporary
             // file.
             string tempfilepath =
-                Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
+                Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
 
             frmMainOwner.WaveViewer.WriteToFile(StartMsecs, EndMsecs, tempfilepath);
 
@@ -349,7 +349,7 @@ namespace SimpleMP3Cutter
                 res.EndMsecs = EndMsecs;
 
                 string tempfilepath =
-                    Settings.Default.TempPath + "\\" + Guid.NewGuid().ToString() + ".wav";
+                    Settings.Default.TempPath + Guid.NewGuid().ToString() + ".wav";
 
                 frmMainOwner.WaveViewer.WriteToFile(StartMsecs, EndMsecs, tempfilepath);
 
