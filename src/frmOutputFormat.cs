@@ -892,12 +892,14 @@ namespace SimpleMP3Cutter
 
             XmlNode savedvalues = noEncoder.SelectSingleNode("./SavedValues");
 
-            if (savedvalues != null)
+            // Values changed on a page already built count even before the encoder has any
+            // SavedValues.
+            if (savedvalues != null || added_encoders_parameters)
             {
                 {
                     // SelectNodes returns a list even when nothing matches, so this check passes
                     // whenever SavedValues exists.
-                    if (savedvalues.SelectNodes("./SavedExtendedValue[@fileext='"+ext+"']") != null)
+                    if (savedvalues != null && savedvalues.SelectNodes("./SavedExtendedValue[@fileext='"+ext+"']") != null)
                     {
                         // The dynamic controls must exist before they can be read. They are built
                         // here on demand if the parameter tab was never opened.

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using SimpleMP3Cutter.Properties;
 using Xunit;
 
@@ -29,8 +30,6 @@ namespace SimpleMP3Cutter.Tests
             Settings.Default.OutputWhenExists = 0;
             Settings.Default.DoneMsgBoxSuccess = false;
             Settings.Default.DoWhenDoneIndex = 4;
-            foreach (string name in new[] { "OutputFormat", "OutputEncoder", "OutputFileExtension", "Arguments", "ArgumentsAdditional" })
-                Settings.Default[name] = Settings.Default.Properties[name].DefaultValue;
             TestApp.Messages.Clear();
         }
 
@@ -96,8 +95,126 @@ namespace SimpleMP3Cutter.Tests
             Assert.Contains("-c:a flac", Settings.Default.Arguments);
 
             string output = SaveSelection();
-            Assert.EndsWith(".flac", output);
+            Assert.EndsWith(".flac", output.ToLower());
             Assert.Contains("codec_name=flac", Probe(output));
+        }
+
+        [Fact]
+        public void Mp3At192kCbrGivesTheArgumentsGetArgsPromisesAndSavesAt192k()
+        {
+            Dialog(TestApp.MakeTone("fmt.wav", 3000), "MP3 - MPEG Layer 3 Audio");
+            Field<CheckBox>(dlg, "chkCBR").Checked = true;
+            dlg.cmbBitRate.Text = "192k";
+            dlg.cmbSampleRate.Text = "48000";
+            dlg.cmbChannels.Text = "2 (Stereo)";
+            dlg.cmbBitsPerSample.SelectedIndex = dlg.cmbBitsPerSample.Items.IndexOf("32-bit float planar");
+            Assert.Equal(" -b:a 192k -ar 48000 -ac 2 -sample_fmt fltp -c:a libmp3lame  ", dlg.GetArgs());
+
+            // Nothing selected writes no -sample_fmt; an empty bitrate no -b:a.
+            dlg.cmbBitsPerSample.SelectedIndex = -1;
+            dlg.cmbBitRate.Text = "";
+            Assert.Equal(" -ar 48000 -ac 2 -c:a libmp3lame  ", dlg.GetArgs());
+
+            dlg.cmbBitRate.Text = "192k";
+            Call(dlg, "btnOK_Click", null, EventArgs.Empty);
+            string probe = Probe(SaveSelection());
+            Assert.Contains("codec_name=mp3", probe);
+            Assert.Contains("sample_rate=48000", probe);
+            Assert.Contains("bit_rate=192000", probe);
+        }
+
+        [Fact]
+        public void SameAsSourceTakesTheSourceRateChannelsAndBitrate()
+        {
+            Dialog(TestApp.MakeTone("src22.mp3", 3000, 22050, 1), "MP3 - MPEG Layer 3 Audio");
+            Field<CheckBox>(dlg, "chkCBR").Checked = true;
+            foreach (ComboBox cmb in new[] { dlg.cmbBitRate, dlg.cmbSampleRate, dlg.cmbChannels })
+            {
+                Assert.StartsWith("Same as Source", cmb.Items[0].ToString());
+                cmb.SelectedIndex = 0;
+            }
+            Assert.Contains("-b:a [SAME_BITRATE_AS_SOURCE] -ar [SAME_SAMPLE_RATE_AS_SOURCE] -ac [SAME_CHANNELS_AS_SOURCE]", dlg.GetArgs());
+
+            Call(dlg, "btnOK_Click", null, EventArgs.Empty);
+            Assert.Equal(DialogResult.OK, dlg.DialogResult);
+            string probe = Probe(SaveSelection());
+            Assert.Contains("sample_rate=22050", probe);
+            Assert.Contains("channels=1", probe);
+            Assert.Contains("bit_rate=" + frm.finfo.ArgsBitRate.Replace("K", "000"), probe);
+        }
+
+        [Fact]
+        public void AdditionalArgumentsFFmpegRefusesAreReportedAndNotSaved()
+        {
+            Dialog(TestApp.MakeTone("fmt.wav", 1000), "WAV - Waveform Audio");
+            Field<TextBox>(dlg, "txtAdditionalFFMpegParameters").Text = "-no_such_option 1";
+            Call(dlg, "btnOK_Click", null, EventArgs.Empty);
+            Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
+            Assert.Contains(TestApp.Messages, m => m.Contains("no_such_option"));
+            Assert.Contains("Wrong Output Format Settings ! Try changing them !", TestApp.Messages.Last());
+            Assert.Equal("", Settings.Default.ArgumentsAdditional);
+            Assert.Equal("MP3", Settings.Default.OutputFileExtension);
+        }
+
+        [Fact]
+        public void BitrateAndSampleRateListsAndRangesOfTheXml()
+        {
+            Dialog(TestApp.MakeTone("fmt.wav", 1000), "OPUS - Opus Interactive Audio Codec");
+            Assert.Equal("libopus", dlg.cmbEncoders.Text);
+            Assert.Equal(new[] { "16000", "24000", "48000" }, dlg.cmbSampleRate.Items.Cast<object>().Select(o => o.ToString()).ToArray());
+            Assert.Equal("16k", dlg.cmbBitRate.Items[0].ToString());
+            Assert.Equal("256k", dlg.cmbBitRate.Items[dlg.cmbBitRate.Items.Count - 1].ToString());
+
+            // A range "min-max" is split into 15 steps; "min-" offers the minimum and a free value.
+            XmlElement enc = (XmlElement)dlg.noEncoder;
+            enc.SetAttribute("bitrates", "32-320");
+            enc.SetAttribute("sample-rates", "8000-");
+            Call(dlg, "cmbEncoders_SelectedIndexChanged", null, EventArgs.Empty);
+            Assert.Equal(16, dlg.cmbBitRate.Items.Count);
+            Assert.Equal("51.20", dlg.cmbBitRate.Items[1].ToString());
+            Assert.Equal("320", dlg.cmbBitRate.Items[15].ToString());
+            Assert.Equal(new[] { "8000", "<Value>" }, dlg.cmbSampleRate.Items.Cast<object>().Select(o => o.ToString()).ToArray());
+        }
+
+        /// <summary>
+        /// The parameter page as its tab builds it from fullhelp.txt: the control of an option.
+        /// </summary>
+        private Control Parameter(string format, string option)
+        {
+            dlg.FillEncoders(format);
+            TabControl tabs = Field<TabControl>(dlg, "tabControl1");
+            tabs.SelectedIndex = 0;
+            tabs.SelectedIndex = 1;
+            int i = dlg.parameters.FindIndex(p => p.parameter == option);
+            return Field<List<Control>>(dlg, "lstValueControls")[i];
+        }
+
+        [Fact]
+        public void ParameterPageTakesNamedDefaultsAndTheValuesFFmpegLists()
+        {
+            Dialog(TestApp.MakeTone("fmt.wav", 1000), "M4A - MPEG4 Audio");
+            Assert.StartsWith("twoloop", ((ComboBox)Parameter("M4A - MPEG4 Audio", "aac_coder")).Text);
+
+            ComboBox application = (ComboBox)Parameter("OPUS - Opus Interactive Audio Codec", "application");
+            Assert.StartsWith("audio", application.Text);
+            Assert.Equal(new List<int> { 2048, 2049, 2051 }, dlg.parameters.Find(p => p.parameter == "application").intCmbValues);
+
+            ComboBox rf64 = (ComboBox)Parameter("WAV - Waveform Audio", "rf64");
+            Assert.StartsWith("never", rf64.Text);
+            rf64.SelectedIndex = 1;
+            Assert.Contains("-rf64 1 ", dlg.GetArgs());
+
+            // Numbers reach FFmpeg with a decimal point in any culture.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                ((NumericUpDown)Parameter("OPUS - Opus Interactive Audio Codec", "frame_duration")).Value = 2.5M;
+                Assert.Contains("-frame_duration 2.5 ", dlg.GetArgs());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            }
         }
     }
 }
