@@ -36,7 +36,9 @@ namespace SimpleMP3Cutter
             using (Font fBold = new Font(this.Font, FontStyle.Bold))
             using (Font fSmall = new Font(this.Font.FontFamily, this.Font.Size - 1.5f))
             {
-                Size szBold = TextRenderer.MeasureText(e.Graphics, txtBold, fBold, Size.Empty, flags);
+                // The measure leaves out the trailing space, so a space's width is added.
+                Size szBold = TextRenderer.MeasureText(e.Graphics, txtBold + "|", fBold, Size.Empty, flags);
+                szBold.Width -= TextRenderer.MeasureText(e.Graphics, "|", fBold, Size.Empty, flags).Width;
                 TextRenderer.DrawText(e.Graphics, txtBold, fBold, new Point(6, 4), Color.Black, flags);
                 TextRenderer.DrawText(e.Graphics, Title.Substring(idx), this.Font, new Rectangle(6 + szBold.Width, 4, this.Width - 12 - szBold.Width, szBold.Height), Color.Black, flags);
                 TextRenderer.DrawText(e.Graphics, Description, fSmall, new Rectangle(6, 6 + szBold.Height, this.Width - 12, this.Height - 6 - szBold.Height), Color.Gray, flags);
