@@ -28,6 +28,8 @@ namespace SimpleMP3Cutter.Tests
             Settings.Default.DoneMsgBoxSuccess = false;
             Settings.Default.DoWhenDoneIndex = 4;
             Settings.Default.ShowMsgDetectSilence = false;
+            Settings.Default.OutputFilenamePattern = "[FILENAME]";
+            Settings.Default.OutputFileExtension = "mp3";
             TestApp.Messages.Clear();
         }
 
