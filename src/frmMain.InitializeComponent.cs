@@ -658,7 +658,7 @@ namespace SimpleMP3Cutter
             this.grpControls.Controls.Add(this.picMicrophone);
             this.grpControls.Controls.Add(this.tsCommands);
             this.grpControls.Controls.Add(this.mskStart);
-            this.grpControls.Controls.Add(this.fplLabels);
+            this.Controls.Add(this.fplLabels);
             this.grpControls.Controls.Add(this.lblVolmR);
             this.grpControls.Controls.Add(this.lblDragDrop);
             this.grpControls.Controls.Add(this.lblVolmL);

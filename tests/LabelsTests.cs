@@ -39,7 +39,8 @@ namespace SimpleMP3Cutter.Tests
             Assert.True(frm.fplLabels.Visible);
             Assert.Contains(frm.WaveViewer.lstLabels[0], frm.fplLabels.Controls.Cast<Control>());
             // The strip sits right under the waveform panel.
-            Assert.Equal(frm.fplWaveform.Parent.PointToScreen(new System.Drawing.Point(0, frm.fplWaveform.Bottom)).Y, frm.fplLabels.Parent.PointToScreen(new System.Drawing.Point(0, frm.fplLabels.Top)).Y);
+            Assert.Same(frm.fplWaveform.Parent, frm.fplLabels.Parent);
+            Assert.Equal(frm.fplWaveform.Bottom, frm.fplLabels.Top);
 
             Menu(frm, "tsiClearLabels_Click");
             Assert.Empty(frm.WaveViewer.lstLabels);
@@ -51,7 +52,7 @@ namespace SimpleMP3Cutter.Tests
             Menu(frm, "tsiAddLabel_Click");
             Assert.Empty(frm.WaveViewer.lstLabels);
             Assert.Contains("Please make a selection first !", TestApp.Messages.Last());
-            frm.Close();
+            frm.Dispose();
         }
 
         [Fact]
@@ -69,7 +70,7 @@ namespace SimpleMP3Cutter.Tests
             wlh.ImportLabelsText(text);
             Assert.Equal(before, Ranges(frm.WaveViewer));
             Assert.Equal(3, frm.fplLabels.Controls.Count);
-            frm.Close();
+            frm.Dispose();
         }
 
         [Fact]
@@ -85,7 +86,7 @@ namespace SimpleMP3Cutter.Tests
                 Assert.Contains("Error could not read File !", TestApp.Messages.Single());
                 Assert.Empty(frm.WaveViewer.lstLabels);
             }
-            frm.Close();
+            frm.Dispose();
         }
 
         [Fact]
@@ -111,7 +112,7 @@ namespace SimpleMP3Cutter.Tests
             Assert.Contains(v.lstLabels[0], frm.fplLabels.Controls.Cast<Control>());
             Assert.Contains(v.lstBookmarks[0], v.Controls.Cast<Control>());
             Assert.True(frm.fplLabels.Visible);
-            frm.Close();
+            frm.Dispose();
         }
 
         [Fact]
@@ -137,7 +138,7 @@ namespace SimpleMP3Cutter.Tests
             v.SelectMsecs(100, 400);
             Menu(frm, "tiSelectPreviousLabelEnd_Click");
             Assert.Contains("No suitable Label End was found !", TestApp.Messages.Last());
-            frm.Close();
+            frm.Dispose();
         }
 
         [Fact]
@@ -172,7 +173,7 @@ namespace SimpleMP3Cutter.Tests
             Assert.Empty(v.lstBookmarks);
             Assert.Equal(sep + 1, frm.tiBookmarks.DropDownItems.Count);
             Assert.DoesNotContain(v.Controls.Cast<Control>(), c => c is Bookmark);
-            frm.Close();
+            frm.Dispose();
         }
 
         [Fact]
@@ -196,7 +197,7 @@ namespace SimpleMP3Cutter.Tests
             Bookmark bc = (Bookmark)b.Clone();
             Assert.NotSame(b.Controls[0], bc.Controls[0]);
             Assert.Equal("500 mark 1 1", string.Join(" ", bc.Msecs, bc.Caption, bc.ID, frm.WaveViewer.MaxBookmarkID));
-            frm.Close();
+            frm.Dispose();
         }
 
         [Fact]
@@ -231,7 +232,7 @@ namespace SimpleMP3Cutter.Tests
             fl.dgLabels.Rows[1].Cells[0].Value = true;
             fl.btnOK_Click(null, null);
             Assert.Equal(new[] { 0, 1 }, fl.SelectedLabels);
-            frm.Close();
+            frm.Dispose();
         }
     }
 }

@@ -41,7 +41,8 @@ namespace SimpleMP3Cutter.Tests
                 {
                     if (f.GetType().Name.Contains("MessageBox"))
                     {
-                        Messages.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+                        // Mono's message box draws its text itself: it is kept in msgbox_text.
+                        Messages.Add(f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(f) as string ?? string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
                         f.Close();
                     }
                 }
