@@ -331,7 +331,7 @@ namespace SimpleMP3Cutter
         }
 
         /// <summary>
-        /// Redraws the view at the scroll position with its handles and bookmarks.
+        /// Redraws the view at the scroll position with its handles, bookmarks and labels.
         /// </summary>
         public void UpdateWaveViewer()
         {
@@ -343,6 +343,7 @@ namespace SimpleMP3Cutter
                 if (OwnerForm != null)
                 {
                     Bookmark.ShowCurrentBookmarks(this);
+                    UpdateLabels(null);
                     OwnerForm.CompleteWaveForm.Invalidate();
                 }
                 Invalidate();

@@ -99,7 +99,8 @@ namespace SimpleMP3Cutter
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.lblID.AutoSize = true;
+            this.lblID.Width = 24;
+            this.lblID.TextAlign = ContentAlignment.MiddleCenter;
             this.lblID.BackColor = Color.LightSkyBlue;
             this.lblID.BorderStyle = BorderStyle.FixedSingle;
             this.lblID.Cursor = Cursors.SizeWE;

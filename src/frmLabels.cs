@@ -126,7 +126,7 @@ namespace SimpleMP3Cutter
                 this.dgLabels.Columns[i].ReadOnly = SelectMode || i == 1;
             }
 
-            Panel plButtons = new Panel() { Dock = DockStyle.Bottom, Height = 40 };
+            Panel plButtons = new Panel() { Dock = DockStyle.Bottom, Size = new Size(600, 40) };
             this.btnOK.Text = TranslateHelper.Translate("OK");
             this.btnOK.SetBounds(420, 8, 80, 25);
             this.btnOK.Click += new EventHandler(this.btnOK_Click);
