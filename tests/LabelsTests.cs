@@ -164,6 +164,15 @@ namespace SimpleMP3Cutter.Tests
             Menu(frm, "tiGoToPreviousBookmark_Click");
             Assert.Contains("Could not find any Previous Bookmark !", TestApp.Messages.Last());
 
+            // Its caption is edited in frmOutputSubFolder, and the menu follows.
+            Timer t = new Timer() { Interval = 50 };
+            t.Tick += (s, e) => { foreach (frmOutputSubFolder f in Application.OpenForms.OfType<frmOutputSubFolder>().ToList()) { f.txtSubfolder.Text = "Chorus"; f.DialogResult = DialogResult.OK; } };
+            t.Start();
+            typeof(Bookmark).GetMethod("editCaptionToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(v.lstBookmarks[2], new object[] { null, EventArgs.Empty });
+            t.Dispose();
+            Assert.Equal("Chorus", v.lstBookmarks[2].Caption);
+            Assert.Equal("Chorus", frm.tiBookmarks.DropDownItems[sep + 3].Text);
+
             // Adding where one exists removes it.
             Bookmark.AddBookmark(v, 3000, "");
             Assert.Equal(new[] { 1000, 6000 }, v.lstBookmarks.Select(b => b.Msecs));
