@@ -952,7 +952,7 @@ namespace SimpleMP3Cutter
 					converted_filepaths[i] = ConvertAudioVideo(filepaths[i]);
 				}
 			}
-			if (converted_filepaths == null)
+			if (Array.IndexOf(converted_filepaths, null) >= 0)
 			{
 				return new int[] { -1 };
 			}

@@ -1,0 +1,137 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Drawing.Printing;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SimpleMP3Cutter.Tests
+{
+    public class MiscTests
+    {
+        [Fact]
+        public void ShareTwitterOpensTheTweetAddressWithTheProgramsName()
+        {
+            string log = Path.Combine(TestApp.TempDir, "xdg-open.log");
+            File.Delete(log);
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
+            ShareHelper.ShareTwitter();
+            for (int i = 0; i < 100 && !File.Exists(log); i++) Thread.Sleep(50);
+            Assert.StartsWith("https://twitter.com/intent/tweet?text=Audio+Cutter+Joiner+Editor&url=https%3a%2f%2fvendor.example", File.ReadAllText(log));
+        }
+
+        [Fact]
+        public void VersionCheckSaysLatestVersionAndDoesNotAskAgainWithinTheWeek()
+        {
+            TestApp.StartMessageCloser();
+            TestApp.Messages.Clear();
+            File.Delete(Module.AppDataDirectory + "lastversioncheck.txt");
+            using (Process server = Process.Start(new ProcessStartInfo("python3", "../../../../stubs/version-server.py") { UseShellExecute = false }))
+            {
+                try
+                {
+                    Thread.Sleep(1000);
+                    UpdateHelper.InitializeCheckVersionWeek();
+                    UpdateHelper.InitializeCheckVersionWeek();
+                }
+                finally
+                {
+                    server.Kill();
+                }
+            }
+            Assert.Equal(new[] { "This is the latest version !" }, TestApp.Messages);
+        }
+
+        [Fact]
+        public void LicenceKeyDialogRefusesAKey()
+        {
+            TestApp.StartMessageCloser();
+            TestApp.Messages.Clear();
+            frmAdeia frm = new frmAdeia();
+            frm.Show();
+            frm.txtKey.Text = "ABCDE-12345-FGHIJ";
+            frm.btnOK.PerformClick();
+            Assert.Contains(TestApp.Messages, m => m.Contains("Invalid License Key !"));
+            Assert.NotEqual(DialogResult.OK, frm.DialogResult);
+            Assert.Equal("", frmAbout.LDT);
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void SetLanguageAppliesTheSavedCulture()
+        {
+            string saved = Properties.Settings.Default.Language;
+            Properties.Settings.Default.Language = frmLanguage.LangCodes[0];
+            frmLanguage.SetLanguage();
+            Properties.Settings.Default.Language = saved;
+            Assert.Equal("en-US", Thread.CurrentThread.CurrentUICulture.Name);
+            Assert.Equal("en-US", ResTranslate.Culture.Name);
+        }
+
+        [Fact]
+        public void ImportCDInsertsTheTracksWithALabelEach()
+        {
+            string disc = Path.Combine(TestApp.TempDir, "disc");
+            Directory.CreateDirectory(disc);
+            TestApp.MakeTone("disc/01.wav", 1000);
+            TestApp.MakeTone("disc/02.wav", 2000);
+            frmMain frm = TestApp.NewMainWindow();
+            var answer = new System.Windows.Forms.Timer() { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                frmImportCD dlg = Application.OpenForms.OfType<frmImportCD>().FirstOrDefault();
+                if (dlg == null) return;
+                answer.Stop();
+                dlg.cmbDrive.Text = disc;
+                dlg.ReadTracks();
+                dlg.btnOK.PerformClick();
+            };
+            answer.Start();
+            typeof(frmMain).GetMethod("tsiImportCD_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, null });
+            Assert.Equal(new[] { "Track 1 0-999", "Track 2 1000-2999" }, frm.WaveViewer.lstLabels.Select(l => l.txtLabel.Text + " " + l.StartMsecs + "-" + l.EndMsecs));
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void ImportCDFromAnEmptyDriveFindsNoTracksAndChoosesNone()
+        {
+            TestApp.StartMessageCloser();
+            TestApp.Messages.Clear();
+            frmImportCD dlg = new frmImportCD();
+            dlg.cmbDrive.Text = Directory.CreateDirectory(Path.Combine(TestApp.TempDir, "nodisc")).FullName;
+            dlg.ReadTracks();
+            dlg.btnOK.PerformClick();
+            Assert.Contains(TestApp.Messages, m => m.StartsWith("No tracks were found !"));
+            Assert.Empty(dlg.SelectedImportCDArgs.Indexes);
+            Assert.Null(frmMain.ripper.psMPlayer);
+        }
+
+        [Fact]
+        public void PrintWholeClipGivesPagesUntilTheWaveformEnds()
+        {
+            frmMain frm = TestApp.NewMainWindow();
+            frm.AddFile(TestApp.MakeTone("print.wav", 20000));
+            PrintDocument doc = (PrintDocument)typeof(frmMain).GetField("printDocument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+            PreviewPrintController preview = new PreviewPrintController();
+            doc.PrintController = preview;
+            frmPrintSelect.PrintWholeClip = true;
+            doc.Print();
+            int pages = preview.GetPreviewPageInfo().Length;
+            Assert.True(pages > 1);
+            Assert.Equal(pages + 1, frm.WaveViewer.PrintPage);
+            Assert.Equal(frm.WaveViewer.WaveWidth, frm.WaveViewer.PrintLastX);
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void MPlayerStatusTimesReadAsMilliseconds()
+        {
+            Assert.Equal(1000, TimeUpDownControl.StringToMsecs("01.0"));
+            Assert.Equal(212000, TimeUpDownControl.StringToMsecs("03:32.0"));
+            Assert.Equal(3725300, TimeUpDownControl.StringToMsecs("1:02:05.3"));
+        }
+    }
+}
