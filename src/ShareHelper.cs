@@ -16,7 +16,7 @@ namespace SimpleMP3Cutter
         /// Opens the address with the system's handler. Mono finds xdg-open for an address but
         /// does not start it (Win32Exception), so there xdg-open is started by name.
         /// </summary>
-        private static void Open(string url)
+        public static void Open(string url)
         {
             try
             {

@@ -422,12 +422,12 @@ namespace SimpleMP3Cutter
         }
         private void helpGuideToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start(Module.HelpURL);
+            ShareHelper.Open(Module.HelpURL);
         }
 
         private void tiHelpFeedback_Click(object sender, EventArgs e)
         {
-            Process.Start("https://vendor.example/support/bugfeature.php?app=" + System.Web.HttpUtility.UrlEncode(Module.ShortApplicationTitle));
+            ShareHelper.Open("https://vendor.example/support/bugfeature.php?app=" + System.Web.HttpUtility.UrlEncode(Module.ShortApplicationTitle));
         }
         private void EncoderTest(string format)
         {
@@ -569,12 +569,12 @@ namespace SimpleMP3Cutter
 
         private void followUsOnTwitterToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.twitter.com/ExampleVendorSoftware");
+            ShareHelper.Open("http://www.twitter.com/ExampleVendorSoftware");
         }
 
         private void visit4dotsSoftwareWebsiteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://vendor.example");
+            ShareHelper.Open("http://vendor.example");
         }
         /// <summary>
         /// Builds one checkable item per language code and marks the one stored in the settings.

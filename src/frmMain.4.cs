@@ -818,7 +818,7 @@ namespace SimpleMP3Cutter
 #endregion
         private void dotsSoftwarePRODUCTCATALOGToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start("http://www.vendor-site.example/downloads/product-catalog.pdf");
+            ShareHelper.Open("http://www.vendor-site.example/downloads/product-catalog.pdf");
         }
 
         private void importAudioAndMixWithSelectionToolStripMenuItem_Click(object sender, EventArgs e)
@@ -879,7 +879,7 @@ namespace SimpleMP3Cutter
 
         private void buyApplicationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start(Module.BuyURL);
+            ShareHelper.Open(Module.BuyURL);
         }
 
         private void enterLicenseKeyToolStripMenuItem_Click(object sender, EventArgs e)
@@ -890,7 +890,7 @@ namespace SimpleMP3Cutter
 
         private void pleaseDonateToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            Process.Start("http://www.vendor-site.example/donate.php");
+            ShareHelper.Open("http://www.vendor-site.example/donate.php");
         }
 
         private void closeToolStripMenuItem_Click(object sender, EventArgs e)
