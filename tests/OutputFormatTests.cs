@@ -45,10 +45,7 @@ namespace SimpleMP3Cutter.Tests
         /// </summary>
         private frmOutputFormat Dialog(string source, string format)
         {
-            // The dialog reads its data beside the program (here the test runner) and seeds the
-            // user's copy of the formats from it.
-            foreach (string data in new[] { "output-format.xml", "fullhelp.txt" })
-                File.Copy(data, Path.Combine(Application.StartupPath, data), true);
+            // The dialog seeds the user's copy of the formats from the one beside the program.
             File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Module.ShortApplicationTitle + "\\output-format.xml");
             frm = TestApp.NewMainWindow();
             frm.AddFile(source);

@@ -6,7 +6,9 @@ cd "$(dirname "$0")/.."
 dotnet build tests/SimpleMP3Cutter.Tests.csproj -nologo -v q
 cd tests/bin/Debug/net48
 export MONO_IOMAP=all PATH="$(cd ../../../../stubs && pwd):$PATH"
-runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
+# The runner runs from beside the program, so Application.StartupPath finds its data files.
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* .
+runner=xunit.console.exe
 # Each run starts from the default settings (Mono keeps saved settings per program).
 rm -rf "$HOME/.local/share/Mono development team/SimpleMP3Cutter.Tests_"*
 status=0
