@@ -84,7 +84,8 @@ namespace SimpleMP3Cutter
 				// item order has to match the device numbering.
 				SoundOutput.DeviceNumber = cmbSpeakers.SelectedIndex;
 
-				SoundOutput.Init(new WaveChannel32(SoundOutputWaveFileReader));
+				// The working WAV (16 or 32 bit PCM) goes to the device as it is.
+				SoundOutput.Init(SoundOutputWaveFileReader);
 
 				PlayerState = PlayerStateEnum.Playing;
 

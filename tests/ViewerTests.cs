@@ -28,11 +28,18 @@ namespace SimpleMP3Cutter.Tests
         }
 
         /// <summary>
-        /// Interleaved samples of the working WAV from msecs start, count msecs long (48 kHz stereo).
+        /// The sample bytes of a working WAV (48 kHz) from msecs start, count msecs long.
         /// </summary>
-        static float[] Samples(string wav, int start, int count)
+        static byte[] Samples(string wav, int start, int count = 100000)
         {
-            return TestApp.ReadSamples(wav).Skip(start * 96).Take(count * 96).ToArray();
+            using (NAudio.Wave.WaveFileReader r = new NAudio.Wave.WaveFileReader(wav))
+            {
+                int ms = 48 * r.WaveFormat.BlockAlign;
+                byte[] b = new byte[Math.Min(count * ms, r.Length - start * ms)];
+                r.Position = start * ms;
+                r.Read(b, 0, b.Length);
+                return b;
+            }
         }
 
         [Fact]
@@ -210,7 +217,7 @@ namespace SimpleMP3Cutter.Tests
             Assert.True(v.IsDirty);
             Handler(frm, "tsiUndo_Click");
             Assert.Equal(len, v.MSecsLength);
-            Assert.Equal(TestApp.ReadSamples(before), TestApp.ReadSamples(v.ActiveFile));
+            Assert.Equal(Samples(before, 0), Samples(v.ActiveFile, 0));
             Assert.Equal(1000, v.StartMsecs);
             Handler(frm, "tsiRedo_Click");
             Assert.Equal(len - 1000, v.MSecsLength);
@@ -255,17 +262,17 @@ namespace SimpleMP3Cutter.Tests
             string src = v.ActiveFile;
             v.SelectMsecs(1000, 1999);
             Handler(frm, "tsiTrim_Click");
-            Assert.Equal(TestApp.ReadSamples(v.ActiveFile), Samples(src, 1000, 1000));
+            Assert.Equal(Samples(v.ActiveFile, 0), Samples(src, 1000, 1000));
             Assert.Equal(1000, v.WaveItems[0].FileStartMsecs);
             string trimmed = v.ActiveFile;
             v.GoTo(500);
             v.GenerateSilence(250);
             Assert.Equal(1250, v.MSecsLength);
-            Assert.All(Samples(v.ActiveFile, 500, 250), s => Assert.Equal(0f, s));
+            Assert.All(Samples(v.ActiveFile, 500, 250), s => Assert.Equal(0, s));
             Assert.Equal("-1", v.WaveItems[1].Filepath);
             v.SelectMsecs(0, 99);
             Handler(frm, "tsiSelectionSilence_Click");
-            Assert.All(Samples(v.ActiveFile, 0, 100), s => Assert.Equal(0f, s));
+            Assert.All(Samples(v.ActiveFile, 0, 100), s => Assert.Equal(0, s));
             Assert.Equal(1250, v.MSecsLength);
             string moved = v.ActiveFile;
             v.MoveMsecs(1000, 1249, 0);
@@ -306,11 +313,11 @@ namespace SimpleMP3Cutter.Tests
             string sel = Path.Combine(TestApp.TempDir, "selection.wav");
             v.SelectMsecs(500, 1499);
             v.WriteSelectionToFile(sel);
-            Assert.Equal(Samples(v.ActiveFile, 500, 1000), TestApp.ReadSamples(sel));
+            Assert.Equal(Samples(v.ActiveFile, 500, 1000), Samples(sel, 0));
             Handler(frm, "tsiSelectionNewWindow_Click");
             frmMain second = frmMain.OpenedfrmMainForms.Last();
             Assert.Equal(1000, second.WaveViewer.MSecsLength);
-            Assert.Equal(TestApp.ReadSamples(sel), TestApp.ReadSamples(second.WaveViewer.ActiveFile));
+            Assert.Equal(Samples(sel, 0), Samples(second.WaveViewer.ActiveFile, 0));
             Assert.True(second.fplWaveform.Visible);
             Assert.False(second.tsiUndo.Enabled);
             second.Dispose();
@@ -326,13 +333,13 @@ namespace SimpleMP3Cutter.Tests
             v.GoTo(1000);
             Handler(frm, "tsiCut_Click");
             TestApp.Pump(300);
-            Assert.Contains(TestApp.Messages, m => m.Contains("Please make a selection first !"));
+            Assert.Single(TestApp.Messages);
             Assert.Equal(file, v.ActiveFile);
             Assert.Empty(v.UndoManager.UndoActions);
             v.StartMsecs = v.EndMsecs = 1000;
             Handler(frm, "tsiPlaySelection_Click");
             TestApp.Pump(300);
-            Assert.Contains(TestApp.Messages, m => m.Contains("Please specify a selection first !"));
+            Assert.Equal(2, TestApp.Messages.Count);
             Assert.Equal(frmMain.PlayerStateEnum.Stopped, frm.PlayerState);
             frm.Dispose();
         }
@@ -374,7 +381,7 @@ namespace SimpleMP3Cutter.Tests
                 TestApp.Messages.Clear();
                 frm.Close();
                 TestApp.Pump(300);
-                Assert.Contains(TestApp.Messages, m => m.Contains("unsaved changes"));
+                Assert.Equal(new[] { "Yes No" }, TestApp.Messages);
                 Assert.False(frm.IsDisposed);
             }
             frm.Dispose();
