@@ -380,7 +380,7 @@ namespace SimpleMP3Cutter.Tests
                 TestApp.Messages.Clear();
                 frm.Close();
                 TestApp.Pump(300);
-                Assert.Equal(new[] { "Yes No" }, TestApp.Messages);
+                Assert.Contains("unsaved changes", Assert.Single(TestApp.Messages));
                 Assert.False(frm.IsDisposed);
             }
             frm.Dispose();
