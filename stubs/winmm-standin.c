@@ -779,14 +779,6 @@ EXPORT MMRESULT waveOutReset(uintptr_t h)
     return MMSYSERR_NOERROR;
 }
 
-EXPORT MMRESULT waveOutBreakLoop(uintptr_t h)
-{
-    struct dev *d = dev_get(h, 0);
-    if (!d) return MMSYSERR_INVALHANDLE;
-    dev_put(d);
-    return MMSYSERR_NOERROR;
-}
-
 static MMRESULT get_position(uintptr_t h, MMTIME *t, uint32_t size, int is_in)
 {
     struct dev *d;
@@ -859,43 +851,6 @@ EXPORT MMRESULT waveOutGetID(uintptr_t h, uint32_t *id)
     *id = 0;
     return MMSYSERR_NOERROR;
 }
-
-EXPORT MMRESULT waveOutGetPitch(uintptr_t h, uint32_t *v) { (void)h; (void)v; return MMSYSERR_NOTSUPPORTED; }
-EXPORT MMRESULT waveOutSetPitch(uintptr_t h, uint32_t v) { (void)h; (void)v; return MMSYSERR_NOTSUPPORTED; }
-EXPORT MMRESULT waveOutGetPlaybackRate(uintptr_t h, uint32_t *v) { (void)h; (void)v; return MMSYSERR_NOTSUPPORTED; }
-EXPORT MMRESULT waveOutSetPlaybackRate(uintptr_t h, uint32_t v) { (void)h; (void)v; return MMSYSERR_NOTSUPPORTED; }
-EXPORT MMRESULT waveOutMessage(uintptr_t h, uint32_t msg, uintptr_t p1, uintptr_t p2)
-{
-    (void)h; (void)msg; (void)p1; (void)p2;
-    return MMSYSERR_NOTSUPPORTED;
-}
-
-static MMRESULT error_text(MMRESULT err, char *text, uint32_t size)
-{
-    const char *s;
-    if (!text || size == 0) return MMSYSERR_INVALPARAM;
-    switch (err) {
-    case MMSYSERR_NOERROR: s = "The command was successful."; break;
-    case MMSYSERR_BADDEVICEID: s = "The device ID is out of range."; break;
-    case MMSYSERR_INVALHANDLE: s = "The handle is not valid."; break;
-    case MMSYSERR_NODRIVER: s = "There is no driver installed."; break;
-    case MMSYSERR_NOMEM: s = "Unable to allocate memory."; break;
-    case MMSYSERR_NOTSUPPORTED: s = "The function is not supported."; break;
-    case MMSYSERR_INVALPARAM: s = "An invalid parameter was passed."; break;
-    case WAVERR_BADFORMAT: s = "The wave format is not supported."; break;
-    case WAVERR_STILLPLAYING: s = "The buffer is still in the queue."; break;
-    case WAVERR_UNPREPARED: s = "The buffer is not prepared."; break;
-    default: s = "Stand-in sound device error."; break;
-    }
-    strncpy(text, s, size - 1);
-    text[size - 1] = 0;
-    return MMSYSERR_NOERROR;
-}
-
-EXPORT MMRESULT waveOutGetErrorText(MMRESULT err, char *text, uint32_t size) { return error_text(err, text, size); }
-EXPORT MMRESULT waveOutGetErrorTextA(MMRESULT err, char *text, uint32_t size) ALIAS(waveOutGetErrorText);
-EXPORT MMRESULT waveInGetErrorText(MMRESULT err, char *text, uint32_t size) ALIAS(waveOutGetErrorText);
-EXPORT MMRESULT waveInGetErrorTextA(MMRESULT err, char *text, uint32_t size) ALIAS(waveOutGetErrorText);
 
 /* ================= exported: input ================= */
 
@@ -989,12 +944,6 @@ EXPORT MMRESULT waveInGetID(uintptr_t h, uint32_t *id)
     return MMSYSERR_NOERROR;
 }
 
-EXPORT MMRESULT waveInMessage(uintptr_t h, uint32_t msg, uintptr_t p1, uintptr_t p2)
-{
-    (void)h; (void)msg; (void)p1; (void)p2;
-    return MMSYSERR_NOTSUPPORTED;
-}
-
 /* ================= exported: mixer (none here) ================= */
 
 EXPORT uint32_t mixerGetNumDevs(void) { return 0; }
@@ -1040,26 +989,3 @@ EXPORT MMRESULT mixerGetControlDetailsA(uintptr_t h, void *cd, uint32_t flags) A
 EXPORT MMRESULT mixerGetControlDetailsW(uintptr_t h, void *cd, uint32_t flags) ALIAS(mixerGetControlDetails);
 EXPORT MMRESULT mixerSetControlDetails(uintptr_t h, void *cd, uint32_t flags) { return mixer_none(h, cd, flags); }
 
-EXPORT MMRESULT mixerMessage(uintptr_t h, uint32_t msg, uintptr_t p1, uintptr_t p2)
-{
-    (void)h; (void)msg; (void)p1; (void)p2;
-    return MMSYSERR_NODRIVER;
-}
-
-/* ================= exported: odds and ends ================= */
-
-EXPORT uint32_t midiInGetNumDevs(void) { return 0; }
-EXPORT uint32_t midiOutGetNumDevs(void) { return 0; }
-
-EXPORT int32_t mmioStringToFOURCC(const char *s, uint32_t flags)
-{
-    unsigned char c[4] = { ' ', ' ', ' ', ' ' };
-    int i;
-    for (i = 0; s && s[i] && i < 4; i++) {
-        unsigned char ch = (unsigned char)s[i];
-        if ((flags & 0x0010) && ch >= 'a' && ch <= 'z') ch = (unsigned char)(ch - 'a' + 'A'); /* MMIO_TOUPPER */
-        c[i] = ch;
-    }
-    return (int32_t)((uint32_t)c[0] | ((uint32_t)c[1] << 8) | ((uint32_t)c[2] << 16) | ((uint32_t)c[3] << 24));
-}
-EXPORT int32_t mmioStringToFOURCCA(const char *s, uint32_t flags) ALIAS(mmioStringToFOURCC);
