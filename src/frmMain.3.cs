@@ -84,7 +84,8 @@ namespace SimpleMP3Cutter
 				// item order has to match the device numbering.
 				SoundOutput.DeviceNumber = cmbSpeakers.SelectedIndex;
 
-				SoundOutput.Init(new WaveChannel32(SoundOutputWaveFileReader));
+				// The working WAV (16 or 32 bit PCM) goes to the device as it is.
+				SoundOutput.Init(SoundOutputWaveFileReader);
 
 				PlayerState = PlayerStateEnum.Playing;
 
@@ -952,7 +953,7 @@ namespace SimpleMP3Cutter
 					converted_filepaths[i] = ConvertAudioVideo(filepaths[i]);
 				}
 			}
-			if (converted_filepaths == null)
+			if (Array.IndexOf(converted_filepaths, null) >= 0)
 			{
 				return new int[] { -1 };
 			}

@@ -273,7 +273,7 @@ namespace SimpleMP3Cutter
                         FFMpegNormalizer.NormalizeAudio(ca.OutputFilenames[i]);
                     }
 
-                    if (Properties.Settings.Default.KeepAlbumArt)
+                    if (KeepAlbumArt)
                     {
                         // Per-output album art is used when an entry exists for index i. Otherwise
                         // the form-wide choice applies: either the art from the input file or a
@@ -487,11 +487,11 @@ namespace SimpleMP3Cutter
                     for (int i = 0; i < this.ImportCDFiles.Count; i += 2)
                     {
                         // Each label runs from start to start + length - 1, and the next label
-                        // begins at that end. For example, start 0 with lengths 5000 and 3000
-                        // gives labels 0..4999 and 4999..7998.
+                        // begins just after that end. For example, start 0 with lengths 5000 and
+                        // 3000 gives labels 0..4999 and 5000..7999.
                         int end = start + lengths[i / 2] - 1;
                         WaveViewer.AddLabel(start, end, ImportCDFiles[i + 1], "");
-                        start = end;
+                        start = end + 1;
                     }
                 }
                 SetupWaveFormHeight();
@@ -818,7 +818,7 @@ namespace SimpleMP3Cutter
 #endregion
         private void dotsSoftwarePRODUCTCATALOGToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start("http://www.vendor-site.example/downloads/product-catalog.pdf");
+            ShareHelper.Open("http://www.vendor-site.example/downloads/product-catalog.pdf");
         }
 
         private void importAudioAndMixWithSelectionToolStripMenuItem_Click(object sender, EventArgs e)
@@ -879,7 +879,7 @@ namespace SimpleMP3Cutter
 
         private void buyApplicationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start(Module.BuyURL);
+            ShareHelper.Open(Module.BuyURL);
         }
 
         private void enterLicenseKeyToolStripMenuItem_Click(object sender, EventArgs e)
@@ -890,7 +890,7 @@ namespace SimpleMP3Cutter
 
         private void pleaseDonateToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            Process.Start("http://www.vendor-site.example/donate.php");
+            ShareHelper.Open("http://www.vendor-site.example/donate.php");
         }
 
         private void closeToolStripMenuItem_Click(object sender, EventArgs e)
