@@ -191,11 +191,6 @@ namespace SimpleMP3Cutter.Tests
         [Fact]
         public void EqualizerPresetAndAddedBandShapeTheFilter()
         {
-            if (!File.Exists(Module.AppDataDirectory + "equalizer-presets.txt"))
-            {
-                Directory.CreateDirectory(Module.AppDataDirectory);
-                File.Copy("equalizer-presets.txt", Module.AppDataDirectory + "equalizer-presets.txt");
-            }
             frmMain frm = Open(TestApp.MakeTone("eq.wav", 1000));
             frmEffect fe = new frmEffect(frmEffect.EffectType.Equalizer, frm);
             fe.Show(frm);
