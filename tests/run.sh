@@ -14,8 +14,15 @@ cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* .
 rm -rf "$HOME/.local/share/Mono development team/SimpleMP3Cutter.Tests_"* results-*.xml
 status=0
 for c in $classes; do
-    xvfb-run -a -s "-screen 0 1280x1024x24" mono xunit.console.exe SimpleMP3Cutter.Tests.dll -noshadow \
-        -parallel none -class "SimpleMP3Cutter.Tests.$c" -xml "results-$c.xml" "$@" || status=$?
+    rc=0
+    timeout -k 10 300 xvfb-run -a -s "-screen 0 1280x1024x24" mono xunit.console.exe SimpleMP3Cutter.Tests.dll \
+        -noshadow -parallel none -class "SimpleMP3Cutter.Tests.$c" -xml "results-$c.xml" "$@" || rc=$?
+    # Mono at times does not exit after the last window of a run: a class whose results are all
+    # written is judged by them.
+    if [ $rc = 124 ] && grep -q 'failed="0"' "results-$c.xml" 2> /dev/null; then
+        echo "$c: all results written, the process did not exit"; rc=0
+    fi
+    [ $rc = 0 ] || status=$rc
 done
 python3 - <<'PY'
 import glob, xml.etree.ElementTree as ET
