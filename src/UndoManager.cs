@@ -244,7 +244,7 @@ namespace SimpleMP3Cutter
 				OwnerForm.SetupWaveFormHeight();
 			}
 
-			OwnerForm.WaveViewer.UpdatePixelPos();
+			OwnerForm.WaveViewer.SelectMsecs(OwnerForm.WaveViewer.StartMsecs, OwnerForm.WaveViewer.EndMsecs);
 			OwnerForm.WaveViewer.UpdateWaveViewer();
 			OwnerForm.CompleteWaveForm.Update();
 			OwnerForm.WaveViewer.UpdateLabels(null);
@@ -304,7 +304,7 @@ namespace SimpleMP3Cutter
 				OwnerForm.SetupWaveFormHeight();
 			}
 
-			OwnerForm.WaveViewer.UpdatePixelPos();
+			OwnerForm.WaveViewer.SelectMsecs(OwnerForm.WaveViewer.StartMsecs, OwnerForm.WaveViewer.EndMsecs);
 			OwnerForm.WaveViewer.UpdateWaveViewer();
 			OwnerForm.CompleteWaveForm.Update();
 			OwnerForm.WaveViewer.UpdateLabels(null);

@@ -218,6 +218,7 @@ namespace SimpleMP3Cutter.Tests
             Assert.Equal(len, v.MSecsLength);
             Assert.Equal(Samples(before, 0), Samples(v.ActiveFile, 0));
             Assert.Equal(1000, v.StartMsecs);
+            Assert.Equal("00:00:01.999", frm.mskEnd.Text);
             Handler(frm, "tsiRedo_Click");
             Assert.Equal(len - 1000, v.MSecsLength);
             Handler(frm, "tsiUndo_Click");
