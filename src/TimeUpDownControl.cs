@@ -10,7 +10,7 @@ namespace SimpleMP3Cutter
     /// </summary>
     public partial class TimeUpDownControl : UserControl
     {
-        public TextBox txtBox;
+        public TimeTextBox txtBox;
 
         /// <summary>
         /// The last text that was a valid time; an invalid entry goes back to it.
@@ -19,7 +19,7 @@ namespace SimpleMP3Cutter
 
         public TimeUpDownControl()
         {
-            txtBox = new TextBox() { Dock = DockStyle.Fill, Text = LastAcceptedValue };
+            txtBox = new TimeTextBox() { Dock = DockStyle.Fill, Text = LastAcceptedValue };
             txtBox.Validating += txtBox_Validating;
             Controls.Add(txtBox);
             Height = txtBox.PreferredHeight;
@@ -38,11 +38,42 @@ namespace SimpleMP3Cutter
             }
         }
 
+        /// <summary>
+        /// While the box's KeyPress handlers run, its text is as it was before the key: it may be
+        /// no time yet (the last valid one is read instead), and it is not rewritten under the typing.
+        /// </summary>
         [Browsable(true)]
         public override string Text
         {
-            get { return txtBox.Text; }
-            set { txtBox.Text = value; }
+            get
+            {
+                try
+                {
+                    StringToMsecs(txtBox.Text);
+                    return txtBox.Text;
+                }
+                catch
+                {
+                    return LastAcceptedValue;
+                }
+            }
+            set
+            {
+                if (!txtBox.InKeyPress)
+                    txtBox.Text = value;
+            }
+        }
+
+        public class TimeTextBox : TextBox
+        {
+            public bool InKeyPress;
+
+            protected override void OnKeyPress(KeyPressEventArgs e)
+            {
+                InKeyPress = true;
+                base.OnKeyPress(e);
+                InKeyPress = false;
+            }
         }
 
         public TimeSpan Time

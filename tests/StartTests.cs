@@ -68,6 +68,57 @@ namespace SimpleMP3Cutter.Tests
             Assert.Equal(1500, t.MSecsValue);
         }
 
+        /// <summary>
+        /// Types the keys into the box as a text box takes them: its KeyPress handlers run before each
+        /// key reaches the text; Tab leaves the box (Validating).
+        /// </summary>
+        static void Type(TimeUpDownControl box, string keys)
+        {
+            box.txtBox.SelectAll();
+            foreach (char c in keys)
+            {
+                if (c == '\t')
+                {
+                    typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(box.txtBox, new object[] { new System.ComponentModel.CancelEventArgs() });
+                    continue;
+                }
+                typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(box.txtBox, new object[] { new KeyPressEventArgs(c) });
+                if (c != '\r')
+                    box.txtBox.SelectedText = c.ToString();
+            }
+        }
+
+        [Fact]
+        public void TypingIntoTheTimeBoxesSelectsWhatWasTyped()
+        {
+            frmMain frm = TestApp.NewMainWindow();
+            frm.AddFile(TestApp.MakeTone("tone6000.wav", 6000));
+            Type(frm.mskStart, "00:00:01.000\t");
+            Type(frm.mskEnd, "00:00:03.500\r");
+            Assert.Equal(1000, frm.WaveViewer.StartMsecs);
+            Assert.Equal(3500, frm.WaveViewer.EndMsecs);
+            Type(frm.mskDuration, "1.5\t");
+            Assert.Equal(2500, frm.WaveViewer.EndMsecs);
+            Assert.Equal("00:00:01.500", frm.mskDuration.Text);
+            Type(frm.mskEnd, "x\t");
+            Assert.Equal("00:00:02.500", frm.mskEnd.Text);
+            Type(frm.mskEnd, "9999999999\t");
+            Assert.Equal(frm.WaveViewer.MSecsLength - 1, frm.WaveViewer.EndMsecs);
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void UnchangedSettingsKeepTheirValuesAfterSaveAndReload()
+        {
+            Properties.Settings.Default.Save();
+            Properties.Settings.Default.Reload();
+            Assert.Equal(System.Drawing.Color.White, Properties.Settings.Default.BackgroundColor);
+            Assert.Equal("-c:a libmp3lame -b:a 192k -ar 48000 -ac 2", Properties.Settings.Default.Arguments);
+            Assert.Equal(48000, Properties.Settings.Default.DefaultWorkingSamplingRate);
+        }
+
         [Fact]
         public void PlayPositionStaysInsideItsRangeAndDecimalsUseAPoint()
         {
