@@ -384,16 +384,19 @@ namespace SimpleMP3Cutter
         /// </summary>
         public void DisposeWave()
         {
-            if (output != null)
+            // The playback of this window (device and position timer) stops first.
+            if (PlayerState != PlayerStateEnum.Stopped)
+                tsbStop_Click(null, null);
+            if (SoundOutput != null)
             {
                 // Only a playing output is stopped. Paused or stopped outputs are disposed
                 // directly.
-                if (output.PlaybackState == PlaybackState.Playing)
+                if (SoundOutput.PlaybackState == PlaybackState.Playing)
                 {
-                    output.Stop();
+                    SoundOutput.Stop();
                 }
-                output.Dispose();
-                output = null;
+                SoundOutput.Dispose();
+                SoundOutput = null;
             }
             if (waveFileReader != null)
             {

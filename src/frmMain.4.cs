@@ -390,7 +390,7 @@ namespace SimpleMP3Cutter
                 SoundOutputWaveFileReader.Dispose();
             }
             this.SoundOutputWaveFileReader = new WaveFileReader(recfile);
-            this.SoundOutput = new WaveOut();
+            this.SoundOutput = new WaveOut(WaveCallbackInfo.FunctionCallback());
             // The output device index is taken from the speaker combo position.
             this.SoundOutput.DeviceNumber = this.cmbSpeakers.SelectedIndex;
             this.SoundOutput.Init(new WaveChannel32(this.SoundOutputWaveFileReader));

@@ -69,6 +69,9 @@ namespace SimpleMP3Cutter.Tests
             frmRecordAudio rec = Record(frm, 2000);
             Assert.Equal(RecordingState.Stopped, rec.MicrophoneHelper.recordingState);
             Assert.StartsWith("00:00:0", rec.lblRecordingTime.Text);
+            Click(rec, "tsbPlayRec_Click");
+            TestApp.Pump(3000);
+            Assert.Equal("Play", Field<ToolStripButton>(rec, "tsbPlayRec").Tag);
             rec.tudPosition.Text = "00:00:01.000";
             Click(rec, "btnOK_Click");
             Assert.InRange(frm.WaveViewer.MSecsLength, 4800, 5300);
@@ -76,6 +79,7 @@ namespace SimpleMP3Cutter.Tests
             frm.WaveViewer.UndoManager.UndoAction(0);
             Assert.Equal(3000, frm.WaveViewer.MSecsLength);
             rec.Dispose();
+            frm.DisposeWave();
             frm.Dispose();
         }
 

@@ -93,6 +93,22 @@ namespace SimpleMP3Cutter.Tests
         }
     
         [Fact]
+        public void ClosingAPlayingFileStopsItsPlayback()
+        {
+            frmMain frm = Open(out Custom4dotsWaveViewer v);
+            Handler(frm, "tsbPlayPreview_Click");
+            TestApp.Pump(300);
+            Handler(frm, "closeToolStripMenuItem_Click");
+            TestApp.Pump(100);
+            int position = frm.msPosition.Value;
+            TestApp.Pump(300);
+            Assert.Equal(frmMain.PlayerStateEnum.Stopped, frm.PlayerState);
+            Assert.Equal(position, frm.msPosition.Value);
+            Assert.Null(frm.SoundOutput);
+            frm.Dispose();
+        }
+
+        [Fact]
         public void ResizeCloseRevertAndNewWindow()
         {
             frmMain frm = Open(out Custom4dotsWaveViewer v);
