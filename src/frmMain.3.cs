@@ -355,6 +355,8 @@ namespace SimpleMP3Cutter
 					prtdg.Document = printDocument;
 					if (prtdg.ShowDialog(this) == DialogResult.OK)
 					{
+						// Mono's print dialog and preview leave their own print controller on the document.
+						printDocument.PrintController = new System.Drawing.Printing.StandardPrintController();
 						printDocument.Print();
 					}
 				}
@@ -386,6 +388,7 @@ namespace SimpleMP3Cutter
 				{
 					PrintPreviewDialog prp = new PrintPreviewDialog();
 					prp.Document = printDocument;
+					printDocument.PrintController = new System.Drawing.Printing.StandardPrintController();
 					prp.ShowDialog(this);
 				}
 			}

@@ -127,6 +127,45 @@ namespace SimpleMP3Cutter.Tests
         }
 
         [Fact]
+        public void PrintAndPrintPreviewEachWorkAfterTheOther()
+        {
+            frmMain frm = TestApp.NewMainWindow();
+            frm.AddFile(TestApp.MakeTone("print.wav", 5000));
+            string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            int previewPages = -1;
+            // Presses OK on the Print / Print Setup dialogs; reads the preview's pages and closes it.
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer() { Interval = 500 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    if (f is PrintPreviewDialog p)
+                    {
+                        previewPages = ((Array)typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p.PrintPreviewControl))?.Length ?? 0;
+                        p.Close();
+                    }
+                    else
+                        f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                }
+            };
+            t.Start();
+            int Printed(int atLeast)
+            {
+                for (int i = 0; i < 100 && (Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Length : 0) < atLeast; i++) Thread.Sleep(100);
+                return Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Length : 0;
+            }
+            int before = Printed(0);
+            typeof(frmMain).GetMethod("tsiPrint_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, null });
+            Assert.Equal(before + 1, Printed(before + 1));
+            typeof(frmMain).GetMethod("tsiPrintPreview_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, null });
+            Assert.True(previewPages > 0);
+            typeof(frmMain).GetMethod("tsiPrint_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, null });
+            Assert.Equal(before + 2, Printed(before + 2));
+            t.Stop();
+            frm.Dispose();
+        }
+
+        [Fact]
         public void MPlayerStatusTimesReadAsMilliseconds()
         {
             Assert.Equal(1000, TimeUpDownControl.StringToMsecs("01.0"));
