@@ -13,8 +13,9 @@ namespace SimpleMP3Cutter
         public static string ProgramURL = "https://vendor.example/audio-cutter.html";
 
         /// <summary>
-        /// Opens the address with the system's handler. Mono finds xdg-open for an address but
-        /// does not start it (Win32Exception), so there xdg-open is started by name.
+        /// Opens the address (or a file) with the system's handler. Mono finds xdg-open for an address
+        /// but does not start it, and tries to run a file itself (Win32Exception), so there xdg-open
+        /// is started by name.
         /// </summary>
         public static void Open(string url)
         {

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Web;
@@ -50,7 +49,7 @@ namespace SimpleMP3Cutter
                 }
                 else if (Module.ShowQuestionDialogYesFocus(res.OutputMessage, TranslateHelper.Translate("Download new version ?")) == DialogResult.Yes)
                 {
-                    Process.Start(DownloadURL);
+                    ShareHelper.Open(DownloadURL);
                 }
             }
             catch (Exception ex)

@@ -690,12 +690,7 @@ namespace SimpleMP3Cutter
                 }
                 else if (Properties.Settings.Default.DoWhenDoneIndex == 1)
                 {
-                    Process.Start(new ProcessStartInfo()
-                    {
-                        FileName = OutFilepath,
-                        UseShellExecute = true
-                    });
-
+                    ShareHelper.Open(OutFilepath);
                 }
                 else if (Properties.Settings.Default.DoWhenDoneIndex == 2)
                 {

@@ -15,34 +15,45 @@ namespace SimpleMP3Cutter.Tests
         [Fact]
         public void ShareTwitterOpensTheTweetAddressWithTheProgramsName()
         {
-            string log = Path.Combine(TestApp.TempDir, "xdg-open.log");
-            File.Delete(log);
-            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
-            ShareHelper.ShareTwitter();
-            for (int i = 0; i < 100 && !File.Exists(log); i++) Thread.Sleep(50);
-            Assert.StartsWith("https://twitter.com/intent/tweet?text=Audio+Cutter+Joiner+Editor&url=https%3a%2f%2fvendor.example", File.ReadAllText(log));
+            Assert.StartsWith("https://twitter.com/intent/tweet?text=Audio+Cutter+Joiner+Editor&url=https%3a%2f%2fvendor.example", TestApp.Opened(ShareHelper.ShareTwitter));
         }
 
-        [Fact]
-        public void VersionCheckSaysLatestVersionAndDoesNotAskAgainWithinTheWeek()
+        /// <summary>
+        /// Checks for a new version (times times) against the version server's stand-in, which
+        /// answers the latest version given.
+        /// </summary>
+        static void CheckVersion(string latest, int times)
         {
             TestApp.StartMessageCloser();
-            TestApp.Messages.Clear();
             File.Delete(Module.AppDataDirectory + "lastversioncheck.txt");
-            using (Process server = Process.Start(new ProcessStartInfo("python3", "../../../../stubs/version-server.py") { UseShellExecute = false }))
+            using (Process server = Process.Start(new ProcessStartInfo("python3", "../../../../stubs/version-server.py " + latest) { UseShellExecute = false }))
             {
                 try
                 {
                     Thread.Sleep(1000);
-                    UpdateHelper.InitializeCheckVersionWeek();
-                    UpdateHelper.InitializeCheckVersionWeek();
+                    for (int i = 0; i < times; i++) UpdateHelper.InitializeCheckVersionWeek();
                 }
                 finally
                 {
                     server.Kill();
                 }
             }
+        }
+
+        [Fact]
+        public void VersionCheckSaysLatestVersionAndDoesNotAskAgainWithinTheWeek()
+        {
+            TestApp.Messages.Clear();
+            CheckVersion("1.0.0.0", 2);
             Assert.Equal(new[] { "This is the latest version !" }, TestApp.Messages);
+        }
+
+        [Fact]
+        public void NewVersionAnsweredYesOpensTheDownloadPage()
+        {
+            TestApp.Answer = "Yes";
+            Assert.Equal(UpdateHelper.DownloadURL, TestApp.Opened(() => CheckVersion("99.0.0.0", 1)));
+            TestApp.Answer = null;
         }
 
         [Fact]

@@ -90,10 +90,18 @@ namespace SimpleMP3Cutter.Tests
             Assert.Equal("FLAC", Settings.Default.OutputFileExtension);
             Assert.Equal("flac", Settings.Default.OutputEncoder);
             Assert.Contains("-c:a flac", Settings.Default.Arguments);
+            // With a chosen cover, which metaflac writes into a FLAC.
+            string cover = Path.Combine(TestApp.TempDir, "cover.png");
+            TestApp.FFmpeg("-f lavfi -i color=red:s=16x16 -frames:v 1 \"" + cover + "\"");
+            frmMetadata fm = new frmMetadata(frm);
+            fm.cmbAlbumArt.SelectedIndex = 2;
+            fm.txtAlbumArt.Text = cover;
+            fm.btnOK_Click(null, EventArgs.Empty);
 
             string output = SaveSelection();
             Assert.EndsWith(".flac", output.ToLower());
             Assert.Contains("codec_name=flac", Probe(output));
+            Assert.Contains("codec_name=png", Probe(output));
         }
 
         [Fact]

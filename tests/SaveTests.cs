@@ -78,8 +78,9 @@ namespace SimpleMP3Cutter.Tests
             Assert.Contains("Please select a part of the Clip first !", TestApp.Messages.Last());
 
             frm.WaveViewer.SelectMsecs(1000, 2999);
-            Call(frm, "tsbCut_Click", Field(frm, "tsbCut"), EventArgs.Empty);
+            Settings.Default.DoWhenDoneIndex = 1;
             string mp3 = Path.Combine(outDir, "sel.mp3");
+            Assert.Equal(mp3, TestApp.Opened(() => Call(frm, "tsbCut_Click", Field(frm, "tsbCut"), EventArgs.Empty)));
             Assert.InRange(TestApp.ProbeMsecs(mp3), 1950, 2100);
             Assert.Contains("codec_name=mp3", Probe(mp3, "stream=codec_name"));
         }

@@ -15,6 +15,10 @@ namespace SimpleMP3Cutter.Tests
     public static class TestApp
     {
         public static List<string> Messages = new List<string>();
+        /// <summary>
+        /// The button that answers the message boxes (null: they are closed).
+        /// </summary>
+        public static string Answer;
         [ThreadStatic]
         private static Timer closer;
 
@@ -43,7 +47,8 @@ namespace SimpleMP3Cutter.Tests
                     {
                         // Mono's message box draws its text itself: it is kept in msgbox_text.
                         Messages.Add(f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(f) as string ?? string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
-                        f.Close();
+                        Button b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == Answer);
+                        if (b != null) b.PerformClick(); else f.Close();
                     }
                 }
             };
@@ -61,6 +66,19 @@ namespace SimpleMP3Cutter.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(5);
             } while (sw.ElapsedMilliseconds < msecs);
+        }
+
+        /// <summary>
+        /// What the action hands to the desktop opener (the xdg-open stand-in's log).
+        /// </summary>
+        public static string Opened(Action action)
+        {
+            string log = Path.Combine(TempDir, "xdg-open.log");
+            File.Delete(log);
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
+            action();
+            for (int i = 0; i < 100 && !File.Exists(log); i++) System.Threading.Thread.Sleep(50);
+            return File.Exists(log) ? File.ReadAllText(log).Trim() : "";
         }
 
         public static string TempDir
