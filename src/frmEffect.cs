@@ -335,6 +335,15 @@ namespace SimpleMP3Cutter
                     {
                         ((ComboBox)c).SelectedIndexChanged += frmEffect_SelectedIndexChanged;
                     }
+                    else if (c is NumericUpDown)
+                    {
+                        // Mono's NumericUpDown raises no MouseUp/KeyUp for typing or its spinner buttons.
+                        ((NumericUpDown)c).ValueChanged += co_ValueChanged;
+                    }
+                    else if (c is CheckBox)
+                    {
+                        ((CheckBox)c).CheckedChanged += co_ValueChanged;
+                    }
                     else if (c is EqualizerSlider)
                     {
                         ((EqualizerSlider)c).tbGain.Scroll+=tbGain_Scroll;
@@ -349,6 +358,10 @@ namespace SimpleMP3Cutter
                             {
                                 ((ComboBox)c2).SelectedIndexChanged += frmEffect_SelectedIndexChanged;
                             }
+                            else if (c2 is NumericUpDown)
+                            {
+                                ((NumericUpDown)c2).ValueChanged += co_ValueChanged;
+                            }
                         }
                     }
                 }
@@ -361,6 +374,11 @@ namespace SimpleMP3Cutter
         }
 
         private void frmEffect_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            UpdateArgsTxt();
+        }
+
+        private void co_ValueChanged(object sender, EventArgs e)
         {
             UpdateArgsTxt();
         }

@@ -117,8 +117,9 @@ namespace SimpleMP3Cutter.Tests
                 CheckedListBox lst = Find<CheckedListBox>(fe, "lstEffect");
                 lst.SelectedIndex = (int)frmEffect.EffectType.Volume;
                 lst.SetItemChecked((int)frmEffect.EffectType.Volume, true);
-                // Set without an event that refreshes the arguments: OK must read it anyway.
                 ((ucVolume)Find<FlowLayoutPanel>(fe, "fplEffect").Controls[0]).nudVolume.Value = 50;
+                // Leaving Volume keeps the arguments its box shows then.
+                lst.SelectedIndex = (int)frmEffect.EffectType.Reverse;
             });
             float[] s = Audio(frm);
             Assert.InRange(s[100] / Peak(before, 0, 1), 0.48f, 0.51f);
@@ -177,7 +178,6 @@ namespace SimpleMP3Cutter.Tests
             ucFade f = (ucFade)Find<FlowLayoutPanel>(fe, "fplEffect").Controls[0];
             f.chkFadeOut.Checked = true;
             f.nudFadeInSeconds.Value = 0.5m;
-            Call(fe, "UpdateArgsTxt");
             Find<Button>(fe, "btnPreview").PerformClick();
             Assert.Contains("st=1.499:", fe.PreviewArgs);
             Assert.InRange(TestApp.ProbeMsecs(fe.PreviewFilepath), 1990, 2010);
