@@ -1110,8 +1110,10 @@ namespace SimpleMP3Cutter
             {
                 ucSilenceRemove f = (ucSilenceRemove)this.fplEffect.Controls[0];
                 // The stop_* values reuse the start controls, so both sides always receive the
-                // same period, duration and threshold.
-                filter += "silenceremove=start_periods=" + Module.DecimalToString(f.nudStartPeriods.Value) + ":start_duration=" + Module.DecimalToString(f.nudStartDuration.Value, 2) + ":start_threshold=" + f.GetStartThreshold() + ":stop_periods=" + Module.DecimalToString(f.nudStartPeriods.Value) + ":stop_duration=" + Module.DecimalToString(f.nudStartDuration.Value, 2) + ":stop_threshold=" + f.GetStartThreshold() + ":leave_silence=" + (f.chkLeaveSilence.Checked ? "1" : "0");
+                // same period, duration and threshold. Leave Silence keeps that duration of silence
+                // at each end (FFmpeg no longer has leave_silence).
+                string leave = f.chkLeaveSilence.Checked ? Module.DecimalToString(f.nudStartDuration.Value, 2) : "0";
+                filter += "silenceremove=start_periods=" + Module.DecimalToString(f.nudStartPeriods.Value) + ":start_duration=" + Module.DecimalToString(f.nudStartDuration.Value, 2) + ":start_threshold=" + f.GetStartThreshold() + ":stop_periods=" + Module.DecimalToString(f.nudStartPeriods.Value) + ":stop_duration=" + Module.DecimalToString(f.nudStartDuration.Value, 2) + ":stop_threshold=" + f.GetStartThreshold() + ":start_silence=" + leave + ":stop_silence=" + leave;
             }
             else if (this.CurrentEffectType == EffectType.NoiseReduction)
             {

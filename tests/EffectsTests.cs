@@ -147,6 +147,19 @@ namespace SimpleMP3Cutter.Tests
         }
 
         [Fact]
+        public void SilenceRemoveFromTheMenuDropsTheSilenceAtBothEnds()
+        {
+            string path = Path.Combine(TestApp.TempDir, "silence-tone-silence.wav");
+            TestApp.FFmpeg("-f lavfi -i \"sine=d=2\" -af \"adelay=1000:all=1,apad=pad_dur=1\" \"" + path + "\"");
+            frmMain frm = Open(path);
+            // An FFmpeg error would show its box and wait for OK.
+            WhenShown<frmError>(null);
+            ApplyFromMenu(frm, frmEffect.EffectType.SilenceRemove, null);
+            Assert.InRange(frm.WaveViewer.MSecsLength, 1990, 2050);
+            frm.Dispose();
+        }
+
+        [Fact]
         public void VolumeButtonHalvesThePeakAndNeedsASelection()
         {
             frmMain frm = Open(TestApp.MakeTone("volume.wav", 2000, 44100, 1));
@@ -224,7 +237,7 @@ namespace SimpleMP3Cutter.Tests
                 "bass=g=0:f=100:width_type=q:w=0.5", "bs2b=fcut=700:feed=45", "chorus=0.4:0.4:55:0.4:0.5:2", "earwax", "",
                 "flanger=delay=0:depth=2:regen=0:width=71:speed=0.5:shape=sinusoidal:phase=25:interp=linear",
                 "highpass=p=2:f=3000:width_type=q:w=0.707", "lowpass=p=2:f=500:width_type=q:w=0.707",
-                "silenceremove=start_periods=1:start_duration=0:start_threshold=-60dB:stop_periods=1:stop_duration=0:stop_threshold=-60dB:leave_silence=0",
+                "silenceremove=start_periods=1:start_duration=0:start_threshold=-60dB:stop_periods=1:stop_duration=0:stop_threshold=-60dB:start_silence=0:stop_silence=0",
                 "treble=g=0:f=100:width_type=q:w=0.5", "volume=1", "", "areverse", "pan=2c|c0=.5*c0+.5*c1|c1=.5*c0+.5*c1",
                 "highpass=f=200, lowpass=f=3000", "", "", "" };
             for (int i = 0; i < expected.Length; i++)
