@@ -117,8 +117,9 @@ namespace SimpleMP3Cutter.Tests
                 CheckedListBox lst = Find<CheckedListBox>(fe, "lstEffect");
                 lst.SelectedIndex = (int)frmEffect.EffectType.Volume;
                 lst.SetItemChecked((int)frmEffect.EffectType.Volume, true);
-                // Set without an event that refreshes the arguments: OK must read it anyway.
                 ((ucVolume)Find<FlowLayoutPanel>(fe, "fplEffect").Controls[0]).nudVolume.Value = 50;
+                // Leaving Volume keeps the arguments its box shows then.
+                lst.SelectedIndex = (int)frmEffect.EffectType.Reverse;
             });
             float[] s = Audio(frm);
             Assert.InRange(s[100] / Peak(before, 0, 1), 0.48f, 0.51f);
@@ -142,6 +143,19 @@ namespace SimpleMP3Cutter.Tests
             Assert.True(full > 0.05f);
             Assert.True(Peak(s, 0, 0.002) < full * 0.02f);
             Assert.InRange(Peak(s, 0.23, 0.27), full * 0.4f, full * 0.6f);
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void SilenceRemoveFromTheMenuDropsTheSilenceAtBothEnds()
+        {
+            string path = Path.Combine(TestApp.TempDir, "silence-tone-silence.wav");
+            TestApp.FFmpeg("-f lavfi -i \"sine=d=2\" -af \"adelay=1000:all=1,apad=pad_dur=1\" \"" + path + "\"");
+            frmMain frm = Open(path);
+            // An FFmpeg error would show its box and wait for OK.
+            WhenShown<frmError>(null);
+            ApplyFromMenu(frm, frmEffect.EffectType.SilenceRemove, null);
+            Assert.InRange(frm.WaveViewer.MSecsLength, 1990, 2050);
             frm.Dispose();
         }
 
@@ -177,7 +191,6 @@ namespace SimpleMP3Cutter.Tests
             ucFade f = (ucFade)Find<FlowLayoutPanel>(fe, "fplEffect").Controls[0];
             f.chkFadeOut.Checked = true;
             f.nudFadeInSeconds.Value = 0.5m;
-            Call(fe, "UpdateArgsTxt");
             Find<Button>(fe, "btnPreview").PerformClick();
             Assert.Contains("st=1.499:", fe.PreviewArgs);
             Assert.InRange(TestApp.ProbeMsecs(fe.PreviewFilepath), 1990, 2010);
@@ -224,7 +237,7 @@ namespace SimpleMP3Cutter.Tests
                 "bass=g=0:f=100:width_type=q:w=0.5", "bs2b=fcut=700:feed=45", "chorus=0.4:0.4:55:0.4:0.5:2", "earwax", "",
                 "flanger=delay=0:depth=2:regen=0:width=71:speed=0.5:shape=sinusoidal:phase=25:interp=linear",
                 "highpass=p=2:f=3000:width_type=q:w=0.707", "lowpass=p=2:f=500:width_type=q:w=0.707",
-                "silenceremove=start_periods=1:start_duration=0:start_threshold=-60dB:stop_periods=1:stop_duration=0:stop_threshold=-60dB:leave_silence=0",
+                "silenceremove=start_periods=1:start_duration=0:start_threshold=-60dB:stop_periods=1:stop_duration=0:stop_threshold=-60dB:start_silence=0:stop_silence=0",
                 "treble=g=0:f=100:width_type=q:w=0.5", "volume=1", "", "areverse", "pan=2c|c0=.5*c0+.5*c1|c1=.5*c0+.5*c1",
                 "highpass=f=200, lowpass=f=3000", "", "", "" };
             for (int i = 0; i < expected.Length; i++)
