@@ -275,8 +275,9 @@ namespace SimpleMP3Cutter
             if (WaveStream == null) return;
             if (x <= 0) x = ScrollX + Width / 2;
             int msecs = MSecsFromPixels(x);
+            x -= ScrollX;
             SetSamplesPerPixel(samplesPerPixel);
-            ScrollTo(PixelsFromMSecs(msecs) - (x - ScrollX));
+            ScrollTo(PixelsFromMSecs(msecs) - x);
             UpdateWaveViewer();
         }
 

@@ -180,6 +180,10 @@ namespace SimpleMP3Cutter.Tests
             Handler(frm, "btnZoomIn_Click");
             Assert.InRange(v.WaveWidth, 2 * fit - 2, 2 * fit + 2);
             Assert.Equal(v.WaveWidth - 1, frm.HScrollBar.Maximum);
+            Handler(frm, "btnZoomIn_Click");
+            Handler(frm, "btnZoomOut_Click");
+            // Each step keeps the middle of the view.
+            Assert.InRange(v.MSecsFromPixels(frm.HScrollBar.Value + v.Width / 2), 1490, 1510);
             Handler(frm, "btnZoomOut_Click");
             Assert.InRange(v.WaveWidth, fit - 1, fit + 1);
             Handler(frm, "btnZoomNormal_Click");
