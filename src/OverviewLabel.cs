@@ -84,14 +84,16 @@ namespace SimpleMP3Cutter
             OverviewLabel owl = (OverviewLabel)(e.Data.GetData(typeof(OverviewLabel)));
 
             // Segment ranges are inclusive, so adjacency means End + 1 == Start. With Ctrl the
-            // dropped segment goes right after this one; without Ctrl it goes at this one's start.
+            // dropped segment goes right after this one; without Ctrl right before it. MoveMsecs
+            // takes the start in the clip after the move, where a segment from before this is gone.
+            int len = owl.OwnerWaveFormLabel.StartMsecs < OwnerWaveFormLabel.StartMsecs ? owl.OwnerWaveFormLabel.EndMsecs - owl.OwnerWaveFormLabel.StartMsecs + 1 : 0;
             if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
             {
                 // For example, this is 1000–1999 and the dragged segment starts at 2000: it is
                 // already there, so no move is made.
                 if (OwnerWaveFormLabel.EndMsecs != owl.OwnerWaveFormLabel.StartMsecs - 1)
                 {
-                    frmMainOwner.WaveViewer.MoveMsecs(owl.OwnerWaveFormLabel.StartMsecs, owl.OwnerWaveFormLabel.EndMsecs, OwnerWaveFormLabel.EndMsecs + 1);
+                    frmMainOwner.WaveViewer.MoveMsecs(owl.OwnerWaveFormLabel.StartMsecs, owl.OwnerWaveFormLabel.EndMsecs, OwnerWaveFormLabel.EndMsecs + 1 - len);
                 }
                 else
                 {
@@ -103,7 +105,7 @@ namespace SimpleMP3Cutter
             {
                 if (OwnerWaveFormLabel.StartMsecs != owl.OwnerWaveFormLabel.EndMsecs + 1)
                 {
-                    frmMainOwner.WaveViewer.MoveMsecs(owl.OwnerWaveFormLabel.StartMsecs, owl.OwnerWaveFormLabel.EndMsecs, OwnerWaveFormLabel.StartMsecs);
+                    frmMainOwner.WaveViewer.MoveMsecs(owl.OwnerWaveFormLabel.StartMsecs, owl.OwnerWaveFormLabel.EndMsecs, OwnerWaveFormLabel.StartMsecs - len);
                 }
                 else
                 {

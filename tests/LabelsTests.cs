@@ -243,5 +243,37 @@ namespace SimpleMP3Cutter.Tests
             Assert.Equal(new[] { 0, 1 }, fl.SelectedLabels);
             frm.Dispose();
         }
+
+        [Fact]
+        public void DroppingAnOverviewBarPutsItsAudioRightBeforeTheTarget()
+        {
+            frmMain frm = TestApp.NewMainWindow();
+            string wav = System.IO.Path.Combine(TestApp.TempDir, "tone2to4.wav");
+            TestApp.FFmpeg("-f lavfi -i \"sine=d=2,adelay=2s:all=1,apad=whole_dur=10\" -ac 2 \"" + wav + "\"");
+            frm.AddFile(wav);
+            Custom4dotsWaveViewer v = frm.WaveViewer;
+            v.SelectMsecs(2000, 3999);
+            Menu(frm, "tsiAddLabel_Click");
+            v.SelectMsecs(6000, 6999);
+            Menu(frm, "tsiAddLabel_Click");
+            // Drops the overview bar of label from onto that of label to, as a plain mouse drag does.
+            Action<int, int> drop = (from, to) =>
+            {
+                OverviewLabel[] bars = frm.plOverviewLabels.Controls.Cast<OverviewLabel>().ToArray();
+                typeof(OverviewLabel).GetMethod("OverviewLabel_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bars[to], new object[] { null, new DragEventArgs(new DataObject(bars[from]), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                TestApp.Pump();
+            };
+            drop(0, 1);
+            Assert.Equal("4000-5999: 6000-6999:", Ranges(v));
+            float[] s = TestApp.ReadSamples(v.ActiveFile);
+            int k = v.WaveFormat.SampleRate / 1000 * v.WaveFormat.Channels;
+            Func<int, float> peak = ms => s.Skip(ms * k).Take(100 * k).Max();
+            Assert.True(peak(3800) == 0 && peak(4000) > 0.05 && peak(5800) > 0.05 && peak(6000) == 0);
+
+            // Back: the later bar dropped onto the earlier one goes right before it.
+            drop(1, 0);
+            Assert.Equal("5000-6999: 4000-4999:", Ranges(v));
+            frm.Dispose();
+        }
     }
 }
