@@ -7,7 +7,9 @@ namespace SimpleMP3Cutter
 {
     /// <summary>
     /// The borderless popup of the output format combo (ComboBoxPopUp): it holds the format
-    /// picker and hides itself as soon as it loses focus. One instance serves every dialog.
+    /// picker and hides itself as soon as it loses focus. Each dialog gets its own: Mono disables
+    /// every form that exists when a modal dialog opens, so a popup kept from an earlier dialog
+    /// would take no input.
     /// </summary>
     public partial class frmSelectFormat : CustomForm
     {
@@ -17,6 +19,7 @@ namespace SimpleMP3Cutter
         public frmSelectFormat()
         {
             Instance = this;
+            frmOutputFormat.Instance.FormClosed += delegate { Instance = null; Dispose(); };
             InitializeComponent();
         }
 

@@ -97,6 +97,29 @@ namespace SimpleMP3Cutter.Tests
         }
 
         [Fact]
+        public void FormatPickerIsEnabledEachTimeTheDialogOpens()
+        {
+            frm = TestApp.NewMainWindow();
+            frm.AddFile(TestApp.MakeTone("fmt.wav", 1000));
+            List<bool> enabled = new List<bool>();
+            using (Timer t = new Timer { Interval = 300 })
+            {
+                // Inside each modal dialog: open the picker, note whether it takes input, close.
+                t.Tick += (s, e) =>
+                {
+                    if (!frmOutputFormat.Instance.Visible) return;
+                    Call(Field<Control>(frmOutputFormat.Instance, "cmbSelectFormat"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    enabled.Add(frmSelectFormat.Instance.Visible && frmSelectFormat.Instance.Enabled);
+                    frmOutputFormat.Instance.Close();
+                };
+                t.Start();
+                Call(frm, "tsbOutputProfile_Click", null, EventArgs.Empty);
+                Call(frm, "tsbOutputProfile_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal(new[] { true, true }, enabled);
+        }
+
+        [Fact]
         public void Mp3At192kCbrGivesTheArgumentsGetArgsPromisesAndSavesAt192k()
         {
             Dialog(TestApp.MakeTone("fmt.wav", 3000), "MP3 - MPEG Layer 3 Audio");
@@ -178,6 +201,9 @@ namespace SimpleMP3Cutter.Tests
         /// </summary>
         private Control Parameter(string format, string option)
         {
+            // The rebuilt page drops these without disposing them; left alive, they would take a
+            // later test's mouse events.
+            foreach (Control c in Field<List<Control>>(dlg, "lstValueControls")) c.Dispose();
             dlg.FillEncoders(format);
             TabControl tabs = Field<TabControl>(dlg, "tabControl1");
             tabs.SelectedIndex = 0;
