@@ -8,7 +8,8 @@ namespace SimpleMP3Cutter
 {
     /// <summary>
     /// Raises a file's level so that its loudest sample reaches full scale: ffmpeg's volumedetect
-    /// finds the peak, then volume=+XdB rewrites the file in place with its own codec and bitrate.
+    /// finds the peak, then volume=+XdB rewrites the file in place with its own codec, sample format
+    /// and bitrate.
     /// Runs on bwPostProcess's thread and on the UI thread.
     /// </summary>
     public class FFMpegNormalizer
@@ -26,11 +27,14 @@ namespace SimpleMP3Cutter
 
             if (gain > 0)
             {
-                // PCM keeps its sample format; a compressed stream keeps its bitrate, and ffmpeg
-                // picks the encoder from the extension.
-                Match stream = Regex.Match(detect, @"Audio: (\w+)[^\n]*?(?:, (\d+) kb/s)?\r?\n");
-                string codec = stream.Groups[1].Value.StartsWith("pcm_") ? " -c:a " + stream.Groups[1].Value :
-                    (stream.Groups[2].Success ? " -b:a " + stream.Groups[2].Value + "k" : "");
+                // volume= hands on float samples: PCM and the lossless codecs (decoded to integer
+                // samples, e.g. a 16-bit FLAC's s16) keep their codec and sample format, which the
+                // output format chose; a compressed stream keeps its bitrate, and ffmpeg picks the
+                // encoder from the extension.
+                Match stream = Regex.Match(detect, @"Audio: (\w+)[^\n]*? Hz, [^,\n]+, (\w+)[^\n]*?(?:, (\d+) kb/s)?\r?\n");
+                bool integer = stream.Groups[2].Value.StartsWith("s") || stream.Groups[2].Value.StartsWith("u");
+                string codec = stream.Groups[1].Value.StartsWith("pcm_") || integer ? " -c:a " + stream.Groups[1].Value + (integer ? " -sample_fmt " + stream.Groups[2].Value : "") :
+                    (stream.Groups[3].Success ? " -b:a " + stream.Groups[3].Value + "k" : "");
 
                 string tempfilepath = Properties.Settings.Default.TempPath + Guid.NewGuid().ToString() + Path.GetExtension(filepath);
                 Module.GeneratedTemporaryFiles.Add(tempfilepath);

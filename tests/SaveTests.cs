@@ -225,6 +225,12 @@ namespace SimpleMP3Cutter.Tests
             string mp3 = Path.Combine(outDir, "quiet.mp3");
             Assert.InRange(Peak(mp3), 0.9f, 1.05f);
             Assert.Contains("bit_rate=192", Probe(mp3, "stream=bit_rate"));
+
+            // A 16-bit FLAC stays 16-bit.
+            Settings.Default.OutputFileExtension = "flac";
+            Settings.Default.Arguments = " -sample_fmt s16 -c:a flac ";
+            Call(frm, "tsbCut_Click", null, EventArgs.Empty);
+            Assert.Contains("sample_fmt=s16\n", Probe(Path.Combine(outDir, "quiet.flac"), "stream=sample_fmt"));
         }
 
         [Fact]
