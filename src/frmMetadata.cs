@@ -36,7 +36,9 @@ namespace SimpleMP3Cutter
                 FillInitialMetadata(owner.Filepath, owner);
             }
             dt = owner.dtMetadata.Copy();
-            dgMetadata.DataSource = dt;
+            // The grid holds its own rows (OK writes them back): bound to the table, Mono's grid
+            // throws when the user adds a row.
+            foreach (DataRow row in dt.Rows) dgMetadata.Rows.Add(row.ItemArray);
 
             chkKeepSameMetadata.Checked = owner.KeepSameMetadata;
             chkID3v2.Checked = Properties.Settings.Default.MetadataID3v2;
@@ -98,6 +100,8 @@ namespace SimpleMP3Cutter
             }
 
             dgMetadata.EndEdit();
+            dt.Rows.Clear();
+            foreach (DataGridViewRow row in dgMetadata.Rows) if (!row.IsNewRow) dt.Rows.Add(row.Cells[0].Value, row.Cells[1].Value);
             // Rows left without a tag name are dropped.
             for (int i = dt.Rows.Count - 1; i >= 0; i--)
             {

@@ -4,6 +4,7 @@ using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using SimpleMP3Cutter.Properties;
 using Xunit;
 
@@ -256,6 +257,41 @@ namespace SimpleMP3Cutter.Tests
             Settings.Default.OutputFilenamePattern = "[FILENAME]_edited";
             Call(frm, "tsbCut_Click", null, EventArgs.Empty);
             Assert.Contains("=edited", Probe(Path.Combine(outDir, "tagged_edited.mp3"), "format_tags"));
+        }
+
+        [Fact]
+        public void MetadataGridSortedByTheUserTakesNewEditedAndRemovedTags()
+        {
+            string path = Path.Combine(TestApp.TempDir, "sorted.mp3");
+            TestApp.FFmpeg("-f lavfi -i \"sine=duration=1\" -metadata title=Zeta -metadata artist=Alpha \"" + path + "\"");
+            Open(path);
+            frmMetadata fm = new frmMetadata(frm);
+            fm.Show(frm);
+            DataGridView g = fm.dgMetadata;
+            // A cell typed in and left with Tab, as the keys do it.
+            Action<int, int, string> type = (row, col, text) =>
+            {
+                g.CurrentCell = g.Rows[row].Cells[col];
+                g.BeginEdit(true);
+                g.EditingControl.Text = text;
+                g.NotifyCurrentCellDirty(true);
+                Call(g, "ProcessTabKey", Keys.Tab);
+            };
+            // A click on the Tag Name header, then a new tag, an edited one and a removed one.
+            Call(g, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+            int added = g.NewRowIndex;
+            type(added, 0, "genre");
+            type(added, 1, "Rock");
+            Func<string, int> row = name => g.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == name).Index;
+            type(row("title"), 1, "Edited");
+            type(row("artist"), 0, "");
+            fm.btnOK_Click(null, EventArgs.Empty);
+            fm.Dispose();
+            Call(frm, "tsbCut_Click", null, EventArgs.Empty);
+            string tags = Probe(Path.Combine(outDir, "sorted.mp3"), "format_tags");
+            Assert.Contains("TAG:genre=Rock", tags);
+            Assert.Contains("TAG:title=Edited", tags);
+            Assert.DoesNotContain("Alpha", tags);
         }
 
         [Fact]
