@@ -158,10 +158,15 @@ namespace SimpleMP3Cutter
                 else if (Mode == JoinAudioModeEnum.JoinExplicit)
                 {
                     owner.AddFile(files[0]);
-                    WaveViewer.AddLabel(0, WaveViewer.MSecsLength, labels[0], "");
+                    int firstMsecs = WaveViewer.MSecsLength;
+                    WaveViewer.AddLabel(0, firstMsecs, labels[0], "");
                     if (files.Count > 1)
                     {
                         owner.ImportFiles(files.GetRange(1, files.Count - 1).ToArray(), false, WaveViewer.MSecsLength, WaveViewer.MSecsLength, -1, true, labels.GetRange(1, labels.Count - 1));
+                        // The import moves the end of a label that ends where it inserts: the first
+                        // file's label keeps that file alone, as the imported files' labels do.
+                        WaveViewer.lstLabels[0].EndMsecs = firstMsecs;
+                        WaveViewer.UpdateLabels(null);
                     }
                     WaveViewer.SelectMsecs(0, 1);
                 }

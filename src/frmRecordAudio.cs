@@ -175,7 +175,14 @@ namespace SimpleMP3Cutter
                 this.Cursor = Cursors.WaitCursor;
                 // An empty window becomes a blank document first, which the take is inserted into.
                 if (frmMainOwner.WaveViewer.WaveStream == null && File.Exists(MicrophoneHelper.RecordTempFile))
+                {
                     frmMainOwner.InitializeBlank();
+                    // The take is its source, as a file is for any other document: saves name their
+                    // output after it and read its format and tags (none).
+                    frmMainOwner.Filepath = frmMainOwner.OriginalFilepath = MicrophoneHelper.RecordTempFile;
+                    frmMainOwner.finfo = new FFMPEGInfo(MicrophoneHelper.RecordTempFile);
+                    frmMetadata.FillInitialMetadata(MicrophoneHelper.RecordTempFile, frmMainOwner);
+                }
 
                 // The undo action is added before any import or mix. The list taken next is passed
                 // back to the undo manager after the edit.

@@ -94,6 +94,11 @@ namespace SimpleMP3Cutter.Tests
             Click(rec, "btnOK_Click");
             Assert.InRange(frm.WaveViewer.MSecsLength, 990, 1010);
             Assert.True(frm.CompleteWaveForm.Visible);
+            // Saved like any other document, with no tags.
+            Properties.Settings.Default.DoWhenDoneIndex = 4;
+            Click(frm, "tsbCut_Click");
+            string saved = Path.ChangeExtension(frm.OriginalFilepath, Properties.Settings.Default.OutputFileExtension);
+            Assert.InRange(TestApp.ProbeMsecs(saved), 950, 1100);
             rec.Dispose();
             frm.Dispose();
         }
@@ -153,6 +158,7 @@ namespace SimpleMP3Cutter.Tests
             j.btnOK_Click(null, null);
             Assert.InRange(frm.WaveViewer.MSecsLength, 2950, 3080);
             Assert.Equal(new[] { "join1", "join2" }, frm.WaveViewer.lstLabels.Select(l => l.txtLabel.Text));
+            Assert.Equal(new[] { 0, 1000, 1000, frm.WaveViewer.MSecsLength }, frm.WaveViewer.lstLabels.SelectMany(l => new[] { l.StartMsecs, l.EndMsecs }));
             Assert.Equal(first, frm.FirstJoinFile);
             frm.Dispose();
         }
