@@ -152,7 +152,10 @@ namespace SimpleMP3Cutter.Tests
                 {
                     if (f is PrintPreviewDialog p)
                     {
-                        previewPages = ((Array)typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p.PrintPreviewControl))?.Length ?? 0;
+                        // Its pages are made when it is first painted.
+                        Array pages = (Array)typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p.PrintPreviewControl);
+                        if (pages == null) continue;
+                        previewPages = pages.Length;
                         p.Close();
                     }
                     else
