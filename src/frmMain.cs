@@ -72,7 +72,6 @@ namespace SimpleMP3Cutter
         /// Created the first time playback draws the line, then reused.
         /// </summary>
         private System.Windows.Forms.PictureBox picPlayLine = null;
-        private WaveOut output = null;
         private WaveFileReader waveFileReader = null;
         private Mp3FileReader mp3FileReader = null;
         public FFMPEGInfo finfo = null;
