@@ -168,12 +168,13 @@ namespace SimpleMP3Cutter.Tests
                 for (int i = 0; i < 100 && (Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Length : 0) < atLeast; i++) Thread.Sleep(100);
                 return Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Length : 0;
             }
+            Action<string> menu = name => typeof(frmMain).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, null });
             int before = Printed(0);
-            typeof(frmMain).GetMethod("tsiPrint_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, null });
+            menu("tsiPrint_Click");
             Assert.Equal(before + 1, Printed(before + 1));
-            typeof(frmMain).GetMethod("tsiPrintPreview_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, null });
+            menu("tsiPrintPreview_Click");
             Assert.True(previewPages > 0);
-            typeof(frmMain).GetMethod("tsiPrint_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, null });
+            menu("tsiPrint_Click");
             Assert.Equal(before + 2, Printed(before + 2));
             t.Stop();
             frm.Dispose();
