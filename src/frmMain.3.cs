@@ -198,8 +198,13 @@ namespace SimpleMP3Cutter
 		{
 			MicroTimer.Enabled = false;
 			PlayerState = PlayerStateEnum.Stopped;
+			// The device is closed too, so a device that a new play replaces calls nothing back.
 			if (SoundOutput != null)
+			{
 				SoundOutput.Stop();
+				SoundOutput.Dispose();
+				SoundOutput = null;
+			}
 			if (SoundOutputWaveFileReader != null)
 			{
 
@@ -764,6 +769,7 @@ namespace SimpleMP3Cutter
 			tsbStop_Click(null, null);
 			frmMain frmR = new frmMain();			
 			frmR.Filepath = Filepath;
+			frmR.OriginalFilepath = OriginalFilepath;
 			frmR.RecentFilesHelper.AddRecentFile(Filepath);
 			frmR.finfo = new FFMPEGInfo(Filepath);
 			frmR.tlblFile.Text = Filepath;

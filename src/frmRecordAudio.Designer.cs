@@ -382,6 +382,7 @@ namespace SimpleMP3Cutter
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "frmRecordAudio";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmRecordAudio_FormClosing);
             this.Load += new System.EventHandler(this.frmRecordAudio_Load);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();

@@ -154,6 +154,9 @@ namespace SimpleMP3Cutter
             // Stop acts while recording or while a take is playing back.
             if (MicrophoneHelper.recordingState == RecordingState.Recording || tsbPlayRec.Tag=="Stop")
             {
+                // A take that is playing stops with the buttons.
+                if (tsbPlayRec.Tag == "Stop")
+                    frmMainOwner.tsbStop_Click(null, null);
                 MicrophoneHelper.StopRecording();
                 MicrophoneHelper.recordingState = RecordingState.Stopped;
                 tsbStop.Enabled = false;
@@ -441,6 +444,11 @@ namespace SimpleMP3Cutter
         private void cmbMicrophone_SelectedIndexChanged(object sender, EventArgs e)
         {
             UpdateInputDevice();
+        }
+
+        private void frmRecordAudio_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            tsbStop_Click(null, null);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

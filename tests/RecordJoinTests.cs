@@ -72,14 +72,22 @@ namespace SimpleMP3Cutter.Tests
             Click(rec, "tsbPlayRec_Click");
             TestApp.Pump(3000);
             Assert.Equal("Play", Field<ToolStripButton>(rec, "tsbPlayRec").Tag);
+            Assert.Null(frm.SoundOutput);
+            // Played again and closed while playing: no device is left calling back, even once
+            // the replaced ones are finalized.
+            Click(rec, "tsbPlayRec_Click");
+            TestApp.Pump(500);
             rec.tudPosition.Text = "00:00:01.000";
             Click(rec, "btnOK_Click");
+            rec.Close();
+            Assert.Null(frm.SoundOutput);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            TestApp.Pump(500);
             Assert.InRange(frm.WaveViewer.MSecsLength, 4800, 5300);
             Assert.Single(frm.WaveViewer.UndoManager.UndoActions);
             frm.WaveViewer.UndoManager.UndoAction(0);
             Assert.Equal(3000, frm.WaveViewer.MSecsLength);
-            rec.Dispose();
-            frm.DisposeWave();
             frm.Dispose();
         }
 

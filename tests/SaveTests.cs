@@ -102,6 +102,21 @@ namespace SimpleMP3Cutter.Tests
         }
 
         [Fact]
+        public void SaveFromASelectionsNewWindowWritesTheSelectionBesideTheSource()
+        {
+            string src = TestApp.MakeTone("newwin.wav", 6000);
+            Open(src);
+            Settings.Default.OutputFolder = "";
+            frm.WaveViewer.SelectMsecs(1000, 2999);
+            Call(frm, "tsiSelectionNewWindow_Click", null, EventArgs.Empty);
+            using (frmMain second = frmMain.OpenedfrmMainForms.Last())
+            {
+                Call(second, "tsbCut_Click", null, EventArgs.Empty);
+                Assert.InRange(TestApp.ProbeMsecs(Path.ChangeExtension(src, "mp3")), 1950, 2100);
+            }
+        }
+
+        [Fact]
         public void SplitIntoThreeEqualPartsWritesThreePartFiles()
         {
             Open(TestApp.MakeTone("eq.wav", 6000));
