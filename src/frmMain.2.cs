@@ -384,20 +384,10 @@ namespace SimpleMP3Cutter
         /// </summary>
         public void DisposeWave()
         {
-            // The playback of this window (device and position timer) stops first.
-            if (PlayerState != PlayerStateEnum.Stopped)
+            // The playback of this window (position timer, then the device, stopped and disposed)
+            // stops first.
+            if (PlayerState != PlayerStateEnum.Stopped || SoundOutput != null)
                 tsbStop_Click(null, null);
-            if (SoundOutput != null)
-            {
-                // Only a playing output is stopped. Paused or stopped outputs are disposed
-                // directly.
-                if (SoundOutput.PlaybackState == PlaybackState.Playing)
-                {
-                    SoundOutput.Stop();
-                }
-                SoundOutput.Dispose();
-                SoundOutput = null;
-            }
             if (waveFileReader != null)
             {
                 waveFileReader.Dispose();
