@@ -805,7 +805,7 @@ namespace SimpleMP3Cutter
                 for (int i = 0; i < lbl.dtMetadata.Rows.Count; i++)
                 {
                     arg = arg + " -metadata \"" + FFMpegMetadata.Escape(lbl.dtMetadata.Rows[i]["tagname"].ToString()) + "\"=\"" +
-                            FFMpegMetadata.Escape(FFMpegMetadata.Escape(lbl.dtMetadata.Rows[i]["tagvalue"].ToString())) + "\" ";
+                            FFMpegMetadata.Escape(lbl.dtMetadata.Rows[i]["tagvalue"].ToString()) + "\" ";
                 }
             }
 

@@ -264,6 +264,8 @@ namespace SimpleMP3Cutter
         /// <summary>
         /// Tries counter values from 1 up until no file exists. [N] or [n] in the suffix becomes
         /// the counter. For example, song.mp3 with suffix "_[N]" gives song_1.mp3, then song_2.mp3.
+        /// A suffix without either gets the counter after it from the second try on: "_copy"
+        /// gives song_copy.mp3, then song_copy2.mp3.
         /// </summary>
         public string GetFinalFilenameWithSuffix(string filepath, string suffix)
         {
@@ -278,6 +280,8 @@ namespace SimpleMP3Cutter
             while (File.Exists(r))
             {
                 i = i + 1;
+                if (!suffix.Contains("[N]") && !suffix.Contains("[n]"))
+                    suffix += "[N]";
                 r = Path.Combine(folder, filename + suffix.Replace("[N]", i.ToString()).Replace("[n]", i.ToString()) + ext);
             }
             return r;
@@ -290,7 +294,7 @@ namespace SimpleMP3Cutter
 
         /// <summary>
         /// Same search as the suffix version, with the counted text placed before the name. For
-        /// example, "[N]_" gives 1_song.mp3.
+        /// example, "[N]_" gives 1_song.mp3; "copy_" gives copy_song.mp3, then 2copy_song.mp3.
         /// </summary>
         public string GetFinalFilenameWithPrefix(string filepath, string prefix)
         {
@@ -305,6 +309,8 @@ namespace SimpleMP3Cutter
             while (File.Exists(r))
             {
                 i = i + 1;
+                if (!prefix.Contains("[N]") && !prefix.Contains("[n]"))
+                    prefix = "[N]" + prefix;
                 r = Path.Combine(folder, prefix.Replace("[N]", i.ToString()).Replace("[n]", i.ToString()) + filename + ext);
             }
             return r;

@@ -25,9 +25,9 @@ namespace SimpleMP3Cutter
 
         private void buttonOk_Click(object sender, global::System.EventArgs e)
         {
-            // The prompt depends on the SDK's stored choice, not on the checkbox state. With no
-            // prior consent the dialog simply closes with OK.
-            if (brightSdkApi.ConsentChoice == true)
+            // Only a user who consented and has unticked the box is asked to opt out. Otherwise
+            // the dialog simply closes with OK.
+            if (brightSdkApi.ConsentChoice == true && !checkBoxDataHolderConsent.Checked)
             {
                 if (global::System.Windows.Forms.MessageBox.Show("Do you are really sure do you want to opt out from both XXXXXX.com Services and your Position in the XXXXXX network, meaning you will no longer receive payments from XXXXXX, you will not be able to use any of the service until you optin again in the future.", "Opt out confirmation", global::System.Windows.Forms.MessageBoxButtons.YesNo) == global::System.Windows.Forms.DialogResult.Yes)
                 {

@@ -72,6 +72,24 @@ namespace SimpleMP3Cutter.Tests
         }
 
         [Fact]
+        public void ConsentDialogAsksToOptOutOnlyWhenTheBoxIsUnticked()
+        {
+            TestApp.StartMessageCloser();
+            TestApp.Messages.Clear();
+            BrightData.Api api = new BrightData.Api();
+            typeof(BrightData.Api).GetProperty("ConsentChoice").SetValue(api, true);
+            frmSettings f = new frmSettings(api);
+            MethodInfo save = typeof(frmSettings).GetMethod("buttonOk_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            save.Invoke(f, new object[] { null, EventArgs.Empty });
+            Assert.Empty(TestApp.Messages);
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+            ((CheckBox)f.Controls["checkBox1"]).Checked = false;
+            save.Invoke(f, new object[] { null, EventArgs.Empty });
+            Assert.Contains("opt out", Assert.Single(TestApp.Messages));
+            f.Dispose();
+        }
+
+        [Fact]
         public void SetLanguageAppliesTheSavedCulture()
         {
             string saved = Properties.Settings.Default.Language;

@@ -148,8 +148,15 @@ namespace SimpleMP3Cutter.Tests
             Open(TestApp.MakeTone("lab.wav", 4000));
             frm.WaveViewer.AddLabel(0, 1499, "", "");
             frm.WaveViewer.AddLabel(1500, 3999, "", "");
+            // A label's own tags are written as they are, quotes included.
+            System.Data.DataTable tags = new System.Data.DataTable();
+            tags.Columns.Add("tagname");
+            tags.Columns.Add("tagvalue");
+            tags.Rows.Add("title", "say \"hi\"");
+            frm.WaveViewer.lstLabels[0].dtMetadata = tags;
             Call(frm, "tiCutLabels_Click", null, EventArgs.Empty);
             Assert.InRange(TestApp.ProbeMsecs(Path.Combine(outDir, "lab.part1.mp3")), 1450, 1600);
+            Assert.Contains("TAG:title=say \"hi\"", Probe(Path.Combine(outDir, "lab.part1.mp3"), "format_tags"));
             Assert.InRange(TestApp.ProbeMsecs(Path.Combine(outDir, "lab.part2.mp3")), 2450, 2600);
 
             Settings.Default.JoinCutByLabels = true;
@@ -202,6 +209,13 @@ namespace SimpleMP3Cutter.Tests
             Assert.Equal(Path.Combine(outDir, "ex_cut_2.mp3"), h.GetOutputFilename());
             Settings.Default.OutputWhenExists = 4;
             Assert.Equal(Path.Combine(outDir, "1_ex_cut.mp3"), h.GetOutputFilename());
+            // Without [N] the counter is added at the outer end from the second name on.
+            Settings.Default.OutputSuffix = "";
+            Settings.Default.OutputPrefix = "";
+            Settings.Default.OutputWhenExists = 3;
+            Assert.Equal(Path.Combine(outDir, "ex_cut2.mp3"), h.GetOutputFilename());
+            Settings.Default.OutputWhenExists = 4;
+            Assert.Equal(Path.Combine(outDir, "2ex_cut.mp3"), h.GetOutputFilename());
 
             Settings.Default.OutputWhenExists = 2;
             frmOutputFileAsk.OutputFileActionRepeat = true;
