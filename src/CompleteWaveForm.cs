@@ -69,7 +69,9 @@ namespace SimpleMP3Cutter
                 // below are refreshed on every run.
                 if (this.PaintKey != this.PaintActiveFile)
                 {
-                    this.Image = null;
+                    // The control is changed on its own thread. BeginInvoke does not wait, so the
+                    // worker never holds the stream's lock while waiting for the UI thread.
+                    this.BeginInvoke(new MethodInvoker(delegate { this.Image = null; }));
                     // Position and Read must happen as a pair. The lock keeps other code that
                     // locks the same stream from moving Position between them.
                     lock (this.WaveFormControl.WaveStream)
@@ -128,8 +130,7 @@ namespace SimpleMP3Cutter
                             }
                         }
 
-                        this.Image = bmp;
-                        this.Invalidate();
+                        this.BeginInvoke(new Action<Bitmap>(b => { this.Image = b; this.Invalidate(); }), this.bmp);
                     }
 
                     this.PaintActiveFile = this.PaintKey;

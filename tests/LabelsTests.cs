@@ -31,9 +31,15 @@ namespace SimpleMP3Cutter.Tests
         [Fact]
         public void AddLabelOverSelectionShowsStripAndClearHidesIt()
         {
+            // The overview is redrawn on a worker thread and shown from the window's own thread.
+            Control.CheckForIllegalCrossThreadCalls = true;
             frmMain frm = Open();
             frm.WaveViewer.SelectMsecs(1000, 2000);
             Menu(frm, "tsiAddLabel_Click");
+            for (int i = 0; i < 50 && frm.plOverviewLabels.Controls.Count == 0; i++) TestApp.Pump();
+            Control.CheckForIllegalCrossThreadCalls = false;
+            Assert.NotNull(frm.CompleteWaveForm.Image);
+            Assert.Single(frm.plOverviewLabels.Controls);
             Assert.Equal("1000-2000:", Ranges(frm.WaveViewer));
             Assert.Equal("1", frm.WaveViewer.lstLabels[0].lblID.Text);
             Assert.True(frm.fplLabels.Visible);

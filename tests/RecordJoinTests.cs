@@ -186,6 +186,16 @@ namespace SimpleMP3Cutter.Tests
             Assert.Equal(new[] { 1000, 1500 }, frm.WaveViewer.lstLabels.Select(l => l.StartMsecs));
             frm.WaveViewer.UndoManager.UndoAction(0);
             Assert.Equal(2000, frm.WaveViewer.MSecsLength);
+
+            // A file that does not convert stops the import, and nothing is inserted.
+            string bad = Path.Combine(TestApp.TempDir, "bad.mp3");
+            File.WriteAllText(bad, "not audio");
+            Timer t = new Timer() { Interval = 100 };
+            t.Tick += (s, e) => { foreach (frmError f in Application.OpenForms.OfType<frmError>().ToList()) f.Close(); };
+            t.Start();
+            Assert.Equal(new[] { -1 }, frm.ImportFile(new[] { TestApp.MakeTone("imp3.wav", 500), bad }));
+            t.Stop();
+            Assert.Equal(2000, frm.WaveViewer.MSecsLength);
             frm.Dispose();
         }
 
