@@ -93,6 +93,20 @@ namespace SimpleMP3Cutter
                     return;
                 }
 
+                // Every slider's gain must fit in the new range before anything changes. Otherwise
+                // the range and the sliders stay as they are.
+                foreach (Control c in this.Controls)
+                {
+                    EqualizerSlider eqs = c as EqualizerSlider;
+                    if (eqs != null && (eqs.tbGain.Value - tmpZeroGainPos < newMin || eqs.tbGain.Value - tmpZeroGainPos > newMax))
+                    {
+                        Module.ShowMessage("Minimum Gain and Maximum Gain is less or greater than Slider Value !");
+                        txtmin.Text = MinGain.ToString();
+                        txtmax.Text = MaxGain.ToString();
+                        return;
+                    }
+                }
+
                 MinGain = newMin;
                 MaxGain = newMax;
                 foreach (Control c in this.Controls)

@@ -111,7 +111,8 @@ namespace SimpleMP3Cutter
                     {
                         String s = line.Trim();
                         #region [name]
-                        if (s.StartsWith("[") && s.EndsWith("]") && s.Length > 2)
+                        // "[]" is the header of a preset saved with an empty name.
+                        if (s.StartsWith("[") && s.EndsWith("]") && s.Length >= 2)
                         {
                             String name = s.Substring(1, s.Length - 2);
 

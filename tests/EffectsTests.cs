@@ -218,6 +218,23 @@ namespace SimpleMP3Cutter.Tests
             eq.Controls.OfType<EqualizerSlider>().Single(s => s.Hz == 5000).GainValue = -4;
             Call(fe, "UpdateArgsTxt");
             Assert.Contains("equalizer=f=5000:g=-4:w=200", args.Text);
+
+            // A range that a slider's gain does not fit is refused and changes no slider.
+            EqualizerSlider k1 = eq.Controls.OfType<EqualizerSlider>().Single(s => s.Hz == 1000);
+            k1.GainValue = 10;
+            eq.Controls["txtmax"].Text = "6";
+            eq.UpdateSlidersMinMax();
+            Assert.Contains("Minimum Gain and Maximum Gain", TestApp.Messages.Last());
+            Assert.Equal("12", eq.Controls["txtmax"].Text);
+            Assert.All(eq.Controls.OfType<EqualizerSlider>(), s => Assert.Equal(24, s.tbGain.Maximum));
+            Assert.Equal(10, k1.GainValue);
+
+            // A preset saved with no name is read back with the others.
+            presets.Text = "";
+            Find<Button>(fe, "btnSavePreset").PerformClick();
+            Assert.Contains("Bass Boost", presets.Items.Cast<string>());
+            Assert.Contains("", presets.Items.Cast<string>());
+            File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Module.ShortApplicationTitle + "\\equalizer-presets.txt");
             fe.Close();
             frm.Dispose();
         }
