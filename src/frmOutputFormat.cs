@@ -1271,11 +1271,11 @@ namespace SimpleMP3Cutter
         public decimal FFMpegStringToDecimal(string str)
         {
             decimal d = 0;
-            // Values without FLT are parsed as en-US after comma-to-dot. FLT names other than
-            // ±FLT_MAX return 0.
+            // Values without FLT are parsed as en-US after comma-to-dot, exponents included
+            // ("1e+06"). FLT names other than ±FLT_MAX return 0.
             if (!str.Contains("FLT"))
             {
-                d = decimal.Parse(str.Replace(",", "."), new CultureInfo("en-US"));
+                d = decimal.Parse(str.Replace(",", "."), NumberStyles.Float, new CultureInfo("en-US"));
             }
             else
                 if (str.StartsWith("FLT_MAX"))
@@ -1644,8 +1644,8 @@ namespace SimpleMP3Cutter
             // Row 0 of the quality combo is a blank "no preset". This is why the preset lists are
             // read with SelectedIndex-1.
             cmbQuality.Items.Add("");
-            // noe is used here without a null check, unlike the block above.
-            XmlNode quality = noe.SelectSingleNode("./Quality");
+            // An encoder name with no node leaves the quality list with its blank row only.
+            XmlNode quality = noe != null ? noe.SelectSingleNode("./Quality") : null;
             if (quality != null)
             {
                 AddQualitySettings(quality, "VeryHighQ", TranslateHelper.Translate("Very High"));

@@ -140,6 +140,7 @@ namespace SimpleMP3Cutter
 			
 			// Read before any combo change below can alter SelectedProfileIndex.
 			bool newProfile = SelectedProfileIndex == -1;
+			int profileIndex = SelectedProfileIndex;
 			
 			if(cmbProfile.Text.Trim() == string.Empty)
 			{
@@ -276,7 +277,7 @@ namespace SimpleMP3Cutter
 			}
 			else
 			{
-				cmbProfile.SelectedIndex = SelectedProfileIndex;
+				cmbProfile.SelectedIndex = profileIndex;
 			}
 			
 			// Called directly because reselecting an index that is already selected raises no

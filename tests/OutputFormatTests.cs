@@ -35,7 +35,8 @@ namespace SimpleMP3Cutter.Tests
 
         public void Dispose()
         {
-            if (dlg != null) dlg.Dispose();
+            // Closed as the program closes it, so the format picker it opened goes with it.
+            if (dlg != null) dlg.Close();
             if (frm != null) frm.Dispose();
             foreach (KeyValuePair<string, object> kv in saved) Settings.Default[kv.Key] = kv.Value;
         }
@@ -84,7 +85,15 @@ namespace SimpleMP3Cutter.Tests
         [Fact]
         public void FlacChosenInTheDialogIsWhatSaveSelectionWrites()
         {
-            Dialog(TestApp.MakeTone("fmt.wav", 3000), "FLAC - Free Lossless Audio Codec");
+            Dialog(TestApp.MakeTone("fmt.wav", 3000), "MP3 - MPEG Layer 3 Audio");
+            // FLAC is searched for in the format picker and taken from its results.
+            Call(Field<Control>(dlg, "cmbSelectFormat"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            ucSelectFormat picker = frmSelectFormat.Instance.ucSelectFormat;
+            Field<Control>(picker, "txtSearchFormat").Text = "flac";
+            Control result = Field<FlowLayoutPanel>(picker, "fplSelectFormat").Controls[0];
+            Call(picker, "flbl_MouseEnter", result, EventArgs.Empty);
+            Call(picker, "flbl_Click", result, EventArgs.Empty);
+            Assert.Equal("FLAC - Free Lossless Audio Codec", dlg.SelectedOutputFormat);
             Call(dlg, "btnOK_Click", null, EventArgs.Empty);
             Assert.Equal(DialogResult.OK, dlg.DialogResult);
             Assert.Equal("FLAC", Settings.Default.OutputFileExtension);
@@ -202,6 +211,25 @@ namespace SimpleMP3Cutter.Tests
             Assert.Equal("51.20", dlg.cmbBitRate.Items[1].ToString());
             Assert.Equal("320", dlg.cmbBitRate.Items[15].ToString());
             Assert.Equal(new[] { "8000", "<Value>" }, dlg.cmbSampleRate.Items.Cast<object>().Select(o => o.ToString()).ToArray());
+
+            // An encoder name the format has no node for leaves only the blank quality row.
+            dlg.cmbEncoders.Text = "none";
+            Call(dlg, "cmbEncoders_SelectedIndexChanged", null, EventArgs.Empty);
+            Assert.Null(dlg.noEncoder);
+            Assert.Equal(new object[] { "" }, dlg.cmbQuality.Items.Cast<object>().ToArray());
+        }
+
+        [Fact]
+        public void SavingAStoredProfileKeepsItSelectedWithItsNewValues()
+        {
+            frmProfile p = new frmProfile();
+            p.ReadProfileSettings();
+            p.cmbProfile.SelectedIndex = 2;
+            ((FormatSetting)Field<PropertyGrid>(p, "pgProfile").SelectedObject).BitRate = "160k";
+            Call(p, "btnSaveSettimgs_Click", null, EventArgs.Empty);
+            File.Delete(Module.AppDataDirectory + "settings\\profile_settings.xml");
+            Assert.Equal(2, p.cmbProfile.SelectedIndex);
+            Assert.Equal("160k", ((FormatSetting)Field<PropertyGrid>(p, "pgProfile").SelectedObject).BitRate);
         }
 
         /// <summary>
@@ -234,6 +262,8 @@ namespace SimpleMP3Cutter.Tests
             Assert.StartsWith("never", rf64.Text);
             rf64.SelectedIndex = 1;
             Assert.Contains("-rf64 1 ", dlg.GetArgs());
+            // FFmpeg prints large bounds with an exponent.
+            Assert.Equal(-2147480000M, dlg.FFMpegStringToDecimal("-2.14748e+09"));
 
             // Numbers reach FFmpeg with a decimal point in any culture.
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
