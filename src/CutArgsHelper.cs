@@ -526,6 +526,8 @@ namespace SimpleMP3Cutter
                 // Marks where this label's temporary pieces start, so the per-label join uses only
                 // its own pieces.
                 current = res.TempFilenames.Count;
+                // The progress total before this label, so its join adds this label's length.
+                int labelStartTotalMsecs = res.TotalMsecs;
 
                 // Marks where this label's calls start, so they can be removed if the user skips
                 // the label.
@@ -706,7 +708,7 @@ namespace SimpleMP3Cutter
 
                         // Doubled because the label's audio is written twice, once as pieces and
                         // once when joined.
-                        res.TotalMsecs += res.TotalMsecs;// must write the file 2 times
+                        res.TotalMsecs += res.TotalMsecs - labelStartTotalMsecs;// must write the file 2 times
                     }
                   
                 }
@@ -976,16 +978,16 @@ namespace SimpleMP3Cutter
                         {
                             KeepTheSameMetadata = false;
 
-                            arguments = arguments + " -metadata title=\"" + frmProfile.Instance.SelectedFormatSetting.Title + "\" ";
-                            arguments = arguments + " -metadata timestamp=\"" + frmProfile.Instance.SelectedFormatSetting.Timestamp + "\" ";
-                            arguments = arguments + " -metadata author=\"" + frmProfile.Instance.SelectedFormatSetting.Author + "\" ";
-                            arguments = arguments + " -metadata copyright=\"" + frmProfile.Instance.SelectedFormatSetting.Copyright + "\" ";
-                            arguments = arguments + " -metadata comment=\"" + frmProfile.Instance.SelectedFormatSetting.Comment + "\" ";
-                            arguments = arguments + " -metadata album=\"" + frmProfile.Instance.SelectedFormatSetting.Album + "\" ";
-                            arguments = arguments + " -metadata track=\"" + frmProfile.Instance.SelectedFormatSetting.Track + "\" ";
-                            arguments = arguments + " -metadata date=\"" + frmProfile.Instance.SelectedFormatSetting.Date + "\" ";
-                            arguments = arguments + " -metadata artist=\"" + frmProfile.Instance.SelectedFormatSetting.Artist + "\" ";
-                            arguments = arguments + " -metadata genre=\"" + frmProfile.Instance.SelectedFormatSetting.Genre + "\" ";
+                            arguments = arguments + " -metadata title=\"" + FFMpegMetadata.Escape(frmProfile.Instance.SelectedFormatSetting.Title) + "\" ";
+                            arguments = arguments + " -metadata timestamp=\"" + FFMpegMetadata.Escape(frmProfile.Instance.SelectedFormatSetting.Timestamp) + "\" ";
+                            arguments = arguments + " -metadata author=\"" + FFMpegMetadata.Escape(frmProfile.Instance.SelectedFormatSetting.Author) + "\" ";
+                            arguments = arguments + " -metadata copyright=\"" + FFMpegMetadata.Escape(frmProfile.Instance.SelectedFormatSetting.Copyright) + "\" ";
+                            arguments = arguments + " -metadata comment=\"" + FFMpegMetadata.Escape(frmProfile.Instance.SelectedFormatSetting.Comment) + "\" ";
+                            arguments = arguments + " -metadata album=\"" + FFMpegMetadata.Escape(frmProfile.Instance.SelectedFormatSetting.Album) + "\" ";
+                            arguments = arguments + " -metadata track=\"" + FFMpegMetadata.Escape(frmProfile.Instance.SelectedFormatSetting.Track) + "\" ";
+                            arguments = arguments + " -metadata date=\"" + FFMpegMetadata.Escape(frmProfile.Instance.SelectedFormatSetting.Date) + "\" ";
+                            arguments = arguments + " -metadata artist=\"" + FFMpegMetadata.Escape(frmProfile.Instance.SelectedFormatSetting.Artist) + "\" ";
+                            arguments = arguments + " -metadata genre=\"" + FFMpegMetadata.Escape(frmProfile.Instance.SelectedFormatSetting.Genre) + "\" ";
                         }
                         else
                         {

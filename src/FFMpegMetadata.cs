@@ -113,13 +113,13 @@ namespace SimpleMP3Cutter
                         string prep_key = line.Substring(0, delimOffset);
                         string prep_value = "";
 
-                        // Only a non-empty value marks the entry as pending, so "key=" leaves
-                        // foundDelim as it was.
+                        // Any '=' marks the entry as pending, so "key=" is an entry with an
+                        // empty value.
                         if (line.Length > delimOffset + 1)
                         {
                             prep_value = line.Substring(delimOffset + 1);
-                            foundDelim = true;
                         }
+                        foundDelim = true;
 
                         // With no entry pending, the key continues text from earlier lines that
                         // had no '='. The lines "tit" then "le=X" give key "title".
@@ -184,13 +184,13 @@ namespace SimpleMP3Cutter
 
         private string Unescape(string str)
         {
-            // Order matters. A double backslash is parked in a placeholder so that only a lone
-            // backslash becomes a newline, and it is restored afterwards. So "a\\b" gives "a\b",
-            // while "a\b" gives "a", newline, "b".
-            return str.Replace("\\\"", "\"")
+            // Order matters. A double backslash is parked in a placeholder first, so that no
+            // escape takes its second half and only a lone backslash becomes a newline; it is
+            // restored afterwards. So "a\\b" gives "a\b", while "a\b" gives "a", newline, "b".
+            return str.Replace("\\\\", "|||888|||")
+                      .Replace("\\\"", "\"")
                       .Replace("\\#", "#")
                       .Replace("\\=", "=")
-                      .Replace("\\\\", "|||888|||")
                       .Replace("\\;", ";")
                       .Replace(@"\", "\n") // '\\'
                       .Replace("|||888|||", @"\");

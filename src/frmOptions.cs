@@ -143,9 +143,9 @@ namespace SimpleMP3Cutter
             try
             {
                 // If this parse throws, the catch below rejects the entry; its result is then
-                // replaced at line 137. Example: "22kHz" becomes "22KHZ", then "22000HZ", then
-                // "22000".
-                Settings.Default.DefaultWorkingSamplingRate = int.Parse(cmbSamplingRate.Text.ToUpper().Replace("K", "000").Replace("HZ", ""));
+                // replaced below. Example: "22kHz" becomes "22KHZ", then "22000HZ", then "22000";
+                // "22.05kHz" passes too.
+                Settings.Default.DefaultWorkingSamplingRate = (int)decimal.Parse(cmbSamplingRate.Text.ToUpper().Replace("K", "000").Replace("HZ", "").Replace(",", "."), new System.Globalization.CultureInfo("en-US"));
                                  
                 // Parsed with en-US after commas become dots, so the decimal separator does not
                 // depend on the user's locale. Example: "22kHz" becomes "22", and because it has a
@@ -343,6 +343,7 @@ namespace SimpleMP3Cutter
                     // not check as a path.
                     OutputFolderHelper.SaveOutputFolder(">" + TranslateHelper.Translate("Subfolder") + " : " + frm.txtSubfolder.Text);
                 }
+                frm.Dispose();
                 return;
             }
         }
@@ -376,7 +377,8 @@ namespace SimpleMP3Cutter
         {
             string strFolder = "";
             
-            if (cmbOutputFolder.Text == TranslateHelper.Translate("Same as Audio Folder"))
+            // With no audio file open, "Same as Audio Folder" names no folder and is refused below.
+            if (cmbOutputFolder.Text == TranslateHelper.Translate("Same as Audio Folder") && frmMainOwner.Filepath != "")
                 strFolder = Path.GetDirectoryName(frmMainOwner.Filepath);
             else
             {

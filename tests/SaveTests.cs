@@ -272,6 +272,11 @@ namespace SimpleMP3Cutter.Tests
             Open(path);
             Assert.Contains(frm.dtMetadata.Rows.Cast<System.Data.DataRow>(), r => (string)r["tagname"] == "title" && (string)r["tagvalue"] == "a=b");
             Assert.Contains(frm.dtMetadata.Rows.Cast<System.Data.DataRow>(), r => (string)r["tagname"] == "comment" && (string)r["tagvalue"] == "line1\nline2");
+            // A first tag with an empty value is a tag of its own.
+            string meta = Path.Combine(TestApp.TempDir, "meta.txt"), mka = Path.Combine(TestApp.TempDir, "empty-title.mka");
+            File.WriteAllText(meta, ";FFMETADATA1\ntitle=\nartist=Zed\n");
+            TestApp.FFmpeg("-f lavfi -i \"sine=duration=1\" -i \"" + meta + "\" -map 0 -map_metadata 1 \"" + mka + "\"");
+            Assert.Contains(new FFMpegMetadata(mka, frm).Metadata, m => m.Key == "ARTIST" && m.Value == "Zed");
 
             frmMetadata fm = new frmMetadata(frm);
             fm.chkKeepSameMetadata.Checked = true;
@@ -339,6 +344,11 @@ namespace SimpleMP3Cutter.Tests
             Assert.Equal(outDir, Settings.Default.OutputFolder);
             Assert.Equal(outDir, fo.cmbOutputFolder.Items[Settings.Default.OutputFolderIndex]);
             Assert.Equal(outDir + Path.DirectorySeparatorChar, Settings.Default.TempPath);
+
+            // With no file open, the audio's folder is no folder to open.
+            fo.cmbOutputFolder.SelectedIndex = 0;
+            Call(fo, "btnOpenOutputFolder_Click", null, EventArgs.Empty);
+            Assert.Equal("Please specify a valid Output Folder !", TestApp.Messages.Last());
         }
     }
 }
