@@ -16,7 +16,7 @@ namespace SimpleMP3Cutter
 
         /// <summary>
         /// Returns a new table and leaves dt unchanged. Each row needs a "videoinfo" and a
-        /// "metadata" column. An unknown sortmode compares every pair as equal.
+        /// "metadata" column. An unknown sortmode compares every pair as equal, keeping dt's order.
         /// </summary>
         public static DataTable SortAudioDataTable(DataTable dt, string sortmode, bool sortdesc)
         {
@@ -27,7 +27,8 @@ namespace SimpleMP3Cutter
                 lstAudioSort.Add(asr);
             }
 
-            lstAudioSort.Sort();
+            // Rows whose keys compare equal keep their order in dt.
+            lstAudioSort.Sort((a, b) => { int c = a.CompareTo(b); return c != 0 ? c : a.RowIndex.CompareTo(b.RowIndex); });
 
             // Clone copies only the schema, so the rows are copied in one by one.
             DataTable dtSorted = dt.Clone();

@@ -140,6 +140,7 @@ namespace SimpleMP3Cutter
                 WaveViewer.OwnerForm.tiBookmarks.DropDownItems.RemoveAt(idxSep + 1 + idxToDelete);
 
                 WaveViewer.lstBookmarks.Remove(bTmp);
+                bTmp.Dispose();
                 WaveViewer.UpdateWaveViewer();
             }
         }
@@ -155,6 +156,7 @@ namespace SimpleMP3Cutter
             foreach (Bookmark b in WaveViewer.lstBookmarks)
             {              
                 WaveViewer.Controls.Remove(b);
+                b.Dispose();
             }
             WaveViewer.lstBookmarks.Clear();
 

@@ -17,8 +17,9 @@ namespace SimpleMP3Cutter
 		public static int WaveClipboardsMaximum = 10;
 		public void AddToClipboard(WaveClipboard waveclipboard) {
 			WaveClipboards.Insert(0, waveclipboard);
-			// Only the oldest list entry is removed; its TempFile is left on disk.
+			// The oldest entry is removed, and its TempFile with it.
 			if (WaveClipboards.Count > WaveClipboardsMaximum) {
+				System.IO.File.Delete(WaveClipboards[WaveClipboards.Count - 1].TempFile);
 				WaveClipboards.RemoveAt(WaveClipboards.Count - 1);
 			}
 			SetupClipboardMenuItems();

@@ -408,7 +408,7 @@ namespace SimpleMP3Cutter
                     int msecs = (int)ts.TotalSeconds * 1000;
                     int v = TotalSecs;
                     int p = TotalSecs != 0 ? (int)((decimal)msecs * 100 / v) : 0;
-                    CompletedSecs = old + msecs;
+                    CompletedSecs = RunStartSecs + msecs;
                     bwCut.ReportProgress(p, CompletedSecs);
                 }
                 catch
@@ -722,6 +722,7 @@ namespace SimpleMP3Cutter
             LastFFMpegOutput = "";
             time_str_found = false;
             last_line = "";
+            RunStartSecs = CompletedSecs;
             Console.WriteLine("ARGS=" + psFFMpeg.StartInfo.Arguments);
             {
                 psFFMpeg.Start();

@@ -35,6 +35,8 @@ namespace SimpleMP3Cutter
         public Process psFFMpeg = null;
         bool time_str_found = false;
         public int CompletedSecs = 0;
+        // CompletedSecs when the running FFmpeg call started; its "time=" counts from there.
+        int RunStartSecs = 0;
         public int TotalSecs = 0;
         public bool ConversionStopped = false;
         /// <summary>
@@ -443,7 +445,7 @@ namespace SimpleMP3Cutter
 
                 try
                 {
-                    WaveViewer.LastPositionX = WaveViewer.PixelsFromMSecs(MPos - HScrollBar.Value);
+                    WaveViewer.LastPositionX = WaveViewer.PixelsFromMSecs(MPos) - HScrollBar.Value;
 
                     // The same page-forward scroll as the play line: one panel-width forward, no
                     // further than Maximum. After the jump the marker starts again at the left
@@ -583,7 +585,7 @@ namespace SimpleMP3Cutter
                                 // The play line belongs to the form, so its Left must include the
                                 // waveform panel's own offset. The extra 3 pixels line it up with
                                 // where the waveform is drawn inside the panel.
-                                int addx = Instance.fplWaveform.Left + 3;
+                                int addx = PlayMainForm.fplWaveform.Left + 3;
 
                                 // Pixel position = waveform pixels for MPos, minus the scroll
                                 // offset, plus the panel offset. For example, 400 px into the clip
@@ -654,7 +656,7 @@ namespace SimpleMP3Cutter
                                 PlayMainForm.picPlayLine.BringToFront();
                             }
 
-                            int addx = Instance.fplWaveform.Left + 3;
+                            int addx = PlayMainForm.fplWaveform.Left + 3;
 
                             PlayMainForm.picPlayLine.Left = PlayMainForm.WaveViewer.PixelsFromMSecs(PlayMainForm.MPos) - PlayMainForm.HScrollBar.Value + addx;
                             PlayMainForm.picPlayLine.BringToFront();

@@ -340,6 +340,7 @@ namespace SimpleMP3Cutter.Tests
             Assert.Equal(Samples(sel, 0), Samples(second.WaveViewer.ActiveFile, 0));
             Assert.True(second.fplWaveform.Visible);
             Assert.False(second.tsiUndo.Enabled);
+            Assert.True(frm.tsiUndo.Enabled);
             second.Dispose();
             frm.Dispose();
         }
