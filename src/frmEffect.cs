@@ -191,6 +191,8 @@ namespace SimpleMP3Cutter
             }
 
             this.LastIndex = this.lstEffect.SelectedIndex;
+            // The panel of the effect shown before is disposed, not only removed.
+            for (int i = this.fplEffect.Controls.Count - 1; i >= 0; i--) this.fplEffect.Controls[i].Dispose();
             this.fplEffect.Controls.Clear();
             grpEffect.Text = this.lstEffect.SelectedItem.ToString();
 
@@ -1540,6 +1542,7 @@ namespace SimpleMP3Cutter
                     }
                 }
             }            
+            frm.Dispose();
         }
 
         private void detailsShowHideControl1_ShowDetails(object sender, EventArgs e)

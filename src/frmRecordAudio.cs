@@ -124,10 +124,11 @@ namespace SimpleMP3Cutter
                         tsbPlayRec.Tag = "Play";
                         tsbPlayRec.Image = Properties.Resources.media_play;
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // If starting the recording throws, the state is set back to stopped and
-                    // playback is enabled again.
+                    // If starting the recording throws, the error is shown, the state is set back
+                    // to stopped and playback is enabled again.
+                    Module.ShowError(ex);
                     MicrophoneHelper.recordingState = RecordingState.Stopped;
                     tsbStop.Enabled = false;
                     tsbPlayRec.Enabled = true;

@@ -47,10 +47,10 @@ namespace SimpleMP3Cutter
 
         private void btnRemoveDelay_Click(object sender, EventArgs e)
         {
-            // Removes the last box only while more than one exists, so the button never empties a
-            // list.
+            // Removes (disposes) the last box only while more than one exists, so the button never
+            // empties a list.
             if (this.fplDelays.Controls.Count > 1)
-                this.fplDelays.Controls.Remove(this.fplDelays.Controls[this.fplDelays.Controls.Count - 1]);
+                this.fplDelays.Controls[this.fplDelays.Controls.Count - 1].Dispose();
         }
 
         private void btnAddDecay_Click(object sender, EventArgs e)
@@ -68,7 +68,7 @@ namespace SimpleMP3Cutter
         private void btnRemoveDecay_Click(object sender, EventArgs e)
         {
             if (this.fplDecays.Controls.Count > 1)
-                this.fplDecays.Controls.Remove(this.fplDecays.Controls[this.fplDecays.Controls.Count - 1]);
+                this.fplDecays.Controls[this.fplDecays.Controls.Count - 1].Dispose();
         }
 
         private void ucEcho_Load(object sender, EventArgs e)

@@ -14,7 +14,7 @@ namespace SimpleMP3Cutter
         public int GainWidth { get { return MaxGain - MinGain; } }
         /// <summary>
         /// Slider position that stands for 0 dB, counting from MinGain at position 0. With -12..12
-        /// it is 12. It is -1 when the range excludes 0, e.g. 3..9.
+        /// it is 12. When the range excludes 0 it lies off the slider: with 3..9 it is -3.
         /// </summary>
         public int ZeroGainPos
         {
@@ -27,7 +27,7 @@ namespace SimpleMP3Cutter
                         return nPos;
                     ++nPos;
                 }
-                return -1;
+                return -MinGain;
             }
         }
 

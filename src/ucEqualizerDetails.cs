@@ -184,8 +184,10 @@ namespace SimpleMP3Cutter
                         }
                         #endregion
                         #region new_prenap=
-                        else if (s.StartsWith("new_preamp="))
+                        else if (s.StartsWith("new_preamp=") && s.Length > "new_preamp=".Length)
                         {
+                            // Save writes a preset without a preamp as "new_preamp=", which
+                            // leaves it without one again.
                             int no = Int32.Parse(s.Substring("new_preamp=".Length));
 
                             dr["preamp"] = no;

@@ -229,12 +229,26 @@ namespace SimpleMP3Cutter.Tests
             Assert.All(eq.Controls.OfType<EqualizerSlider>(), s => Assert.Equal(24, s.tbGain.Maximum));
             Assert.Equal(10, k1.GainValue);
 
-            // A preset saved with no name is read back with the others.
+            // A range without 0 (3..9) keeps each gain and spans the whole slider.
+            foreach (EqualizerSlider sl in eq.Controls.OfType<EqualizerSlider>()) sl.GainValue = 5;
+            eq.Controls["txtmin"].Text = "3";
+            eq.Controls["txtmax"].Text = "9";
+            eq.UpdateSlidersMinMax();
+            Assert.Equal(5, k1.GainValue);
+            k1.tbGain.Value = k1.tbGain.Maximum;
+            Assert.Equal(9, k1.GainValue);
+
+            // A preset saved with no name is read back with the others, and so is a preset of the
+            // file that has no preamp.
+            string file = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Module.ShortApplicationTitle + "\\equalizer-presets.txt";
+            File.AppendAllText(file, "[No Preamp]\nnew_eq_data=20|1\n");
+            Find<ucEqualizerDetails>(fe, "ucEqualizerDetails").LoadEqualizerPresets();
             presets.Text = "";
             Find<Button>(fe, "btnSavePreset").PerformClick();
             Assert.Contains("Bass Boost", presets.Items.Cast<string>());
+            Assert.Contains("No Preamp", presets.Items.Cast<string>());
             Assert.Contains("", presets.Items.Cast<string>());
-            File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Module.ShortApplicationTitle + "\\equalizer-presets.txt");
+            File.Delete(file);
             fe.Close();
             frm.Dispose();
         }
