@@ -88,6 +88,8 @@ namespace SimpleMP3Cutter
                 // The regular part starts where the bold text ends and is drawn one pixel higher
                 // than the bold part.
                 e.Graphics.DrawString(txtRegular, fReg, Brushes.Black, new RectangleF((float)(topTextBoxRectangle.X + szBold.Width), (float)(topTextBoxRectangle.Y + yDelta2), szBold.Width + szSmall.Width, (float)topTextBoxRectangle.Height));
+                fReg.Dispose();
+                fBold.Dispose();
             }
 
             if (ComboBoxRenderer.IsSupported)
@@ -121,7 +123,10 @@ namespace SimpleMP3Cutter
                 // control.
                 frmSelectFormat.Instance.Top = p.Y + this.Height;
                 frmSelectFormat.Instance.Left = p.X;
+                // Hooked once however often the popup opens.
+                frmSelectFormat.Instance.VisibleChanged -= new EventHandler(Instance_VisibleChanged);
                 frmSelectFormat.Instance.VisibleChanged += new EventHandler(Instance_VisibleChanged);
+                frmSelectFormat.Instance.Deactivate -= new EventHandler(Instance_Deactivate);
                 frmSelectFormat.Instance.Deactivate += new EventHandler(Instance_Deactivate);
             }
             else

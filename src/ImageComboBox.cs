@@ -34,6 +34,7 @@ namespace SimpleMP3Cutter
             Size imageSize = imageList.ImageSize;
             Rectangle bounds = ea.Bounds;
 
+            SolidBrush brush = new SolidBrush(ea.ForeColor);
             // Items that are not ComboBoxExItem fail the cast and are drawn by ToString in the
             // catch.
             try
@@ -44,12 +45,12 @@ namespace SimpleMP3Cutter
                 {
                     imageList.Draw(ea.Graphics, bounds.Left, bounds.Top, item.ImageIndex);
                     // The text is shifted right by the image width so it sits beside the icon.
-                    ea.Graphics.DrawString(item.Text, ea.Font, new SolidBrush(ea.ForeColor),
+                    ea.Graphics.DrawString(item.Text, ea.Font, brush,
                         bounds.Left + imageSize.Width, bounds.Top);
                 }
                 else
                 {
-                    ea.Graphics.DrawString(item.Text, ea.Font, new SolidBrush(ea.ForeColor),
+                    ea.Graphics.DrawString(item.Text, ea.Font, brush,
                         bounds.Left, bounds.Top);
                 }
             }
@@ -57,18 +58,19 @@ namespace SimpleMP3Cutter
             {
                 if (ea.Index != -1)
                 {
-                    ea.Graphics.DrawString(Items[ea.Index].ToString(), ea.Font, new SolidBrush(ea.ForeColor),
+                    ea.Graphics.DrawString(Items[ea.Index].ToString(), ea.Font, brush,
                         bounds.Left, bounds.Top);
                 }
                 else
                 {
                     // Index -1 is the closed box with nothing selected, so the control's own Text
                     // is drawn.
-                    ea.Graphics.DrawString(this.Text, ea.Font, new SolidBrush(ea.ForeColor),
+                    ea.Graphics.DrawString(this.Text, ea.Font, brush,
                         bounds.Left, bounds.Top);
                 }
             }
 
+            brush.Dispose();
             base.OnDrawItem(ea); // Raise the DrawItem Event
         }
     }

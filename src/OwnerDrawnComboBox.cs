@@ -17,13 +17,14 @@ namespace SimpleMP3Cutter
             // OnDrawItem is called only in an owner-draw mode. Fixed means every item has the same
             // height.
             this.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            InitializeComponent();
             this.DropDownBorderColor = Color.Black;
             this.DropDownBackColor = SystemColors.Control;
         }
 
         [System.ComponentModel.Category("Appearance")]
         [System.ComponentModel.Description("The border color of the drop down list")]
-        [System.ComponentModel.DefaultValue(typeof(Color), "Red")]
+        [System.ComponentModel.DefaultValue(typeof(Color), "Black")]
 
         public Color DropDownBorderColor
         {
@@ -33,7 +34,7 @@ namespace SimpleMP3Cutter
 
         [System.ComponentModel.Category("Appearance")]
         [System.ComponentModel.Description("The background color of the drop down list")]
-        [System.ComponentModel.DefaultValue(typeof(Color), "Yellow")]
+        [System.ComponentModel.DefaultValue(typeof(Color), "Control")]
 
         public Color DropDownBackColor
         {
@@ -57,8 +58,8 @@ namespace SimpleMP3Cutter
 
             base.OnDrawItem(e);
 
-            // The edit portion gets neither the custom background nor the border. Only rows in the
-            // open list do.
+            // The edit portion gets the standard background and no border. Only rows in the open
+            // list get the custom background and the border.
             if ((e.State & DrawItemState.ComboBoxEdit) != DrawItemState.ComboBoxEdit)
             {
                 if ((e.State & DrawItemState.Focus) == DrawItemState.Focus ||
@@ -71,8 +72,11 @@ namespace SimpleMP3Cutter
                 {
                     Brush backgroundBrush = new SolidBrush(this.DropDownBackColor);
                     e.Graphics.FillRectangle(backgroundBrush, e.Bounds);
+                    backgroundBrush.Dispose();
                 }
             }
+            else
+                e.DrawBackground();
 
             itemString = Items[e.Index].ToString();
             // The split keeps the space before the dash in the first part. "Foo - Bar" gives index
@@ -118,6 +122,7 @@ namespace SimpleMP3Cutter
                                     e.Bounds.Y,
                                     textSize.Width + sizeR.Width,
                                     (float)e.Bounds.Height));
+                FontR.Dispose();
             }
 
             if ((e.State & DrawItemState.Focus) == DrawItemState.Focus)
@@ -155,6 +160,7 @@ namespace SimpleMP3Cutter
                     endPoint = new Point(e.Bounds.Left + e.Bounds.Width - 1, e.Bounds.Top + e.Bounds.Height - 1);
                     e.Graphics.DrawLine(borderPen, startPoint, endPoint);
                 }
+                borderPen.Dispose();
             }
         }
 

@@ -234,6 +234,8 @@ namespace SimpleMP3Cutter
 
         private void ShowEncoderParameters(string encoder, string extension)
         {
+            // The page's old controls are disposed, not only removed.
+            for (int i = fplEncoderParameters.Controls.Count - 1; i >= 0; i--) fplEncoderParameters.Controls[i].Dispose();
             fplEncoderParameters.Controls.Clear();
             lstValueControls.Clear();
             parameters.Clear();
@@ -500,9 +502,9 @@ namespace SimpleMP3Cutter
                                         }
                                         catch
                                         {
-                                            // A default that cannot be parsed as int falls back to
-                                            // the maximum.
-                                            nudint.Value = decimal.MaxValue;
+                                            // A default that cannot be parsed as int, or lies out of
+                                            // range, falls back to the maximum.
+                                            nudint.Value = nudint.Maximum;
                                         }
                                     }
                                     lstValueControls.Add(nudint);
@@ -1011,6 +1013,11 @@ namespace SimpleMP3Cutter
         {
             string ext = cmbFileExtension.Text.Trim().ToLower();
 
+            // An encoder whose page was not built since it was chosen has no controls to read,
+            // so its stored values stay.
+            if (lstValueControls.Count == 0)
+                return;
+
             // Only entries for the current extension are cleared before rewriting. Values saved
             // for other extensions of the same encoder are kept.
             XmlNodeList savedValueExtendedNodes = nopre.SelectNodes(".//SavedExtendedValue[@fileext='" + ext+"']");
@@ -1361,9 +1368,8 @@ namespace SimpleMP3Cutter
                                     decimal sminsr = SimpleMP3Cutter.Module.StringToDecimal(minsr.Trim());
                                     decimal sfsr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsSamplingRate);
                                     // For an open range, "same as source" is offered when the
-                                    // minimum is at least the source rate, as the code compares
-                                    // them.
-                                    if (sminsr >= sfsr)
+                                    // source rate is at least the minimum.
+                                    if (sfsr >= sminsr)
                                         existssr = true;
                                 }
                                 catch { }
@@ -1459,7 +1465,7 @@ namespace SimpleMP3Cutter
                                 {
                                     decimal lfbr = SimpleMP3Cutter.Module.StringToDecimal(minbr.Trim());
                                     decimal gfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
-                                    if (lfbr >= gfbr)
+                                    if (gfbr >= lfbr)
                                         existsbr = true;
                                 }
                                 catch { }
@@ -1473,11 +1479,15 @@ namespace SimpleMP3Cutter
                                 decimal minsrd = SimpleMP3Cutter.Module.StringToDecimal(minbr);
                                 decimal maxsrd = SimpleMP3Cutter.Module.StringToDecimal(maxbr);
 
-                                // This parse sits outside any try, unlike the sample-rate branch.
-                                // A non-numeric source bitrate makes it throw.
-                                decimal lfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
-                                if (lfbr >= minsrd && lfbr <= maxsrd)
-                                    existsbr = true;
+                                // As in the sample-rate branch, a source bitrate that does not
+                                // parse only hides the "Same as Source" entry.
+                                try
+                                {
+                                    decimal lfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
+                                    if (lfbr >= minsrd && lfbr <= maxsrd)
+                                        existsbr = true;
+                                }
+                                catch { }
 
 
                                 // This uses the same 15-step split as the sample-rate range. For
@@ -1596,6 +1606,7 @@ namespace SimpleMP3Cutter
 
                 // A new encoder invalidates the dynamic parameter page. It is cleared and marked
                 // not built, so it is rebuilt lazily from the new "extra" list.
+                for (int i = fplEncoderParameters.Controls.Count - 1; i >= 0; i--) fplEncoderParameters.Controls[i].Dispose();
                 fplEncoderParameters.Controls.Clear();
                 lstValueControls.Clear();
                 parameters.Clear();

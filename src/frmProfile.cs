@@ -606,6 +606,8 @@ namespace SimpleMP3Cutter
 		#region Dispose
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing && components != null) components.Dispose();
+			base.Dispose(disposing);
 		}
 		
 		#endregion

@@ -42,7 +42,10 @@ namespace SimpleMP3Cutter
         void Setup()
         {
             this.FormatCategories.Clear();
+            // The labels of before are disposed, not only removed.
+            for (int i = this.fplFormatCategories.Controls.Count - 1; i >= 0; i--) this.fplFormatCategories.Controls[i].Dispose();
             this.fplFormatCategories.Controls.Clear();
+            for (int i = this.fplSelectFormat.Controls.Count - 1; i >= 0; i--) this.fplSelectFormat.Controls[i].Dispose();
             this.fplSelectFormat.Controls.Clear();
             var xmldoc = frmOutputFormat.doc;
 
@@ -215,6 +218,7 @@ namespace SimpleMP3Cutter
                 // the label is already highlighted.
                 if (!this.fplFormatCategories.Controls[category_index].BackColor.ToArgb().Equals(SelectedCategoryColor.ToArgb()) | refresh)
                 {
+                    for (int i = fplSelectFormat.Controls.Count - 1; i >= 0; i--) fplSelectFormat.Controls[i].Dispose();
                     fplSelectFormat.Controls.Clear();
                     txtDesc.Text = "";
 

@@ -196,13 +196,15 @@ namespace SimpleMP3Cutter.Tests
         [Fact]
         public void BitrateAndSampleRateListsAndRangesOfTheXml()
         {
-            Dialog(TestApp.MakeTone("fmt.wav", 1000), "OPUS - Opus Interactive Audio Codec");
+            // A FLAC source, whose stream shows no bitrate.
+            Dialog(TestApp.MakeTone("fmt.flac", 1000), "OPUS - Opus Interactive Audio Codec");
             Assert.Equal("libopus", dlg.cmbEncoders.Text);
             Assert.Equal(new[] { "16000", "24000", "48000" }, dlg.cmbSampleRate.Items.Cast<object>().Select(o => o.ToString()).ToArray());
             Assert.Equal("16k", dlg.cmbBitRate.Items[0].ToString());
             Assert.Equal("256k", dlg.cmbBitRate.Items[dlg.cmbBitRate.Items.Count - 1].ToString());
 
-            // A range "min-max" is split into 15 steps; "min-" offers the minimum and a free value.
+            // A range "min-max" is split into 15 steps; "min-" offers the minimum and a free value,
+            // after the source's own rate where that is at least the minimum.
             XmlElement enc = (XmlElement)dlg.noEncoder;
             enc.SetAttribute("bitrates", "32-320");
             enc.SetAttribute("sample-rates", "8000-");
@@ -210,7 +212,7 @@ namespace SimpleMP3Cutter.Tests
             Assert.Equal(16, dlg.cmbBitRate.Items.Count);
             Assert.Equal("51.20", dlg.cmbBitRate.Items[1].ToString());
             Assert.Equal("320", dlg.cmbBitRate.Items[15].ToString());
-            Assert.Equal(new[] { "8000", "<Value>" }, dlg.cmbSampleRate.Items.Cast<object>().Select(o => o.ToString()).ToArray());
+            Assert.Equal(new[] { "Same as Source (44100 Hz)", "8000", "<Value>" }, dlg.cmbSampleRate.Items.Cast<object>().Select(o => o.ToString()).ToArray());
 
             // An encoder name the format has no node for leaves only the blank quality row.
             dlg.cmbEncoders.Text = "none";
@@ -261,6 +263,12 @@ namespace SimpleMP3Cutter.Tests
             ComboBox rf64 = (ComboBox)Parameter("WAV - Waveform Audio", "rf64");
             Assert.StartsWith("never", rf64.Text);
             rf64.SelectedIndex = 1;
+            Assert.Contains("-rf64 1 ", dlg.GetArgs());
+            // The choice stays while other formats are chosen, whether its page was built or not.
+            dlg.FillEncoders("M4A - MPEG4 Audio");
+            dlg.FillEncoders("WAV - Waveform Audio");
+            dlg.FillEncoders("M4A - MPEG4 Audio");
+            dlg.FillEncoders("WAV - Waveform Audio");
             Assert.Contains("-rf64 1 ", dlg.GetArgs());
             // FFmpeg prints large bounds with an exponent.
             Assert.Equal(-2147480000M, dlg.FFMpegStringToDecimal("-2.14748e+09"));
