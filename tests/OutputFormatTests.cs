@@ -239,9 +239,6 @@ namespace SimpleMP3Cutter.Tests
         /// </summary>
         private Control Parameter(string format, string option)
         {
-            // The rebuilt page drops these without disposing them; left alive, they would take a
-            // later test's mouse events.
-            foreach (Control c in Field<List<Control>>(dlg, "lstValueControls")) c.Dispose();
             dlg.FillEncoders(format);
             TabControl tabs = Field<TabControl>(dlg, "tabControl1");
             tabs.SelectedIndex = 0;
