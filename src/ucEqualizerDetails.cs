@@ -359,7 +359,8 @@ namespace SimpleMP3Cutter
                 {
                     EqualizerSlider eq = c as EqualizerSlider;
 
-                    eq.tbGain.Value = ucEqualizerOwner.ZeroGainPos;
+                    // A range without 0 dB puts the slider at its nearest end.
+                    eq.tbGain.Value = Math.Max(eq.tbGain.Minimum, Math.Min(eq.tbGain.Maximum, ucEqualizerOwner.ZeroGainPos));
                     // Setting TrackBar.Value in code does not raise Scroll, so the handler is
                     // called directly to update the slider's display.
                     eq.tbGain_Scroll(null, null);
@@ -376,15 +377,16 @@ namespace SimpleMP3Cutter
                     EqualizerSlider eq = c as EqualizerSlider;
 
                     // Mirrors each gain around ZeroGainPos. For example, with ZeroGainPos 12,
-                    // value 15 becomes 9 and 9 becomes 15. A slider at zero is left alone.
+                    // value 15 becomes 9 and 9 becomes 15. A slider at zero is left alone, and a
+                    // mirrored gain past the range stops at its end.
                     int v = (eq.tbGain.Value - ucEqualizerOwner.ZeroGainPos);
                     if (v > 0)
                     {
-                        eq.tbGain.Value = ucEqualizerOwner.ZeroGainPos - v;
+                        eq.tbGain.Value = Math.Max(eq.tbGain.Minimum, ucEqualizerOwner.ZeroGainPos - v);
                     }
                     else if (v < 0)
                     {
-                        eq.tbGain.Value = ucEqualizerOwner.ZeroGainPos + Math.Abs(v);
+                        eq.tbGain.Value = Math.Min(eq.tbGain.Maximum, ucEqualizerOwner.ZeroGainPos + Math.Abs(v));
                     }
 
                     eq.tbGain_Scroll(null, null);

@@ -237,6 +237,11 @@ namespace SimpleMP3Cutter.Tests
             Assert.Equal(5, k1.GainValue);
             k1.tbGain.Value = k1.tbGain.Maximum;
             Assert.Equal(9, k1.GainValue);
+            // Invert and Clear stop at the range's end where -9 dB and 0 dB lie outside it.
+            Find<Button>(fe, "btnInvert").PerformClick();
+            Assert.Equal(3, k1.GainValue);
+            Find<Button>(fe, "btnClear").PerformClick();
+            Assert.All(eq.Controls.OfType<EqualizerSlider>(), sl => Assert.Equal(3, sl.GainValue));
 
             // A preset saved with no name is read back with the others, and so is a preset of the
             // file that has no preamp.
