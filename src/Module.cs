@@ -61,6 +61,15 @@ namespace SimpleMP3Cutter
             get { return System.Diagnostics.Debugger.IsAttached; }
         }
 
+        /// <summary>
+        /// Disposes every child of parent, which also takes each off it, before the parent is
+        /// filled anew.
+        /// </summary>
+        public static void DisposeControls(Control parent)
+        {
+            for (int i = parent.Controls.Count - 1; i >= 0; i--) parent.Controls[i].Dispose();
+        }
+
         public static void ShowMessage(string msg)
         {
             MessageBox.Show(TranslateHelper.Translate(msg), ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -192,7 +192,7 @@ namespace SimpleMP3Cutter
 
             this.LastIndex = this.lstEffect.SelectedIndex;
             // The panel of the effect shown before is disposed, not only removed.
-            for (int i = this.fplEffect.Controls.Count - 1; i >= 0; i--) this.fplEffect.Controls[i].Dispose();
+            Module.DisposeControls(this.fplEffect);
             this.fplEffect.Controls.Clear();
             grpEffect.Text = this.lstEffect.SelectedItem.ToString();
 

@@ -392,7 +392,6 @@ namespace SimpleMP3Cutter
                 last_line = s;
 
             LastFFMpegOutput += s + "\r\n";
-            int old = CompletedSecs;
             frmLog.WriteToLog(s);
 
             Application.DoEvents();

@@ -235,7 +235,7 @@ namespace SimpleMP3Cutter
         private void ShowEncoderParameters(string encoder, string extension)
         {
             // The page's old controls are disposed, not only removed.
-            for (int i = fplEncoderParameters.Controls.Count - 1; i >= 0; i--) fplEncoderParameters.Controls[i].Dispose();
+            Module.DisposeControls(fplEncoderParameters);
             fplEncoderParameters.Controls.Clear();
             lstValueControls.Clear();
             parameters.Clear();
@@ -1606,7 +1606,7 @@ namespace SimpleMP3Cutter
 
                 // A new encoder invalidates the dynamic parameter page. It is cleared and marked
                 // not built, so it is rebuilt lazily from the new "extra" list.
-                for (int i = fplEncoderParameters.Controls.Count - 1; i >= 0; i--) fplEncoderParameters.Controls[i].Dispose();
+                Module.DisposeControls(fplEncoderParameters);
                 fplEncoderParameters.Controls.Clear();
                 lstValueControls.Clear();
                 parameters.Clear();

@@ -43,9 +43,9 @@ namespace SimpleMP3Cutter
         {
             this.FormatCategories.Clear();
             // The labels of before are disposed, not only removed.
-            for (int i = this.fplFormatCategories.Controls.Count - 1; i >= 0; i--) this.fplFormatCategories.Controls[i].Dispose();
+            Module.DisposeControls(this.fplFormatCategories);
             this.fplFormatCategories.Controls.Clear();
-            for (int i = this.fplSelectFormat.Controls.Count - 1; i >= 0; i--) this.fplSelectFormat.Controls[i].Dispose();
+            Module.DisposeControls(this.fplSelectFormat);
             this.fplSelectFormat.Controls.Clear();
             var xmldoc = frmOutputFormat.doc;
 
@@ -218,7 +218,7 @@ namespace SimpleMP3Cutter
                 // the label is already highlighted.
                 if (!this.fplFormatCategories.Controls[category_index].BackColor.ToArgb().Equals(SelectedCategoryColor.ToArgb()) | refresh)
                 {
-                    for (int i = fplSelectFormat.Controls.Count - 1; i >= 0; i--) fplSelectFormat.Controls[i].Dispose();
+                    Module.DisposeControls(fplSelectFormat);
                     fplSelectFormat.Controls.Clear();
                     txtDesc.Text = "";
 
