@@ -64,7 +64,7 @@ namespace SimpleMP3Cutter
         /// that removes [s, e] calls it with (e + 1, -(e - s + 1)); one that inserts n msecs at s
         /// with (s, n).
         /// </summary>
-        public void AddLabelMsecs2(int msecs, int delta)
+        public void AddLabelMsecs(int msecs, int delta)
         {
             foreach (WaveFormLabel wfl in lstLabels)
             {
@@ -84,7 +84,7 @@ namespace SimpleMP3Cutter
         /// </summary>
         public void MoveEffectLabelMsecs(int startMsecs, int oldEndMsecs, int newEndMsecs)
         {
-            AddLabelMsecs2(oldEndMsecs, newEndMsecs - oldEndMsecs);
+            AddLabelMsecs(oldEndMsecs, newEndMsecs - oldEndMsecs);
         }
     }
 }

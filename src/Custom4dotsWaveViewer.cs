@@ -731,7 +731,7 @@ namespace SimpleMP3Cutter
             string path = NewWave(w => { CopyBytes(w, 0, b0); CopyBytes(w, b1, WaveLength); });
             WaveItems.Replace(startMsecs, endMsecs, new List<WaveItem>(), 0);
             if (!for_effects)
-                AddLabelMsecs2(endMsecs + 1, startMsecs - endMsecs - 1);
+                AddLabelMsecs(endMsecs + 1, startMsecs - endMsecs - 1);
             if (select)
                 ShowEdit(path, startMsecs, startMsecs + 1);
             else
@@ -768,7 +768,7 @@ namespace SimpleMP3Cutter
             int len = 0;
             string path = NewWave(w => { CopyBytes(w, 0, at); len = AppendWave(w, clip.TempFile); CopyBytes(w, at, WaveLength); });
             WaveItems.Replace(pos, pos - 1, clip.WaveItems.GetItems(0, int.MaxValue, 0), len);
-            AddLabelMsecs2(pos, len);
+            AddLabelMsecs(pos, len);
             ShowEdit(path, pos, pos + len - 1);
         }
 
@@ -787,7 +787,7 @@ namespace SimpleMP3Cutter
             List<WaveItem> items = WaveItems.GetItems(s, e, 0);
             WaveItems.Clear();
             WaveItems.AddRange(items);
-            AddLabelMsecs2(0, -s);
+            AddLabelMsecs(0, -s);
             ShowEdit(path, 0, e - s);
         }
 
@@ -814,7 +814,7 @@ namespace SimpleMP3Cutter
             long at = pos >= MSecsLength ? WaveLength : BytesIndexFromMsecs(pos);
             string path = NewWave(w => { CopyBytes(w, 0, at); WriteSilence(w, (long)msecs * WaveFormat.SampleRate / 1000 * WaveFormat.BlockAlign); CopyBytes(w, at, WaveLength); });
             WaveItems.Replace(pos, pos - 1, WaveItems.Silence(msecs), msecs);
-            AddLabelMsecs2(pos, msecs);
+            AddLabelMsecs(pos, msecs);
             ShowEdit(path, pos, pos + msecs - 1);
         }
 
@@ -850,8 +850,8 @@ namespace SimpleMP3Cutter
             List<Bookmark> insideB = lstBookmarks.FindAll(b => b.Msecs >= startMsecs && b.Msecs <= endMsecs);
             List<int> offsets = inside.ConvertAll(l => l.StartMsecs - startMsecs);
             List<int> offsetsB = insideB.ConvertAll(b => b.Msecs - startMsecs);
-            AddLabelMsecs2(endMsecs + 1, -len);
-            AddLabelMsecs2(destMsecs, len);
+            AddLabelMsecs(endMsecs + 1, -len);
+            AddLabelMsecs(destMsecs, len);
             for (int i = 0; i < inside.Count; i++)
             {
                 int l = inside[i].EndMsecs - inside[i].StartMsecs;
@@ -893,7 +893,7 @@ namespace SimpleMP3Cutter
             }
             else
             {
-                AddLabelMsecs2(pos, len);
+                AddLabelMsecs(pos, len);
                 ShowEdit(path, pos, pos + len - 1);
             }
             return len;

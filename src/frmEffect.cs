@@ -829,8 +829,8 @@ namespace SimpleMP3Cutter
 
                 int half2 = (int)((decimal)(endmsecs2-startmsecs2) / dec2);
 
-                WaveViewer.AddLabelMsecs2(start2, -half1);
-                WaveViewer.AddLabelMsecs2(startmsecs2-half1+2, -half2);
+                WaveViewer.AddLabelMsecs(start2, -half1);
+                WaveViewer.AddLabelMsecs(startmsecs2-half1+2, -half2);
             }
             finally
             {
