@@ -629,28 +629,28 @@ namespace SimpleMP3Cutter
 
         private void tiSelectNextLabelStart_Click(object sender, EventArgs e)
         {
-            int SmallestNextEndMsecs = -1;
+            int SmallestNextStartMsecs = -1;
             for (int i = 0; i < WaveViewer.lstLabels.Count; i++)
             {
                 if (WaveViewer.lstLabels[i].StartMsecs > WaveViewer.StartMsecs)
                 {
                     // The -1 start value is accepted as "nothing yet" so the first qualifying
                     // label start is always taken.
-                    if (WaveViewer.lstLabels[i].StartMsecs < SmallestNextEndMsecs || SmallestNextEndMsecs == -1)
+                    if (WaveViewer.lstLabels[i].StartMsecs < SmallestNextStartMsecs || SmallestNextStartMsecs == -1)
                     {
-                        SmallestNextEndMsecs = WaveViewer.lstLabels[i].StartMsecs;
+                        SmallestNextStartMsecs = WaveViewer.lstLabels[i].StartMsecs;
                     }
                 }
             }
 
-            if (SmallestNextEndMsecs == -1)
+            if (SmallestNextStartMsecs == -1)
             {
                 Module.ShowMessage("No suitable Label Start was found !");
                 return;
             }
             // The selection is stretched up to 1 ms before the nearest label start that comes
             // after the current start.
-            WaveViewer.SelectMsecs(WaveViewer.StartMsecs, SmallestNextEndMsecs-1);
+            WaveViewer.SelectMsecs(WaveViewer.StartMsecs, SmallestNextStartMsecs-1);
         }
 
         private void tiDetectSilence_Click(object sender, EventArgs e)
