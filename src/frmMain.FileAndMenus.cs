@@ -721,7 +721,7 @@ namespace SimpleMP3Cutter
         }
 
         /// <summary>
-        /// The order of this list is the order of frmEffect.EffectType. tsi_Click turns a menu
+        /// The order of this list is the order of frmEffect.EffectType. tsiEffect_Click turns a menu
         /// position into that enum, so adding or reordering entries here must match the enum.
         /// </summary>
         private void AddEffectsMenuItems()
@@ -758,7 +758,7 @@ namespace SimpleMP3Cutter
             {
                 ToolStripMenuItem ti = new ToolStripMenuItem(lst[i]);
                 tsiEffects.DropDownItems.Add(ti);
-                ti.Click += new EventHandler(tsi_Click);
+                ti.Click += new EventHandler(tsiEffect_Click);
             }
 
         }
@@ -766,7 +766,7 @@ namespace SimpleMP3Cutter
         /// Applies the chosen effect either to the current selection or to every label picked in
         /// the dialog. All changes are recorded as a single undo step.
         /// </summary>
-        private void tsi_Click(object sender, EventArgs e)
+        private void tsiEffect_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem ti = (ToolStripMenuItem)sender;
             // The item's position after tsiEffectsSeparator becomes the EffectType value. For

@@ -58,7 +58,7 @@ namespace SimpleMP3Cutter.Tests
         }
 
         /// <summary>
-        /// Clicks the effect's item of the Effects menu (as tsi_Click maps it); setup runs on the
+        /// Clicks the effect's item of the Effects menu (as tsiEffect_Click maps it); setup runs on the
         /// dialog before OK.
         /// </summary>
         static void ApplyFromMenu(frmMain frm, frmEffect.EffectType type, Action<frmEffect> setup)
