@@ -64,7 +64,7 @@ namespace SimpleMP3Cutter
      /// </summary>
      public class AudioSortRow : IComparable<AudioSortRow>
         {
-            public List<Metadata> dtMetadata;
+            public List<Metadata> lstMetadata;
 
             public string SortMode = "";
             public int RowIndex = -1;
@@ -107,10 +107,10 @@ namespace SimpleMP3Cutter
                 Bitrate = fi.AudioBitRate;
                 Encoder = fi.AudioEncoder;
 
-                // A row without tags keeps dtMetadata null, and every tag of that row then sorts
+                // A row without tags keeps lstMetadata null, and every tag of that row then sorts
                 // as an empty string.
                 if (dr["metadata"] != DBNull.Value )
-                    dtMetadata = (List<Metadata>)dr["metadata"];
+                    lstMetadata = (List<Metadata>)dr["metadata"];
 
             }
                
@@ -169,25 +169,25 @@ namespace SimpleMP3Cutter
                     string x = "";
                     string y = "";
 
-                    if (a1.dtMetadata != null)
+                    if (a1.lstMetadata != null)
                     {
-                        for (int x1 = 0; x1 < a1.dtMetadata.Count; x1++)
+                        for (int x1 = 0; x1 < a1.lstMetadata.Count; x1++)
                         {
-                            if (a1.dtMetadata[x1].Key.ToLower() == msortmode)
+                            if (a1.lstMetadata[x1].Key.ToLower() == msortmode)
                             {
-                                x = a1.dtMetadata[x1].Value;
+                                x = a1.lstMetadata[x1].Value;
                                 break;
                             }
                         }
                     }
 
-                    if (a2.dtMetadata != null)
+                    if (a2.lstMetadata != null)
                     {
-                        for (int y2 = 0; y2 < a2.dtMetadata.Count; y2++)
+                        for (int y2 = 0; y2 < a2.lstMetadata.Count; y2++)
                         {
-                            if (a2.dtMetadata[y2].Key.ToLower() == msortmode)
+                            if (a2.lstMetadata[y2].Key.ToLower() == msortmode)
                             {
-                                y = a2.dtMetadata[y2].Value;
+                                y = a2.lstMetadata[y2].Value;
                                 break;
                             }
                         }
