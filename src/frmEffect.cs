@@ -1489,7 +1489,7 @@ namespace SimpleMP3Cutter
         private void btnInfo_Click(object sender, EventArgs e)
         {
             frmTextBox frm = new frmTextBox();
-            frm.btnCancel2.Visible = false;
+            frm.btnCancel.Visible = false;
             frm.Width = 600;
             frm.Height = 500;
             frm.txtBox.Font = new Font(frm.txtBox.Font.FontFamily, 10);

@@ -11,7 +11,7 @@ namespace SimpleMP3Cutter
     public partial class frmTextBox : CustomForm
     {
         public TextBox txtBox = new TextBox();
-        public Button btnCancel2 = new Button();
+        public Button btnCancel = new Button();
 
         public frmTextBox()
         {
@@ -26,16 +26,16 @@ namespace SimpleMP3Cutter
             txtBox.Size = new Size(560, 400);
             txtBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             Button btnOK = new Button() { Text = TranslateHelper.Translate("OK"), DialogResult = DialogResult.OK, Image = Properties.Resources.check, ImageAlign = ContentAlignment.MiddleLeft, Size = new Size(100, 29), Location = new Point(366, 420), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            btnCancel2.Text = TranslateHelper.Translate("Cancel");
-            btnCancel2.DialogResult = DialogResult.Cancel;
-            btnCancel2.Image = Properties.Resources.exit;
-            btnCancel2.ImageAlign = ContentAlignment.MiddleLeft;
-            btnCancel2.Size = new Size(100, 29);
-            btnCancel2.Location = new Point(472, 420);
-            btnCancel2.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            btnCancel.Text = TranslateHelper.Translate("Cancel");
+            btnCancel.DialogResult = DialogResult.Cancel;
+            btnCancel.Image = Properties.Resources.exit;
+            btnCancel.ImageAlign = ContentAlignment.MiddleLeft;
+            btnCancel.Size = new Size(100, 29);
+            btnCancel.Location = new Point(472, 420);
+            btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.Controls.Add(txtBox);
             this.Controls.Add(btnOK);
-            this.Controls.Add(btnCancel2);
+            this.Controls.Add(btnCancel);
             this.AcceptButton = btnOK;
             this.CancelButton = btnOK;
         }
