@@ -24,8 +24,7 @@ namespace SimpleMP3Cutter
 
             if (cloneObjectInst != null)
             {
-                T clonedObject = (T)cloneObjectInst.Invoke(obj, null);
-                return clonedObject;
+                return (T)cloneObjectInst.Invoke(obj, null);
             }
 
             return null;

@@ -25,8 +25,7 @@ namespace SimpleMP3Cutter
                 {
                     if (this.WaveFormControl != null)
                     {
-                        frmMain t = this.WaveFormControl.OwnerForm;
-                        this._frmMainOwner = t;
+                        this._frmMainOwner = this.WaveFormControl.OwnerForm;
                         return this._frmMainOwner;
                     }
                     else return null;
@@ -191,9 +190,7 @@ namespace SimpleMP3Cutter
                 decimal w = this.Width;
                 decimal wf = msecs;
                 decimal wl = this.frmMainOwner.WaveViewer.MSecsLength;
-                int n = (int)(w * wf / wl);
-
-                return n;
+                return (int)(w * wf / wl);
             }
             catch
             {
@@ -210,9 +207,7 @@ namespace SimpleMP3Cutter
             {
                 decimal w = this.Width;
                 decimal x = pixels;
-                int n = (int)(this.frmMainOwner.WaveViewer.MSecsLength * x / w);
-
-                return n;
+                return (int)(this.frmMainOwner.WaveViewer.MSecsLength * x / w);
             }
             catch
             {

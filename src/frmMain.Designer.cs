@@ -405,8 +405,7 @@ namespace SimpleMP3Cutter
                     string str = s.Substring(offset, end - offset + 1);
                     TimeSpan ts = new TimeSpan(0, int.Parse(str.Substring(0, 2)), int.Parse(str.Substring(3, 2)), int.Parse(str.Substring(6, 2)), int.Parse(str.Substring(9, 2)) * 10);
                     int msecs = (int)ts.TotalSeconds * 1000;
-                    int v = TotalSecs;
-                    int p = TotalSecs != 0 ? (int)((decimal)msecs * 100 / v) : 0;
+                    int p = TotalSecs != 0 ? (int)((decimal)msecs * 100 / TotalSecs) : 0;
                     CompletedSecs = RunStartSecs + msecs;
                     bwCut.ReportProgress(p, CompletedSecs);
                 }
