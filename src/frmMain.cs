@@ -505,7 +505,7 @@ namespace SimpleMP3Cutter
                     // line move below is tied to this count, not to elapsed milliseconds.
                     PlayMainForm.SetMsPosCount++;
 
-                    decimal MaxMsecs = (decimal)PlayMainForm.msPosition.Maximum;
+                    decimal MaxMsecs = PlayMainForm.msPosition.Maximum;
 
                     if (PlayMainForm.NewMsPos <= MaxMsecs)
                     {
