@@ -289,14 +289,14 @@ namespace SimpleMP3Cutter
                 if (this.SelectionStartX == e.Location.X)
                 {
                     decimal px = e.X;
-                    decimal iwf = this.WaveFormControl.WaveWidth;
-                    decimal ol = this.Width;
+                    decimal waveWidth = this.WaveFormControl.WaveWidth;
+                    decimal width = this.Width;
                     // e.g. e.X 100, WaveWidth 10,000, Width 500 gives main-view pixel 2000.
-                    int irl = (int)(px * iwf / ol); //pixels relative to waveform width
+                    int wavePixels = (int)(px * waveWidth / width); //pixels relative to waveform width
 
                     //set relative position from new position in overview form
-                    int rp = this.WaveFormControl.MSecsFromPixels(irl);
-                    this.WaveFormControl.GoTo(rp);
+                    int msecs = this.WaveFormControl.MSecsFromPixels(wavePixels);
+                    this.WaveFormControl.GoTo(msecs);
                 }
                 else
                 {
