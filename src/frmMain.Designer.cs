@@ -763,12 +763,12 @@ namespace SimpleMP3Cutter
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop, false))
             {
-                string[] strArray = (string[])e.Data.GetData(DataFormats.FileDrop, false);
+                string[] droppedFiles = (string[])e.Data.GetData(DataFormats.FileDrop, false);
 
                 try
                 {
                     Cursor = Cursors.WaitCursor;
-                    AddFile(strArray[0]);
+                    AddFile(droppedFiles[0]);
                 }
                 finally
                 {
