@@ -39,7 +39,7 @@ namespace SimpleMP3Cutter
             chkWriteToLog.Checked = Settings.Default.WriteToLog;
             // Setting Value throws if the stored count lies outside the control's range, whose
             // Maximum is 1000.
-            nudMaxUndoSteps.Value = (decimal)Settings.Default.MaximumUndoSteps;
+            nudMaxUndoSteps.Value = Settings.Default.MaximumUndoSteps;
 
             // Must be created here, before Load, because SetupOutputFile calls LoadOutputFolders
             // on it.
