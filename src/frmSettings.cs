@@ -93,7 +93,7 @@ namespace SimpleMP3Cutter
             this.SuspendLayout();
             this.buttonSave.Anchor = ((global::System.Windows.Forms.AnchorStyles)((global::System.Windows.Forms.AnchorStyles.Bottom | global::System.Windows.Forms.AnchorStyles.Left)));
             this.buttonSave.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 8.25F);
-            this.buttonSave.Image = ((global::System.Drawing.Image)(global::SimpleMP3Cutter.Properties.Resources.check));
+            this.buttonSave.Image = global::SimpleMP3Cutter.Properties.Resources.check;
             this.buttonSave.ImageAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
             this.buttonSave.ImeMode = global::System.Windows.Forms.ImeMode.NoControl;
             this.buttonSave.Location = new global::System.Drawing.Point(77, 132);
@@ -105,7 +105,7 @@ namespace SimpleMP3Cutter
             this.buttonSave.Click += new global::System.EventHandler(this.buttonOk_Click);
             this.buttonCancel.Anchor = ((global::System.Windows.Forms.AnchorStyles)((global::System.Windows.Forms.AnchorStyles.Bottom | global::System.Windows.Forms.AnchorStyles.Left)));
             this.buttonCancel.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 8.25F);
-            this.buttonCancel.Image = ((global::System.Drawing.Image)(global::SimpleMP3Cutter.Properties.Resources.exit));
+            this.buttonCancel.Image = global::SimpleMP3Cutter.Properties.Resources.exit;
             this.buttonCancel.ImageAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
             this.buttonCancel.ImeMode = global::System.Windows.Forms.ImeMode.NoControl;
             this.buttonCancel.Location = new global::System.Drawing.Point(228, 132);
