@@ -67,7 +67,7 @@ namespace SimpleMP3Cutter
         {
             // Opens the address with the system's default handler. The returned process is not
             // used.
-            global::System.Diagnostics.Process process = global::System.Diagnostics.Process.Start("https://xxxxx.com/privacy_policy");
+            global::System.Diagnostics.Process.Start("https://xxxxx.com/privacy_policy");
         }
 
         protected override void Dispose(bool disposing)
