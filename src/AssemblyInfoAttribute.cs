@@ -1,6 +1,6 @@
 using System;
 
-namespace A {
+namespace SimpleMP3Cutter {
     internal class AssemblyInfoAttribute : Attribute {
 
         /// <summary>
