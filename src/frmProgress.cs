@@ -75,8 +75,8 @@ namespace SimpleMP3Cutter
 		    lblElapsedTime.Text = (ts.Hours > 0 ?  ts.Hours.ToString("D2") + ":" : "") + ts.Minutes.ToString("D2") + ":" + ts.Seconds.ToString("D2");
 		    
 		    if(progressBar1.Value > 0){
-			    decimal gnow = (decimal)progressBar1.Value;
-			    decimal snow = (decimal)Secs;
+			    decimal gnow = progressBar1.Value;
+			    decimal snow = Secs;
 			    
 			    // Estimates the remaining time from the average rate so far. Maximum 100, Value 25
 			    // and Secs 30 give 75 * 30 / 25 = 90 s, shown as "01:30". The Value > 0 check
