@@ -75,13 +75,13 @@ namespace SimpleMP3Cutter
 		    lblElapsedTime.Text = (ts.Hours > 0 ?  ts.Hours.ToString("D2") + ":" : "") + ts.Minutes.ToString("D2") + ":" + ts.Seconds.ToString("D2");
 		    
 		    if(progressBar1.Value > 0){
-			    decimal gnow = progressBar1.Value;
-			    decimal snow = Secs;
+			    decimal progressSoFar = progressBar1.Value;
+			    decimal secsSoFar = Secs;
 			    
 			    // Estimates the remaining time from the average rate so far. Maximum 100, Value 25
 			    // and Secs 30 give 75 * 30 / 25 = 90 s, shown as "01:30". The Value > 0 check
 			    // avoids dividing by zero.
-			    int s = (int)((progressBar1.Maximum - progressBar1.Value) * snow / gnow);
+			    int s = (int)((progressBar1.Maximum - progressBar1.Value) * secsSoFar / progressSoFar);
 			    
 				ts = new TimeSpan(0,0,s);
 			    lblRemainingTime.Text = (ts.Hours > 0 ?  ts.Hours.ToString("D2") + ":" : "") + ts.Minutes.ToString("D2") + ":" + ts.Seconds.ToString("D2");
