@@ -19,8 +19,8 @@ namespace SimpleMP3Cutter.Tests
         }
 
         /// <summary>
-        /// Checks for a new version (times times) against the version server's stand-in, which
-        /// answers the latest version given.
+        /// Checks for a new version as many times as asked, against the version server's stand-in,
+        /// which answers the latest version given.
         /// </summary>
         static void CheckVersion(string latest, int times)
         {
