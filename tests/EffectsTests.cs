@@ -75,9 +75,9 @@ namespace SimpleMP3Cutter.Tests
         /// </summary>
         static float[] Samples(string path)
         {
-            string f32 = path + ".16.wav";
-            TestApp.FFmpeg("-i \"" + path + "\" -c:a pcm_s16le \"" + f32 + "\"");
-            return TestApp.ReadSamples(f32);
+            string wav16 = path + ".16.wav";
+            TestApp.FFmpeg("-i \"" + path + "\" -c:a pcm_s16le \"" + wav16 + "\"");
+            return TestApp.ReadSamples(wav16);
         }
 
         static float[] Audio(frmMain frm)
