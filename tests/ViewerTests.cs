@@ -34,9 +34,9 @@ namespace SimpleMP3Cutter.Tests
         {
             using (NAudio.Wave.WaveFileReader r = new NAudio.Wave.WaveFileReader(wav))
             {
-                int ms = 48 * r.WaveFormat.BlockAlign;
-                byte[] b = new byte[Math.Min(count * ms, r.Length - start * ms)];
-                r.Position = start * ms;
+                int bpms = 48 * r.WaveFormat.BlockAlign;
+                byte[] b = new byte[Math.Min(count * bpms, r.Length - start * bpms)];
+                r.Position = start * bpms;
                 r.Read(b, 0, b.Length);
                 return b;
             }
