@@ -18,7 +18,7 @@ namespace SimpleMP3Cutter
         /// <summary>
         /// The order of these values must match the order of the items added to lstEffect in
         /// frmEffect_Load and the entries in lstFFMpegEffects. The code casts between EffectType
-        /// and the list index in both directions, and also uses the literal indices 23, 24 and 25.
+        /// and the list index in both directions.
         /// </summary>
         public enum EffectType
         {
@@ -181,11 +181,11 @@ namespace SimpleMP3Cutter
 
         private void ShowEffect()
         {
-            // Indices 23 and 24 (SwapStereoChannels, MuteStereoChannels) are skipped because their
+            // SwapStereoChannels and MuteStereoChannels are skipped because their
             // lstArgs entries hold -map_channel options that GetArgs writes directly. Saving the
             // text box there would overwrite them with the empty filter string that GetArgs
             // returns for those two effects.
-            if (this.LastIndex != -1 && this.LastIndex!=23 && this.LastIndex!=24)
+            if (this.LastIndex != -1 && this.LastIndex!=(int)EffectType.SwapStereoChannels && this.LastIndex!=(int)EffectType.MuteStereoChannels)
             {
                 lstArgs[this.LastIndex] = txtEffectArgs.Text;
             }
@@ -904,9 +904,9 @@ namespace SimpleMP3Cutter
             // controls, which may have changed without an event that refreshes them.
             UpdateArgsTxt();
 
-            // When Crossfade (index 25) is checked, the dialog returns without building ffmpeg
+            // When Crossfade is checked, the dialog returns without building ffmpeg
             // arguments. The caller then reads the CrossFade* fields, which GetArgs filled in.
-            if (this.lstEffect.GetItemChecked(25))
+            if (this.lstEffect.GetItemChecked((int)EffectType.CrossFade))
             {
                 this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 return;
@@ -1168,10 +1168,10 @@ namespace SimpleMP3Cutter
 
             for (int i = 0; i < this.lstEffect.Items.Count; i++)
             {                
-                // Indices 23 and 24 (SwapStereoChannels, MuteStereoChannels) hold -map_channel
+                // SwapStereoChannels and MuteStereoChannels hold -map_channel
                 // options rather than filters, so they go to OtherArgs outside the -af chain.
                 // Every other checked entry is joined into one comma-separated filter chain.
-                if (i != 24 && i!=23)
+                if (i != (int)EffectType.MuteStereoChannels && i!=(int)EffectType.SwapStereoChannels)
                 {                
                     if (this.lstEffect.GetItemChecked(i) && this.lstArgs[i] != "")
                     {
@@ -1638,9 +1638,9 @@ namespace SimpleMP3Cutter
         private void lstEffect_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             int index = e.Index;
-            // Crossfade (index 25) is exclusive. Checking it unchecks every other effect, and
+            // Crossfade is exclusive. Checking it unchecks every other effect, and
             // checking any other effect unchecks Crossfade.
-            if (e.NewValue == CheckState.Checked && index == 25)
+            if (e.NewValue == CheckState.Checked && index == (int)EffectType.CrossFade)
             {
                 //crossfade
                 //do not check other effects
@@ -1654,9 +1654,9 @@ namespace SimpleMP3Cutter
             }
             else if (e.NewValue == CheckState.Checked)
             {
-                // Calling SetItemChecked raises ItemCheck again for index 25, but with Unchecked
+                // Calling SetItemChecked raises ItemCheck again for Crossfade, but with Unchecked
                 // as the new value, so the handler does nothing and does not recurse.
-                lstEffect.SetItemChecked(25, false);
+                lstEffect.SetItemChecked((int)EffectType.CrossFade, false);
             }
         }
     }
