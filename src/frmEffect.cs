@@ -198,7 +198,7 @@ namespace SimpleMP3Cutter
 
             this.btnPreview.Enabled = true;
 
-            if ((int)this.CurrentEffectType == (int)EffectType.FadeIn)
+            if (this.CurrentEffectType == EffectType.FadeIn)
             {
                 ucFade f = new ucFade();                
                 this.fplEffect.Controls.Add(f);                
@@ -944,7 +944,7 @@ namespace SimpleMP3Cutter
         {
             string filter = "";
 
-            if ((int)this.CurrentEffectType == (int)EffectType.FadeIn)
+            if (this.CurrentEffectType == EffectType.FadeIn)
             {
                 ucFade f = (ucFade)this.fplEffect.Controls[0];
                 filter += "afade=t=in:st=0:curve=" + f.GetCurve() + ":d=" + Module.DecimalToString(f.nudFadeInSeconds.Value, 2);
