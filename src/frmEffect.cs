@@ -216,44 +216,44 @@ namespace SimpleMP3Cutter
             }
             else if (this.CurrentEffectType == EffectType.AllPass)
             {
-                ucAllPass echo = new ucAllPass();
-                this.fplEffect.Controls.Add(echo);
+                ucAllPass allPass = new ucAllPass();
+                this.fplEffect.Controls.Add(allPass);
             }
             else if (this.CurrentEffectType == EffectType.Phaser)
             {
-                ucPhaser echo = new ucPhaser();
-                this.fplEffect.Controls.Add(echo);
+                ucPhaser phaser = new ucPhaser();
+                this.fplEffect.Controls.Add(phaser);
             }
             else if (this.CurrentEffectType == EffectType.Tempo)
             {
-                ucTempo echo = new ucTempo();
-                this.fplEffect.Controls.Add(echo);
+                ucTempo tempo = new ucTempo();
+                this.fplEffect.Controls.Add(tempo);
             }
             else if (this.CurrentEffectType == EffectType.BandPass)
             {
-                ucBandPass echo = new ucBandPass();
-                this.fplEffect.Controls.Add(echo);
+                ucBandPass bandPass = new ucBandPass();
+                this.fplEffect.Controls.Add(bandPass);
             }
             else if (this.CurrentEffectType == EffectType.BandReject)
             {
-                ucAllPass echo = new ucAllPass();
-                this.fplEffect.Controls.Add(echo);
+                ucAllPass bandReject = new ucAllPass();
+                this.fplEffect.Controls.Add(bandReject);
             }
             else if (this.CurrentEffectType == EffectType.Bass)
             {
-                ucBass echo = new ucBass();
-                this.fplEffect.Controls.Add(echo);
+                ucBass bass = new ucBass();
+                this.fplEffect.Controls.Add(bass);
             }
             else if (this.CurrentEffectType == EffectType.Bs2b)
             {
-                ucBs2b echo = new ucBs2b();
+                ucBs2b bs2b = new ucBs2b();
 
-                this.fplEffect.Controls.Add(echo);
+                this.fplEffect.Controls.Add(bs2b);
             }
             else if (this.CurrentEffectType == EffectType.Chorus)
             {
-                ucChorus echo = new ucChorus();
-                this.fplEffect.Controls.Add(echo);
+                ucChorus chorus = new ucChorus();
+                this.fplEffect.Controls.Add(chorus);
             }
             else if (this.CurrentEffectType == EffectType.EarWax)
             {
@@ -261,39 +261,39 @@ namespace SimpleMP3Cutter
             }
             else if (this.CurrentEffectType == EffectType.Equalizer)
             {
-                ucEqualizer echo = new ucEqualizer();
-                this.fplEffect.Controls.Add(echo);
+                ucEqualizer equalizer = new ucEqualizer();
+                this.fplEffect.Controls.Add(equalizer);
             }
             else if (this.CurrentEffectType == EffectType.Highpass)
             {
-                ucHighpass echo = new ucHighpass();
-                this.fplEffect.Controls.Add(echo);
+                ucHighpass highpass = new ucHighpass();
+                this.fplEffect.Controls.Add(highpass);
             }
             else if (this.CurrentEffectType == EffectType.Lowpass)
             {
-                ucHighpass echo = new ucHighpass();
-                echo.nudFrequency.Value = 500;
-                this.fplEffect.Controls.Add(echo);
+                ucHighpass lowpass = new ucHighpass();
+                lowpass.nudFrequency.Value = 500;
+                this.fplEffect.Controls.Add(lowpass);
             }
             else if (this.CurrentEffectType == EffectType.Treble)
             {
-                ucBass echo = new ucBass();
-                this.fplEffect.Controls.Add(echo);
+                ucBass treble = new ucBass();
+                this.fplEffect.Controls.Add(treble);
             }
             else if (this.CurrentEffectType == EffectType.Flanger)
             {
-                ucFlanger echo = new ucFlanger();
-                this.fplEffect.Controls.Add(echo);
+                ucFlanger flanger = new ucFlanger();
+                this.fplEffect.Controls.Add(flanger);
             }
             else if (this.CurrentEffectType == EffectType.Volume)
             {
-                ucVolume echo = new ucVolume();
-                this.fplEffect.Controls.Add(echo);
+                ucVolume volume = new ucVolume();
+                this.fplEffect.Controls.Add(volume);
             }
             else if (this.CurrentEffectType == EffectType.SilenceRemove)
             {
-                ucSilenceRemove echo = new ucSilenceRemove();
-                this.fplEffect.Controls.Add(echo);
+                ucSilenceRemove silenceRemove = new ucSilenceRemove();
+                this.fplEffect.Controls.Add(silenceRemove);
             }
             else if (this.CurrentEffectType == EffectType.Normalize)
             {
