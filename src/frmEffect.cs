@@ -1060,18 +1060,18 @@ namespace SimpleMP3Cutter
 
                 for (int i = 0; i < f.fplSpeeds.Controls.Count; i++)
                 {
-                    NumericUpDown nudDecay = (NumericUpDown)f.fplSpeeds.Controls[i];
+                    NumericUpDown nudSpeed = (NumericUpDown)f.fplSpeeds.Controls[i];
                     if (i != 0) filter += "|";
-                    filter += Module.DecimalToString(nudDecay.Value, 1);
+                    filter += Module.DecimalToString(nudSpeed.Value, 1);
                 }
 
                 filter += ":";
 
                 for (int i = 0; i < f.fplDepths.Controls.Count; i++)
                 {
-                    NumericUpDown nudDecay = (NumericUpDown)f.fplDepths.Controls[i];
+                    NumericUpDown nudDepth = (NumericUpDown)f.fplDepths.Controls[i];
                     if (i != 0) filter += "|";
-                    filter += Module.DecimalToString(nudDecay.Value, 1);
+                    filter += Module.DecimalToString(nudDepth.Value, 1);
                 }
             }
             else if (this.CurrentEffectType == EffectType.EarWax)
