@@ -1547,13 +1547,13 @@ namespace SimpleMP3Cutter
 
         private void detailsShowHideControl1_ShowDetails(object sender, EventArgs e)
         {
-            var a1 = this.lstEffect.Anchor;
-            var a2 = this.grpEffect.Anchor;
-            var a3 = this.btnPreview.Anchor;
-            var a4 = this.pgPreview.Anchor;
-            var a5 = this.txtEffectArgs.Anchor;
-            var a6 = this.detailsShowHide.Anchor;
-            var a7 = this.lblEffectTxt.Anchor;
+            var lstEffectAnchor = this.lstEffect.Anchor;
+            var grpEffectAnchor = this.grpEffect.Anchor;
+            var btnPreviewAnchor = this.btnPreview.Anchor;
+            var pgPreviewAnchor = this.pgPreview.Anchor;
+            var txtEffectArgsAnchor = this.txtEffectArgs.Anchor;
+            var detailsShowHideAnchor = this.detailsShowHide.Anchor;
+            var lblEffectTxtAnchor = this.lblEffectTxt.Anchor;
             // Anchors are set to Top while the height changes so the controls do not stretch or
             // move. They are restored afterwards.
             this.lstEffect.Anchor = AnchorStyles.Top;
@@ -1572,24 +1572,24 @@ namespace SimpleMP3Cutter
             this.Height += 70;
             this.Top = Math.Max(0,this.Top - 70);
 
-            this.lstEffect.Anchor = a1;
-            this.grpEffect.Anchor = a2;
-            this.btnPreview.Anchor = a3;
-            this.pgPreview.Anchor = a4;
-            this.txtEffectArgs.Anchor = a5;
-            this.detailsShowHide.Anchor = a6;
-            this.lblEffectTxt.Anchor = a7;
+            this.lstEffect.Anchor = lstEffectAnchor;
+            this.grpEffect.Anchor = grpEffectAnchor;
+            this.btnPreview.Anchor = btnPreviewAnchor;
+            this.pgPreview.Anchor = pgPreviewAnchor;
+            this.txtEffectArgs.Anchor = txtEffectArgsAnchor;
+            this.detailsShowHide.Anchor = detailsShowHideAnchor;
+            this.lblEffectTxt.Anchor = lblEffectTxtAnchor;
         }
 
         private void detailsShowHideControl1_HideDetails(object sender, EventArgs e)
         {
-            var a1 = this.lstEffect.Anchor;
-            var a2 = this.grpEffect.Anchor;
-            var a3 = this.btnPreview.Anchor;
-            var a4 = this.pgPreview.Anchor;
-            var a5 = this.txtEffectArgs.Anchor;
-            var a6 = this.detailsShowHide.Anchor;
-            var a7 = this.lblEffectTxt.Anchor;
+            var lstEffectAnchor = this.lstEffect.Anchor;
+            var grpEffectAnchor = this.grpEffect.Anchor;
+            var btnPreviewAnchor = this.btnPreview.Anchor;
+            var pgPreviewAnchor = this.pgPreview.Anchor;
+            var txtEffectArgsAnchor = this.txtEffectArgs.Anchor;
+            var detailsShowHideAnchor = this.detailsShowHide.Anchor;
+            var lblEffectTxtAnchor = this.lblEffectTxt.Anchor;
             this.lstEffect.Anchor = AnchorStyles.Top;
             this.grpEffect.Anchor = AnchorStyles.Top;
             this.btnPreview.Anchor = AnchorStyles.Top;
@@ -1602,13 +1602,13 @@ namespace SimpleMP3Cutter
             this.Height -= 70;
             this.lblEffectTxt.Visible = false;
 
-            this.lstEffect.Anchor = a1;
-            this.grpEffect.Anchor = a2;
-            this.btnPreview.Anchor = a3;
-            this.pgPreview.Anchor = a4;
-            this.txtEffectArgs.Anchor = a5;
-            this.detailsShowHide.Anchor = a6;
-            this.lblEffectTxt.Anchor = a7;
+            this.lstEffect.Anchor = lstEffectAnchor;
+            this.grpEffect.Anchor = grpEffectAnchor;
+            this.btnPreview.Anchor = btnPreviewAnchor;
+            this.pgPreview.Anchor = pgPreviewAnchor;
+            this.txtEffectArgs.Anchor = txtEffectArgsAnchor;
+            this.detailsShowHide.Anchor = detailsShowHideAnchor;
+            this.lblEffectTxt.Anchor = lblEffectTxtAnchor;
         }
 
         private void chkApplyEffectsToSelectedLabels_CheckedChanged(object sender, EventArgs e)
