@@ -823,11 +823,9 @@ namespace SimpleMP3Cutter
 
                 // half1 is half of the pre-end part. For example, endmsecs 10000 and start2 7999
                 // give (10000 - 1 - 7999) / 2 = 1000.
-                decimal value = ((decimal)endmsecs -decimal.One- (decimal)start2);
-                decimal dec2 = new decimal(2);
-                int half1 = (int)(value / dec2);               
+                int half1 = (int)((endmsecs - 1m - start2) / 2);
 
-                int half2 = (int)((decimal)(endmsecs2-startmsecs2) / dec2);
+                int half2 = (int)((decimal)(endmsecs2-startmsecs2) / 2);
 
                 WaveViewer.AddLabelMsecs2(start2, -half1);
                 WaveViewer.AddLabelMsecs2(startmsecs2-half1+2, -half2);
