@@ -157,7 +157,7 @@ namespace SimpleMP3Cutter
             this.rdMixPosition.ForeColor = System.Drawing.Color.DarkBlue;
             this.rdMixPosition.Name = "rdMixPosition";
             this.rdMixPosition.UseVisualStyleBackColor = false;
-            this.rdMixPosition.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.rdMixPosition.CheckedChanged += new System.EventHandler(this.rdMixPosition_CheckedChanged);
             // 
             // tudMaxRecordingTime
             // 

@@ -58,7 +58,7 @@ namespace SimpleMP3Cutter
                 MicrophoneHelper.EnumerateAudioDevices();
         }
 
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void rdMixPosition_CheckedChanged(object sender, EventArgs e)
         {
 
         }
