@@ -99,7 +99,6 @@ namespace SimpleMP3Cutter
                         recordingFormat = frmMainOwner.WaveViewer.WaveFormat;
                     }
 
-                   string deviceName = cmbMicrophone.SelectedItem.ToString();
                    if (chkMaxRecordingTime.Checked)
                        MaxRecMsecs = tudMaxRecordingTime.MSecsValue;
                    else
@@ -254,7 +253,6 @@ namespace SimpleMP3Cutter
                     }
                     else if (rdMixPosition.Checked)
                     {
-                        int position = this.tudPosition.MSecsValue;
                         frmMixAudio.MixAudio(this.frmMainOwner.WaveViewer,
                             frmMainOwner, MicrophoneHelper.RecordTempFile, this.tudPosition.MSecsValue, RecordingMsecsLength + this.tudPosition.MSecsValue);
                     }
