@@ -116,19 +116,19 @@ namespace SimpleMP3Cutter
                     {
                         // Offset from 0 dB. With the old range -12..12, position 15 gives 3. In a
                         // new range -6..6 the zero is at 6, so the slider moves to 9.
-                        int curva = eqs.tbGain.Value - tmpZeroGainPos;
+                        int gain = eqs.tbGain.Value - tmpZeroGainPos;
                         // Value goes to 0 first so it stays inside the bounds while they are
                         // replaced.
                         eqs.tbGain.Value = 0;
                         eqs.tbGain.Maximum = GainWidth;
                         eqs.tbGain.Minimum = 0;         
-                        int vsetto = curva + ZeroGainPos;
-                        if (vsetto < eqs.tbGain.Minimum || vsetto > eqs.tbGain.Maximum)
+                        int newPos = gain + ZeroGainPos;
+                        if (newPos < eqs.tbGain.Minimum || newPos > eqs.tbGain.Maximum)
                         {
                             Module.ShowMessage("Minimum Gain and Maximum Gain is less or greater than Slider Value !");
                             return;
                         }
-                        eqs.tbGain.Value = curva + ZeroGainPos;
+                        eqs.tbGain.Value = gain + ZeroGainPos;
                         // Setting Value from code does not raise Scroll, so the handler is called
                         // directly.
                         eqs.tbGain_Scroll(null, null);
@@ -185,10 +185,10 @@ namespace SimpleMP3Cutter
         public string GetArgs()
         {            
             // Needs Load to have run, since the details control is only added there.
-            ucEqualizerDetails tuc = (this.Controls["ucEqualizerDetails"] as ucEqualizerDetails);            
-            string width = Module.DecimalToString (tuc.nudWidth.Value);
-            string width_type = tuc.GetWidthType();
-            string fxs = "";
+            ucEqualizerDetails details = (this.Controls["ucEqualizerDetails"] as ucEqualizerDetails);            
+            string width = Module.DecimalToString (details.nudWidth.Value);
+            string width_type = details.GetWidthType();
+            string filters = "";
             // generate filter for equalizer
             foreach (Control c in this.Controls)
             {
@@ -197,28 +197,28 @@ namespace SimpleMP3Cutter
                 {
                     if (eqs.GainValue != 0)
                     {
-                        if (!string.IsNullOrEmpty (fxs))
-                            fxs += ",";
+                        if (!string.IsNullOrEmpty (filters))
+                            filters += ",";
                         if (eqs.Hz != -1)                        
-                            fxs += "equalizer=f=" + eqs.Hz.ToString() + ":g=" + eqs.GainValue.ToString() + ":w=" + width + ":width_type=" + width_type;                        
+                            filters += "equalizer=f=" + eqs.Hz.ToString() + ":g=" + eqs.GainValue.ToString() + ":w=" + width + ":width_type=" + width_type;                        
                         else
-                            fxs += "volume=volume=" + eqs.GainValue.ToString() + "dB";
+                            filters += "volume=volume=" + eqs.GainValue.ToString() + "dB";
                     }
 
                 }
             }
             
-            return fxs;
+            return filters;
         }
 
         private void ucEqualizer_Load(object sender, EventArgs e)
         {
-            ucEqualizerDetails ntuc = new ucEqualizerDetails();           
+            ucEqualizerDetails details = new ucEqualizerDetails();           
             // The names given to these controls are the keys for the Controls[...] lookups
             // elsewhere in this class.
-            ntuc.Name = "ucEqualizerDetails";
-            ntuc.ucEqualizerOwner = this;
-            this.Controls.Add(ntuc);
+            details.Name = "ucEqualizerDetails";
+            details.ucEqualizerOwner = this;
+            this.Controls.Add(details);
             TextBox tmax = new TextBox();
             tmax.Text = MaxGain.ToString();
             this.Controls.Add(tmax);
@@ -232,35 +232,35 @@ namespace SimpleMP3Cutter
             lmax.Text = "dB";
             lmax.AutoSize = true;
             this.Controls.Add(lmax);
-            TextBox mntmin = new TextBox();           
-            mntmin.Text = MinGain.ToString();
-            this.Controls.Add(mntmin);
-            mntmin.Width = 48;
-            mntmin.TextChanged += new System.EventHandler(this.txtmax_TextChanged);
-            mntmin.KeyPress += new KeyPressEventHandler(txtmax_KeyPress);
-            mntmin.Validated += new EventHandler(this.txtmax_Validated);
-            mntmin.Name = "txtmin";            
+            TextBox tmin = new TextBox();           
+            tmin.Text = MinGain.ToString();
+            this.Controls.Add(tmin);
+            tmin.Width = 48;
+            tmin.TextChanged += new System.EventHandler(this.txtmax_TextChanged);
+            tmin.KeyPress += new KeyPressEventHandler(txtmax_KeyPress);
+            tmin.Validated += new EventHandler(this.txtmax_Validated);
+            tmin.Name = "txtmin";            
 
             Label labelmin = new Label();
             labelmin.Text = "dB";
             labelmin.AutoSize = true;
             this.Controls.Add(labelmin);
             labelmin.Name = "lblmin";
-            ntuc.btnMoreLessFrequencies_Click(null, null);
+            details.btnMoreLessFrequencies_Click(null, null);
             // Bottom edge of the first EqualizerSlider in the collection, or 0 when there is none.
-            int nHgtMax = 0;
+            int sliderBottom = 0;
             foreach (Control c in this.Controls)
                 if (c is EqualizerSlider)
                 {
-                    nHgtMax = c.Top + c.Height;
+                    sliderBottom = c.Top + c.Height;
                     break;
                 }
 
-            ntuc.Left = 0;
-            ntuc.Top = nHgtMax;
+            details.Left = 0;
+            details.Top = sliderBottom;
             // Bottom-aligns the min box with that edge and puts its label on the same row.
-            mntmin.Top = nHgtMax-mntmin.Height;
-            labelmin.Top = mntmin.Top;
+            tmin.Top = sliderBottom-tmin.Height;
+            labelmin.Top = tmin.Top;
         }
 
         /// <summary>
