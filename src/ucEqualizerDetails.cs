@@ -48,21 +48,21 @@ namespace SimpleMP3Cutter
 
         public void LoadEqualizerPresets()
         {
-            string dir = System.Environment.GetFolderPath(
+            string presetsFile = System.Environment.GetFolderPath(
                 System.Environment.SpecialFolder.ApplicationData) + @"\" + Module.ShortApplicationTitle + @"\equalizer-presets.txt";
 
             #region create equalizer preset file if not exists
             // On first run the bundled default file is copied into the user's folder. A failed
             // copy is ignored, and loading is then skipped.
-            if (!File.Exists(dir))
+            if (!File.Exists(presetsFile))
             {
-                if (!Directory.Exists(Path.GetDirectoryName(dir)))
+                if (!Directory.Exists(Path.GetDirectoryName(presetsFile)))
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(dir));
+                    Directory.CreateDirectory(Path.GetDirectoryName(presetsFile));
                 }
                 try
                 {
-                    File.Copy(Application.StartupPath + @"\equalizer-presets.txt", dir, true);
+                    File.Copy(Application.StartupPath + @"\equalizer-presets.txt", presetsFile, true);
                 }
                 catch (Exception)
                 {
@@ -70,7 +70,7 @@ namespace SimpleMP3Cutter
             }
             #endregion
             
-            if (File.Exists(dir))
+            if (File.Exists(presetsFile))
             {
                 // Both the combo list and the table are rebuilt together, so their indexes line
                 // up.
@@ -101,7 +101,7 @@ namespace SimpleMP3Cutter
                     dtPresets.Columns.Add(lstFrequencies[i].ToString() + "Hz", typeof(int));
                 }
 
-                using (StreamReader sr = new StreamReader(dir))
+                using (StreamReader sr = new StreamReader(presetsFile))
                 {
                     string line = null;
 
