@@ -130,15 +130,9 @@ namespace SimpleMP3Cutter
                             // Legacy lines store inverted raw values, converted here as (31 - raw)
                             // * 12 / 32 and truncated toward zero. For example raw 0 gives 11.625,
                             // stored as 11; raw 31 gives 0; raw 63 gives -12.
-                            decimal v1 = 31 - Int32.Parse(temp);
+                            decimal offset = 31 - Int32.Parse(temp);
 
-                            decimal v2 = 12;
-
-                            decimal v3 = 32;
-
-                            int no1 = (int)((v1 * v2) / v3);
-
-                            dr["preamp"] = no1;
+                            dr["preamp"] = (int)((offset * 12) / 32);
                         }
                         #endregion
                         #region eq_data
@@ -149,15 +143,9 @@ namespace SimpleMP3Cutter
                             int[] nos = new int[arrtemp.Length];
                             for (int i = 0; i < arrtemp.Length; i++)
                             {
-                                decimal v1 = 31 - Int32.Parse(arrtemp[i]);
+                                decimal offset = 31 - Int32.Parse(arrtemp[i]);
 
-                                decimal v2 = 12;
-
-                                decimal v3 = 32;
-
-                                int no = (int)((v1 * v2) / v3);
-
-                                nos[i] = no;
+                                nos[i] = (int)((offset * 12) / 32);
                             }
 
                             // A legacy eq_data line fills the ten columns from 70Hz to 16000Hz
@@ -188,9 +176,7 @@ namespace SimpleMP3Cutter
                         {
                             // Save writes a preset without a preamp as "new_preamp=", which
                             // leaves it without one again.
-                            int no = Int32.Parse(s.Substring("new_preamp=".Length));
-
-                            dr["preamp"] = no;
+                            dr["preamp"] = Int32.Parse(s.Substring("new_preamp=".Length));
                         }
                         #endregion
                         #region new_eq_data=
