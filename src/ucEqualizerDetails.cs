@@ -315,7 +315,7 @@ namespace SimpleMP3Cutter
 
                     sw.Write("new_eq_data=");
 
-                    bool b = false;
+                    bool anyBandWritten = false;
                     for (int j = 0; j < dtPresets.Columns.Count; j++)
                     {
                         // Hz columns are recognised by their case-insensitive "hz" suffix, which
@@ -326,9 +326,9 @@ namespace SimpleMP3Cutter
 
                             // Writes every Hz column for every row in table column order. A DBNull
                             // cell becomes an empty value after the '|'.
-                            sw.Write((b ? "," : "") + hz + "|" + dr[j].ToString());
+                            sw.Write((anyBandWritten ? "," : "") + hz + "|" + dr[j].ToString());
 
-                            b = true;
+                            anyBandWritten = true;
                         }
                     }
 
