@@ -945,7 +945,7 @@ namespace SimpleMP3Cutter
             if (this.CurrentEffectType == EffectType.FadeIn)
             {
                 ucFade f = (ucFade)this.fplEffect.Controls[0];
-                filter += "afade=t=in:st=0:curve=" + f.GetCurve() + ":d=" + Module.DecimalToString(f.nudFadeInSeconds.Value, 2);
+                filter += "afade=t=in:st=0:curve=" + f.GetCurve() + ":d=" + Module.DecimalToString(f.nudDuration.Value, 2);
             }
             else if (this.CurrentEffectType == EffectType.FadeOut)
             {
@@ -956,12 +956,12 @@ namespace SimpleMP3Cutter
                     // EFFECTS_INPUT_FADEOUT_START_MSECS is a placeholder that is replaced later
                     // with the fade-out start time in seconds. FadeOutMsecs records the fade
                     // length that is used to compute that start.
-                    filter += "afade=t=out:st=EFFECTS_INPUT_FADEOUT_START_MSECS:curve=" + f.GetCurve() + ":d=" + Module.DecimalToString(f.nudFadeInSeconds.Value, 2);
-                    this.FadeOutMsecs = (int)(f.nudFadeInSeconds.Value * 1000);
+                    filter += "afade=t=out:st=EFFECTS_INPUT_FADEOUT_START_MSECS:curve=" + f.GetCurve() + ":d=" + Module.DecimalToString(f.nudDuration.Value, 2);
+                    this.FadeOutMsecs = (int)(f.nudDuration.Value * 1000);
                 }
                 else
                 {                    
-                    filter += "afade=t=out:st=0:curve=" + f.GetCurve() + ":d=" + Module.DecimalToString(f.nudFadeInSeconds.Value, 2);
+                    filter += "afade=t=out:st=0:curve=" + f.GetCurve() + ":d=" + Module.DecimalToString(f.nudDuration.Value, 2);
                 }
             }
             else if (this.CurrentEffectType == EffectType.CrossFade)
@@ -971,7 +971,7 @@ namespace SimpleMP3Cutter
                 // 1500).
                 ucFade f = (ucFade)fplEffect.Controls[0];
                 CrossFadeType = f.GetCurve();
-                CrossFadeDuration = (int)(f.nudFadeInSeconds.Value * 1000);
+                CrossFadeDuration = (int)(f.nudDuration.Value * 1000);
                 CrossFadeFadeIn = f.chkCrossfadeFadeIn.Checked;
                 CrossFadeFadeOut = f.chkCrossfadeFadeOut.Checked;
             }

@@ -10,7 +10,7 @@ namespace SimpleMP3Cutter
     /// </summary>
     public partial class ucFade : ucEffectSettings
     {
-        public NumericUpDown nudFadeInSeconds;
+        public NumericUpDown nudDuration;
         public CheckBox chkFadeOut;
         public CheckBox chkCrossfadeFadeIn;
         public CheckBox chkCrossfadeFadeOut;
@@ -23,7 +23,7 @@ namespace SimpleMP3Cutter
 
         public ucFade()
         {
-            nudFadeInSeconds = AddNumeric("Duration", 0.01m, 100000, 1, 2);
+            nudDuration = AddNumeric("Duration", 0.01m, 100000, 1, 2);
             cmbCurve = AddCombo("Curve", "Triangular, linear slope (default)", "Quarter of sine wave", "Exponential sine wave", "Half of sine wave", "Logarithmic", "Inverted parabola", "Quadratic", "Cubic", "Square root", "Cubic root",
                 "Parabola", "Exponential", "Inverted quarter of sine wave", "Inverted half of sine wave", "Double-exponential seat", "Double-exponential sigmoid", "Logistic sigmoid", "Sine cardinal function", "Inverted sine cardinal function");
             chkFadeOut = AddCheck("Fade Out at the End of the Selection");

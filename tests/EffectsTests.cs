@@ -190,7 +190,7 @@ namespace SimpleMP3Cutter.Tests
             fe.Show(frm);
             ucFade f = (ucFade)Find<FlowLayoutPanel>(fe, "fplEffect").Controls[0];
             f.chkFadeOut.Checked = true;
-            f.nudFadeInSeconds.Value = 0.5m;
+            f.nudDuration.Value = 0.5m;
             Find<Button>(fe, "btnPreview").PerformClick();
             Assert.Contains("st=1.499:", fe.PreviewArgs);
             Assert.InRange(TestApp.ProbeMsecs(fe.PreviewFilepath), 1990, 2010);
