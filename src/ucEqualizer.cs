@@ -152,7 +152,7 @@ namespace SimpleMP3Cutter
         /// </summary>
         private void txtmax_KeyPress(object sender, KeyPressEventArgs e)
         {
-            int nKey = (int)e.KeyChar;
+            int nKey = e.KeyChar;
             TextBox t = sender as TextBox;
             if (nKey == '.' || nKey == 8)
                 return;
