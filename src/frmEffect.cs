@@ -18,7 +18,7 @@ namespace SimpleMP3Cutter
         /// <summary>
         /// The order of these values must match the order of the items added to lstEffect in
         /// frmEffect_Load and the entries in lstFFMpegEffects. The code casts between EffectType
-        /// and the list index in both directions, and also uses the literal indices 23, 24 and 25.
+        /// and the list index in both directions.
         /// </summary>
         public enum EffectType
         {
@@ -181,11 +181,11 @@ namespace SimpleMP3Cutter
 
         private void ShowEffect()
         {
-            // Indices 23 and 24 (SwapStereoChannels, MuteStereoChannels) are skipped because their
+            // SwapStereoChannels and MuteStereoChannels are skipped because their
             // lstArgs entries hold -map_channel options that GetArgs writes directly. Saving the
             // text box there would overwrite them with the empty filter string that GetArgs
             // returns for those two effects.
-            if (this.LastIndex != -1 && this.LastIndex!=23 && this.LastIndex!=24)
+            if (this.LastIndex != -1 && this.LastIndex!=(int)EffectType.SwapStereoChannels && this.LastIndex!=(int)EffectType.MuteStereoChannels)
             {
                 lstArgs[this.LastIndex] = txtEffectArgs.Text;
             }
@@ -198,7 +198,7 @@ namespace SimpleMP3Cutter
 
             this.btnPreview.Enabled = true;
 
-            if ((int)this.CurrentEffectType == (int)EffectType.FadeIn)
+            if (this.CurrentEffectType == EffectType.FadeIn)
             {
                 ucFade f = new ucFade();                
                 this.fplEffect.Controls.Add(f);                
@@ -216,44 +216,44 @@ namespace SimpleMP3Cutter
             }
             else if (this.CurrentEffectType == EffectType.AllPass)
             {
-                ucAllPass echo = new ucAllPass();
-                this.fplEffect.Controls.Add(echo);
+                ucAllPass allPass = new ucAllPass();
+                this.fplEffect.Controls.Add(allPass);
             }
             else if (this.CurrentEffectType == EffectType.Phaser)
             {
-                ucPhaser echo = new ucPhaser();
-                this.fplEffect.Controls.Add(echo);
+                ucPhaser phaser = new ucPhaser();
+                this.fplEffect.Controls.Add(phaser);
             }
             else if (this.CurrentEffectType == EffectType.Tempo)
             {
-                ucTempo echo = new ucTempo();
-                this.fplEffect.Controls.Add(echo);
+                ucTempo tempo = new ucTempo();
+                this.fplEffect.Controls.Add(tempo);
             }
             else if (this.CurrentEffectType == EffectType.BandPass)
             {
-                ucBandPass echo = new ucBandPass();
-                this.fplEffect.Controls.Add(echo);
+                ucBandPass bandPass = new ucBandPass();
+                this.fplEffect.Controls.Add(bandPass);
             }
             else if (this.CurrentEffectType == EffectType.BandReject)
             {
-                ucAllPass echo = new ucAllPass();
-                this.fplEffect.Controls.Add(echo);
+                ucAllPass bandReject = new ucAllPass();
+                this.fplEffect.Controls.Add(bandReject);
             }
             else if (this.CurrentEffectType == EffectType.Bass)
             {
-                ucBass echo = new ucBass();
-                this.fplEffect.Controls.Add(echo);
+                ucBass bass = new ucBass();
+                this.fplEffect.Controls.Add(bass);
             }
             else if (this.CurrentEffectType == EffectType.Bs2b)
             {
-                ucBs2b echo = new ucBs2b();
+                ucBs2b bs2b = new ucBs2b();
 
-                this.fplEffect.Controls.Add(echo);
+                this.fplEffect.Controls.Add(bs2b);
             }
             else if (this.CurrentEffectType == EffectType.Chorus)
             {
-                ucChorus echo = new ucChorus();
-                this.fplEffect.Controls.Add(echo);
+                ucChorus chorus = new ucChorus();
+                this.fplEffect.Controls.Add(chorus);
             }
             else if (this.CurrentEffectType == EffectType.EarWax)
             {
@@ -261,39 +261,39 @@ namespace SimpleMP3Cutter
             }
             else if (this.CurrentEffectType == EffectType.Equalizer)
             {
-                ucEqualizer echo = new ucEqualizer();
-                this.fplEffect.Controls.Add(echo);
+                ucEqualizer equalizer = new ucEqualizer();
+                this.fplEffect.Controls.Add(equalizer);
             }
             else if (this.CurrentEffectType == EffectType.Highpass)
             {
-                ucHighpass echo = new ucHighpass();
-                this.fplEffect.Controls.Add(echo);
+                ucHighpass highpass = new ucHighpass();
+                this.fplEffect.Controls.Add(highpass);
             }
             else if (this.CurrentEffectType == EffectType.Lowpass)
             {
-                ucHighpass echo = new ucHighpass();
-                echo.nudFrequency.Value = 500;
-                this.fplEffect.Controls.Add(echo);
+                ucHighpass lowpass = new ucHighpass();
+                lowpass.nudFrequency.Value = 500;
+                this.fplEffect.Controls.Add(lowpass);
             }
             else if (this.CurrentEffectType == EffectType.Treble)
             {
-                ucBass echo = new ucBass();
-                this.fplEffect.Controls.Add(echo);
+                ucBass treble = new ucBass();
+                this.fplEffect.Controls.Add(treble);
             }
             else if (this.CurrentEffectType == EffectType.Flanger)
             {
-                ucFlanger echo = new ucFlanger();
-                this.fplEffect.Controls.Add(echo);
+                ucFlanger flanger = new ucFlanger();
+                this.fplEffect.Controls.Add(flanger);
             }
             else if (this.CurrentEffectType == EffectType.Volume)
             {
-                ucVolume echo = new ucVolume();
-                this.fplEffect.Controls.Add(echo);
+                ucVolume volume = new ucVolume();
+                this.fplEffect.Controls.Add(volume);
             }
             else if (this.CurrentEffectType == EffectType.SilenceRemove)
             {
-                ucSilenceRemove echo = new ucSilenceRemove();
-                this.fplEffect.Controls.Add(echo);
+                ucSilenceRemove silenceRemove = new ucSilenceRemove();
+                this.fplEffect.Controls.Add(silenceRemove);
             }
             else if (this.CurrentEffectType == EffectType.Normalize)
             {
@@ -823,11 +823,9 @@ namespace SimpleMP3Cutter
 
                 // half1 is half of the pre-end part. For example, endmsecs 10000 and start2 7999
                 // give (10000 - 1 - 7999) / 2 = 1000.
-                decimal value = ((decimal)endmsecs -decimal.One- (decimal)start2);
-                decimal dec2 = new decimal(2);
-                int half1 = (int)(value / dec2);               
+                int half1 = (int)((endmsecs - 1m - start2) / 2);
 
-                int half2 = (int)((decimal)(endmsecs2-startmsecs2) / dec2);
+                int half2 = (int)((decimal)(endmsecs2-startmsecs2) / 2);
 
                 WaveViewer.AddLabelMsecs(start2, -half1);
                 WaveViewer.AddLabelMsecs(startmsecs2-half1+2, -half2);
@@ -904,9 +902,9 @@ namespace SimpleMP3Cutter
             // controls, which may have changed without an event that refreshes them.
             UpdateArgsTxt();
 
-            // When Crossfade (index 25) is checked, the dialog returns without building ffmpeg
+            // When Crossfade is checked, the dialog returns without building ffmpeg
             // arguments. The caller then reads the CrossFade* fields, which GetArgs filled in.
-            if (this.lstEffect.GetItemChecked(25))
+            if (this.lstEffect.GetItemChecked((int)EffectType.CrossFade))
             {
                 this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 return;
@@ -944,10 +942,10 @@ namespace SimpleMP3Cutter
         {
             string filter = "";
 
-            if ((int)this.CurrentEffectType == (int)EffectType.FadeIn)
+            if (this.CurrentEffectType == EffectType.FadeIn)
             {
                 ucFade f = (ucFade)this.fplEffect.Controls[0];
-                filter += "afade=t=in:st=0:curve=" + f.GetCurve() + ":d=" + Module.DecimalToString(f.nudFadeInSeconds.Value, 2);
+                filter += "afade=t=in:st=0:curve=" + f.GetCurve() + ":d=" + Module.DecimalToString(f.nudDuration.Value, 2);
             }
             else if (this.CurrentEffectType == EffectType.FadeOut)
             {
@@ -958,12 +956,12 @@ namespace SimpleMP3Cutter
                     // EFFECTS_INPUT_FADEOUT_START_MSECS is a placeholder that is replaced later
                     // with the fade-out start time in seconds. FadeOutMsecs records the fade
                     // length that is used to compute that start.
-                    filter += "afade=t=out:st=EFFECTS_INPUT_FADEOUT_START_MSECS:curve=" + f.GetCurve() + ":d=" + Module.DecimalToString(f.nudFadeInSeconds.Value, 2);
-                    this.FadeOutMsecs = (int)(f.nudFadeInSeconds.Value * 1000);
+                    filter += "afade=t=out:st=EFFECTS_INPUT_FADEOUT_START_MSECS:curve=" + f.GetCurve() + ":d=" + Module.DecimalToString(f.nudDuration.Value, 2);
+                    this.FadeOutMsecs = (int)(f.nudDuration.Value * 1000);
                 }
                 else
                 {                    
-                    filter += "afade=t=out:st=0:curve=" + f.GetCurve() + ":d=" + Module.DecimalToString(f.nudFadeInSeconds.Value, 2);
+                    filter += "afade=t=out:st=0:curve=" + f.GetCurve() + ":d=" + Module.DecimalToString(f.nudDuration.Value, 2);
                 }
             }
             else if (this.CurrentEffectType == EffectType.CrossFade)
@@ -973,7 +971,7 @@ namespace SimpleMP3Cutter
                 // 1500).
                 ucFade f = (ucFade)fplEffect.Controls[0];
                 CrossFadeType = f.GetCurve();
-                CrossFadeDuration = (int)(f.nudFadeInSeconds.Value * 1000);
+                CrossFadeDuration = (int)(f.nudDuration.Value * 1000);
                 CrossFadeFadeIn = f.chkCrossfadeFadeIn.Checked;
                 CrossFadeFadeOut = f.chkCrossfadeFadeOut.Checked;
             }
@@ -1060,18 +1058,18 @@ namespace SimpleMP3Cutter
 
                 for (int i = 0; i < f.fplSpeeds.Controls.Count; i++)
                 {
-                    NumericUpDown nudDecay = (NumericUpDown)f.fplSpeeds.Controls[i];
+                    NumericUpDown nudSpeed = (NumericUpDown)f.fplSpeeds.Controls[i];
                     if (i != 0) filter += "|";
-                    filter += Module.DecimalToString(nudDecay.Value, 1);
+                    filter += Module.DecimalToString(nudSpeed.Value, 1);
                 }
 
                 filter += ":";
 
                 for (int i = 0; i < f.fplDepths.Controls.Count; i++)
                 {
-                    NumericUpDown nudDecay = (NumericUpDown)f.fplDepths.Controls[i];
+                    NumericUpDown nudDepth = (NumericUpDown)f.fplDepths.Controls[i];
                     if (i != 0) filter += "|";
-                    filter += Module.DecimalToString(nudDecay.Value, 1);
+                    filter += Module.DecimalToString(nudDepth.Value, 1);
                 }
             }
             else if (this.CurrentEffectType == EffectType.EarWax)
@@ -1168,10 +1166,10 @@ namespace SimpleMP3Cutter
 
             for (int i = 0; i < this.lstEffect.Items.Count; i++)
             {                
-                // Indices 23 and 24 (SwapStereoChannels, MuteStereoChannels) hold -map_channel
+                // SwapStereoChannels and MuteStereoChannels hold -map_channel
                 // options rather than filters, so they go to OtherArgs outside the -af chain.
                 // Every other checked entry is joined into one comma-separated filter chain.
-                if (i != 24 && i!=23)
+                if (i != (int)EffectType.MuteStereoChannels && i!=(int)EffectType.SwapStereoChannels)
                 {                
                     if (this.lstEffect.GetItemChecked(i) && this.lstArgs[i] != "")
                     {
@@ -1547,13 +1545,13 @@ namespace SimpleMP3Cutter
 
         private void detailsShowHideControl1_ShowDetails(object sender, EventArgs e)
         {
-            var a1 = this.lstEffect.Anchor;
-            var a2 = this.grpEffect.Anchor;
-            var a3 = this.btnPreview.Anchor;
-            var a4 = this.pgPreview.Anchor;
-            var a5 = this.txtEffectArgs.Anchor;
-            var a6 = this.detailsShowHide.Anchor;
-            var a7 = this.lblEffectTxt.Anchor;
+            var lstEffectAnchor = this.lstEffect.Anchor;
+            var grpEffectAnchor = this.grpEffect.Anchor;
+            var btnPreviewAnchor = this.btnPreview.Anchor;
+            var pgPreviewAnchor = this.pgPreview.Anchor;
+            var txtEffectArgsAnchor = this.txtEffectArgs.Anchor;
+            var detailsShowHideAnchor = this.detailsShowHide.Anchor;
+            var lblEffectTxtAnchor = this.lblEffectTxt.Anchor;
             // Anchors are set to Top while the height changes so the controls do not stretch or
             // move. They are restored afterwards.
             this.lstEffect.Anchor = AnchorStyles.Top;
@@ -1572,24 +1570,24 @@ namespace SimpleMP3Cutter
             this.Height += 70;
             this.Top = Math.Max(0,this.Top - 70);
 
-            this.lstEffect.Anchor = a1;
-            this.grpEffect.Anchor = a2;
-            this.btnPreview.Anchor = a3;
-            this.pgPreview.Anchor = a4;
-            this.txtEffectArgs.Anchor = a5;
-            this.detailsShowHide.Anchor = a6;
-            this.lblEffectTxt.Anchor = a7;
+            this.lstEffect.Anchor = lstEffectAnchor;
+            this.grpEffect.Anchor = grpEffectAnchor;
+            this.btnPreview.Anchor = btnPreviewAnchor;
+            this.pgPreview.Anchor = pgPreviewAnchor;
+            this.txtEffectArgs.Anchor = txtEffectArgsAnchor;
+            this.detailsShowHide.Anchor = detailsShowHideAnchor;
+            this.lblEffectTxt.Anchor = lblEffectTxtAnchor;
         }
 
         private void detailsShowHideControl1_HideDetails(object sender, EventArgs e)
         {
-            var a1 = this.lstEffect.Anchor;
-            var a2 = this.grpEffect.Anchor;
-            var a3 = this.btnPreview.Anchor;
-            var a4 = this.pgPreview.Anchor;
-            var a5 = this.txtEffectArgs.Anchor;
-            var a6 = this.detailsShowHide.Anchor;
-            var a7 = this.lblEffectTxt.Anchor;
+            var lstEffectAnchor = this.lstEffect.Anchor;
+            var grpEffectAnchor = this.grpEffect.Anchor;
+            var btnPreviewAnchor = this.btnPreview.Anchor;
+            var pgPreviewAnchor = this.pgPreview.Anchor;
+            var txtEffectArgsAnchor = this.txtEffectArgs.Anchor;
+            var detailsShowHideAnchor = this.detailsShowHide.Anchor;
+            var lblEffectTxtAnchor = this.lblEffectTxt.Anchor;
             this.lstEffect.Anchor = AnchorStyles.Top;
             this.grpEffect.Anchor = AnchorStyles.Top;
             this.btnPreview.Anchor = AnchorStyles.Top;
@@ -1602,13 +1600,13 @@ namespace SimpleMP3Cutter
             this.Height -= 70;
             this.lblEffectTxt.Visible = false;
 
-            this.lstEffect.Anchor = a1;
-            this.grpEffect.Anchor = a2;
-            this.btnPreview.Anchor = a3;
-            this.pgPreview.Anchor = a4;
-            this.txtEffectArgs.Anchor = a5;
-            this.detailsShowHide.Anchor = a6;
-            this.lblEffectTxt.Anchor = a7;
+            this.lstEffect.Anchor = lstEffectAnchor;
+            this.grpEffect.Anchor = grpEffectAnchor;
+            this.btnPreview.Anchor = btnPreviewAnchor;
+            this.pgPreview.Anchor = pgPreviewAnchor;
+            this.txtEffectArgs.Anchor = txtEffectArgsAnchor;
+            this.detailsShowHide.Anchor = detailsShowHideAnchor;
+            this.lblEffectTxt.Anchor = lblEffectTxtAnchor;
         }
 
         private void chkApplyEffectsToSelectedLabels_CheckedChanged(object sender, EventArgs e)
@@ -1638,9 +1636,9 @@ namespace SimpleMP3Cutter
         private void lstEffect_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             int index = e.Index;
-            // Crossfade (index 25) is exclusive. Checking it unchecks every other effect, and
+            // Crossfade is exclusive. Checking it unchecks every other effect, and
             // checking any other effect unchecks Crossfade.
-            if (e.NewValue == CheckState.Checked && index == 25)
+            if (e.NewValue == CheckState.Checked && index == (int)EffectType.CrossFade)
             {
                 //crossfade
                 //do not check other effects
@@ -1654,9 +1652,9 @@ namespace SimpleMP3Cutter
             }
             else if (e.NewValue == CheckState.Checked)
             {
-                // Calling SetItemChecked raises ItemCheck again for index 25, but with Unchecked
+                // Calling SetItemChecked raises ItemCheck again for Crossfade, but with Unchecked
                 // as the new value, so the handler does nothing and does not recurse.
-                lstEffect.SetItemChecked(25, false);
+                lstEffect.SetItemChecked((int)EffectType.CrossFade, false);
             }
         }
     }

@@ -48,21 +48,21 @@ namespace SimpleMP3Cutter
 
         public void LoadEqualizerPresets()
         {
-            string dir = System.Environment.GetFolderPath(
+            string presetsFile = System.Environment.GetFolderPath(
                 System.Environment.SpecialFolder.ApplicationData) + @"\" + Module.ShortApplicationTitle + @"\equalizer-presets.txt";
 
             #region create equalizer preset file if not exists
             // On first run the bundled default file is copied into the user's folder. A failed
             // copy is ignored, and loading is then skipped.
-            if (!File.Exists(dir))
+            if (!File.Exists(presetsFile))
             {
-                if (!Directory.Exists(Path.GetDirectoryName(dir)))
+                if (!Directory.Exists(Path.GetDirectoryName(presetsFile)))
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(dir));
+                    Directory.CreateDirectory(Path.GetDirectoryName(presetsFile));
                 }
                 try
                 {
-                    File.Copy(Application.StartupPath + @"\equalizer-presets.txt", dir, true);
+                    File.Copy(Application.StartupPath + @"\equalizer-presets.txt", presetsFile, true);
                 }
                 catch (Exception)
                 {
@@ -70,7 +70,7 @@ namespace SimpleMP3Cutter
             }
             #endregion
             
-            if (File.Exists(dir))
+            if (File.Exists(presetsFile))
             {
                 // Both the combo list and the table are rebuilt together, so their indexes line
                 // up.
@@ -101,7 +101,7 @@ namespace SimpleMP3Cutter
                     dtPresets.Columns.Add(lstFrequencies[i].ToString() + "Hz", typeof(int));
                 }
 
-                using (StreamReader sr = new StreamReader(dir))
+                using (StreamReader sr = new StreamReader(presetsFile))
                 {
                     string line = null;
 
@@ -130,15 +130,9 @@ namespace SimpleMP3Cutter
                             // Legacy lines store inverted raw values, converted here as (31 - raw)
                             // * 12 / 32 and truncated toward zero. For example raw 0 gives 11.625,
                             // stored as 11; raw 31 gives 0; raw 63 gives -12.
-                            decimal v1 = 31 - Int32.Parse(temp);
+                            decimal offset = 31 - Int32.Parse(temp);
 
-                            decimal v2 = 12;
-
-                            decimal v3 = 32;
-
-                            int no1 = (int)((v1 * v2) / v3);
-
-                            dr["preamp"] = no1;
+                            dr["preamp"] = (int)((offset * 12) / 32);
                         }
                         #endregion
                         #region eq_data
@@ -149,15 +143,9 @@ namespace SimpleMP3Cutter
                             int[] nos = new int[arrtemp.Length];
                             for (int i = 0; i < arrtemp.Length; i++)
                             {
-                                decimal v1 = 31 - Int32.Parse(arrtemp[i]);
+                                decimal offset = 31 - Int32.Parse(arrtemp[i]);
 
-                                decimal v2 = 12;
-
-                                decimal v3 = 32;
-
-                                int no = (int)((v1 * v2) / v3);
-
-                                nos[i] = no;
+                                nos[i] = (int)((offset * 12) / 32);
                             }
 
                             // A legacy eq_data line fills the ten columns from 70Hz to 16000Hz
@@ -188,9 +176,7 @@ namespace SimpleMP3Cutter
                         {
                             // Save writes a preset without a preamp as "new_preamp=", which
                             // leaves it without one again.
-                            int no = Int32.Parse(s.Substring("new_preamp=".Length));
-
-                            dr["preamp"] = no;
+                            dr["preamp"] = Int32.Parse(s.Substring("new_preamp=".Length));
                         }
                         #endregion
                         #region new_eq_data=
@@ -329,7 +315,7 @@ namespace SimpleMP3Cutter
 
                     sw.Write("new_eq_data=");
 
-                    bool b = false;
+                    bool anyBandWritten = false;
                     for (int j = 0; j < dtPresets.Columns.Count; j++)
                     {
                         // Hz columns are recognised by their case-insensitive "hz" suffix, which
@@ -340,9 +326,9 @@ namespace SimpleMP3Cutter
 
                             // Writes every Hz column for every row in table column order. A DBNull
                             // cell becomes an empty value after the '|'.
-                            sw.Write((b ? "," : "") + hz + "|" + dr[j].ToString());
+                            sw.Write((anyBandWritten ? "," : "") + hz + "|" + dr[j].ToString());
 
-                            b = true;
+                            anyBandWritten = true;
                         }
                     }
 
