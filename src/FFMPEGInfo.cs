@@ -31,39 +31,39 @@ namespace SimpleMP3Cutter
             try
             {
                 frmLog.WriteToLog("Getting Audio Info", true);
-                System.Diagnostics.Process psImage = new System.Diagnostics.Process();
+                System.Diagnostics.Process psFFMpeg = new System.Diagnostics.Process();
 
                 if (Properties.Settings.Default.FFMPEG64Bit == 1)
                 {
-                    psImage.StartInfo.FileName = "ffmpeg64 ";
+                    psFFMpeg.StartInfo.FileName = "ffmpeg64 ";
                 }
                 else
                 {
-                    psImage.StartInfo.FileName = "ffmpeg32 ";
+                    psFFMpeg.StartInfo.FileName = "ffmpeg32 ";
                 }
-                psImage.StartInfo.WorkingDirectory = Application.StartupPath;
-                psImage.StartInfo.CreateNoWindow = true;
-                psImage.StartInfo.UseShellExecute = false;
-                psImage.StartInfo.RedirectStandardError = true;
-                psImage.StartInfo.RedirectStandardOutput = true;
-                psImage.OutputDataReceived += new System.Diagnostics.DataReceivedEventHandler(psImage_OutputDataReceived);
-                psImage.ErrorDataReceived += new System.Diagnostics.DataReceivedEventHandler(psImage_ErrorDataReceived);
+                psFFMpeg.StartInfo.WorkingDirectory = Application.StartupPath;
+                psFFMpeg.StartInfo.CreateNoWindow = true;
+                psFFMpeg.StartInfo.UseShellExecute = false;
+                psFFMpeg.StartInfo.RedirectStandardError = true;
+                psFFMpeg.StartInfo.RedirectStandardOutput = true;
+                psFFMpeg.OutputDataReceived += new System.Diagnostics.DataReceivedEventHandler(psFFMpeg_OutputDataReceived);
+                psFFMpeg.ErrorDataReceived += new System.Diagnostics.DataReceivedEventHandler(psFFMpeg_ErrorDataReceived);
 
-                psImage.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
+                psFFMpeg.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
                 // No output file is named, so all the details come from ffmpeg's stderr listing of
                 // the input.
-                psImage.StartInfo.Arguments = " -vn -i \"" + filepath + "\" -aframes 1";
+                psFFMpeg.StartInfo.Arguments = " -vn -i \"" + filepath + "\" -aframes 1";
 
                 LastFFMpegOutput = "";
                 last_line = "";
-                psImage.Start();
-                psImage.BeginErrorReadLine();
-                psImage.BeginOutputReadLine();
-                psImage.WaitForExit();
-                psImage.Close();
-                frmLog.WriteToLog("Executing FFMPEG with Arguments " + psImage.StartInfo.Arguments, true);
-                psImage.Dispose();
-                psImage = null;
+                psFFMpeg.Start();
+                psFFMpeg.BeginErrorReadLine();
+                psFFMpeg.BeginOutputReadLine();
+                psFFMpeg.WaitForExit();
+                psFFMpeg.Close();
+                frmLog.WriteToLog("Executing FFMPEG with Arguments " + psFFMpeg.StartInfo.Arguments, true);
+                psFFMpeg.Dispose();
+                psFFMpeg = null;
 
                 StringReader sr = new StringReader(LastFFMpegOutput);
                 string line;
@@ -125,7 +125,7 @@ namespace SimpleMP3Cutter
             }
         }
 
-        void psImage_ErrorDataReceived(object sender, System.Diagnostics.DataReceivedEventArgs e)
+        void psFFMpeg_ErrorDataReceived(object sender, System.Diagnostics.DataReceivedEventArgs e)
         {
             string txt = e.Data;
 
@@ -138,7 +138,7 @@ namespace SimpleMP3Cutter
             LastFFMpegOutput += txt + "\r\n";
         }
 
-        void psImage_OutputDataReceived(object sender, System.Diagnostics.DataReceivedEventArgs e)
+        void psFFMpeg_OutputDataReceived(object sender, System.Diagnostics.DataReceivedEventArgs e)
         {
         }
 
