@@ -99,14 +99,14 @@ namespace SimpleMP3Cutter
                     System.Text.RegularExpressions.Regex patt = new System.Text.RegularExpressions.Regex("^\\s+?Stream .+?Audio:(.+?)$", System.Text.RegularExpressions.RegexOptions.Multiline);
                     if (patt.IsMatch(AllMediaDetails))
                     {
-                        string[] sa = patt.Match(AllMediaDetails).Groups[1].Value.Split(new string[] { "," }, StringSplitOptions.None);
+                        string[] audioFields = patt.Match(AllMediaDetails).Groups[1].Value.Split(new string[] { "," }, StringSplitOptions.None);
                         // Substring(1) drops the space after each comma. Fewer than four fields
                         // throws, and fields already set keep their values.
-                        this.AudioFormat = sa[0].Substring(1);
-                        this.SamplingRate = sa[1].Substring(1);
-                        this.Channels = sa[2].Substring(1);
-                        this.BitsPerSample = sa[3].Substring(1);
-                        this.BitRate = sa.Length > 4 ? sa[4].Substring(1) : "";
+                        this.AudioFormat = audioFields[0].Substring(1);
+                        this.SamplingRate = audioFields[1].Substring(1);
+                        this.Channels = audioFields[2].Substring(1);
+                        this.BitsPerSample = audioFields[3].Substring(1);
+                        this.BitRate = audioFields.Length > 4 ? audioFields[4].Substring(1) : "";
                         // The Args forms would be "44100", "128K" and "2". Layouts other than
                         // stereo or mono pass through unchanged.
                         this.ArgsSamplingRate = this.SamplingRate.Replace(" Hz", "");
