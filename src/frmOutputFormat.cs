@@ -372,7 +372,7 @@ namespace SimpleMP3Cutter
                             o.sdefault = def;
                             o.parameter = parameter;
                            
-                            int store_n2 = f;
+                            int last_consumed_line = f;
                             f++;
                             // The named-value lines follow the parameter, indented. They end at a
                             // blank line or the next line starting with "-".
@@ -395,7 +395,7 @@ namespace SimpleMP3Cutter
                                     lstIntCmbValues.Add(cbv);
                                     start_nfrom += 1;
                                 }
-                                store_n2 = f;
+                                last_consumed_line = f;
                                 f++;
                             }
                             int ito = -1;
@@ -516,7 +516,7 @@ namespace SimpleMP3Cutter
                                 fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                                 // This steps back to the last line consumed, because the loop end
                                 // adds one. Without it, the next parameter line would be skipped.
-                                f = store_n2;
+                                f = last_consumed_line;
                             }
                         }
                         else if (stringValueRegex.IsMatch(line))
@@ -700,7 +700,7 @@ namespace SimpleMP3Cutter
 
                             fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                             
-                            int store_k     =    f;
+                            int last_consumed_line     =    f;
                              f++;
                             while (f < input.Count && input[f].Trim() != string.Empty && !input[f].Trim().StartsWith("-"))
                             {
@@ -738,14 +738,14 @@ namespace SimpleMP3Cutter
                                     parameters.Add(o);
                                     fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                                 }
-                                store_k = f;
+                                last_consumed_line = f;
                                f++;
                             }
                             fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                             
-                            // This has the same step-back rule as the int branch: store_k is the
+                            // This has the same step-back rule as the int branch: f goes back to the
                             // last consumed line, and the f++ below moves past it.
-                            f     =     store_k;
+                            f     =     last_consumed_line;
                         }
                         f++;
                     }
