@@ -255,8 +255,8 @@ namespace SimpleMP3Cutter
             added_encoders_parameters = true;
             float font_size = label1.Font.Size;
 
-            List<Label> lstLabel = new List<Label>();
-            List<Label> lstLBR = new List<Label>();
+            List<Label> lstDescLabels = new List<Label>();
+            List<Label> lstParameterLabels = new List<Label>();
 
             encoder                  =    encoder.ToLower();
             int combo_width = 285;
@@ -432,8 +432,8 @@ namespace SimpleMP3Cutter
                                
                                 cb.AutoSize = true;
                                 lstValueControls.Add(cb);
-                                lstLabel.Add(null);
-                                lstLBR.Add(null);
+                                lstDescLabels.Add(null);
+                                lstParameterLabels.Add(null);
                                 o.valueType = EncoderMuxerParameter.valueTypeEnum.flagType;
                                 parameters.Add(o);
                                 fplEncoderParameters.Controls.Add(cb);
@@ -458,8 +458,8 @@ namespace SimpleMP3Cutter
                                 label_int_paramneter.Font = new Font(label_int_paramneter.Font.FontFamily, font_size, FontStyle.Regular);
                                 fplEncoderParameters.Controls.Add(label_int_paramneter);
 
-                                lstLabel.Add(label_desc);
-                                lstLBR.Add(label_int_paramneter);
+                                lstDescLabels.Add(label_desc);
+                                lstParameterLabels.Add(label_int_paramneter);
                                
                                 if (lstIntCmbValues.Count > 0)
                                 {
@@ -539,8 +539,8 @@ namespace SimpleMP3Cutter
                             label_string_parameter.Font = new Font(label_string_parameter.Font.FontFamily, font_size, FontStyle.Regular);
                             fplEncoderParameters.Controls.Add(label_string_parameter);
 
-                            lstLabel.Add(label_desc2);
-                            lstLBR.Add(label_string_parameter);
+                            lstDescLabels.Add(label_desc2);
+                            lstParameterLabels.Add(label_string_parameter);
                            
                             EncoderMuxerParameter o = new EncoderMuxerParameter();
                             o.sdefault = def;
@@ -588,8 +588,8 @@ namespace SimpleMP3Cutter
                             label_float_parameter.Font = new Font(label_float_parameter.Font.FontFamily, font_size, FontStyle.Regular);
                             fplEncoderParameters.Controls.Add(label_float_parameter);
 
-                            lstLabel.Add(label_desc3);
-                            lstLBR.Add(label_float_parameter);
+                            lstDescLabels.Add(label_desc3);
+                            lstParameterLabels.Add(label_float_parameter);
 
                           
                             EncoderMuxerParameter o = new EncoderMuxerParameter();
@@ -648,8 +648,8 @@ namespace SimpleMP3Cutter
                             label_float_parameter.Font = new Font(label_float_parameter.Font.FontFamily, font_size, FontStyle.Regular);
                             fplEncoderParameters.Controls.Add(label_float_parameter);
 
-                            lstLabel.Add(label_desc3);
-                            lstLBR.Add(label_float_parameter);
+                            lstDescLabels.Add(label_desc3);
+                            lstParameterLabels.Add(label_float_parameter);
 
                            
                             EncoderMuxerParameter o = new EncoderMuxerParameter();
@@ -732,8 +732,8 @@ namespace SimpleMP3Cutter
                                     cbcb.Font = new Font(label_parameter.Font.FontFamily, font_size, FontStyle.Regular);
                                     fplEncoderParameters.Controls.Add(cbcb);
                                     lstValueControls.Add(cbcb);
-                                    lstLabel.Add(label_desc);
-                                    lstLBR.Add(label_parameter);
+                                    lstDescLabels.Add(label_desc);
+                                    lstParameterLabels.Add(label_parameter);
                                     o.flagParameter = cmb;
                                     parameters.Add(o);
                                     fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
@@ -770,18 +770,18 @@ namespace SimpleMP3Cutter
                 {
                     // The parameter-name label is widened to push its value control to that
                     // column, except when the label already sits at the row start.
-                    if (max_width - lstLBR[s].Left > 0 && lstLBR[s].Left != 3)
+                    if (max_width - lstParameterLabels[s].Left > 0 && lstParameterLabels[s].Left != 3)
                     {
-                        lstLBR[s].AutoSize = false;
-                        lstLBR[s].Width = max_width - lstLBR[s].Left;
+                        lstParameterLabels[s].AutoSize = false;
+                        lstParameterLabels[s].Width = max_width - lstParameterLabels[s].Left;
                     }
                     else
                     {
                         // If the value control wrapped onto another row than its description, a
                         // fixed-width spacer is inserted before it to indent it to the column.
-                        if (lstValueControls[s].Top != lstLabel[s].Top)
+                        if (lstValueControls[s].Top != lstDescLabels[s].Top)
                         {
-                            fplEncoderParameters.SetFlowBreak(lstLBR[s], true);
+                            fplEncoderParameters.SetFlowBreak(lstParameterLabels[s], true);
                             Label space2 = new Label();
                             space2.AutoSize = false;
                             space2.Width = max_width-3;
