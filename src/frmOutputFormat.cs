@@ -320,13 +320,13 @@ namespace SimpleMP3Cutter
                         fplEncoderParameters.Controls.Add(lmux);
                     }
 
-                    Label ifbreak = new Label();
-                    ifbreak.Text           =   " ";
-                    ifbreak.AutoSize       =   true;
+                    Label blank_spacer = new Label();
+                    blank_spacer.Text           =   " ";
+                    blank_spacer.AutoSize       =   true;
                     // A flow break after the heading and after the blank spacer starts each
                     // section on fresh rows.
                     fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
-                    fplEncoderParameters.Controls.Add(ifbreak);
+                    fplEncoderParameters.Controls.Add(blank_spacer);
                     fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
 
                     // A section runs until the first empty line in the help text.
@@ -419,7 +419,7 @@ namespace SimpleMP3Cutter
                                 // This removes the blank spacer added after the section heading,
                                 // so the first checkbox sits right under the heading. The width
                                 // check makes sure only that exact spacer label is removed.
-                                if (fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1] is Label && fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1].Text == " " && fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1].Width==ifbreak.Width)
+                                if (fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1] is Label && fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1].Text == " " && fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1].Width==blank_spacer.Width)
                                 {
                                     fplEncoderParameters.Controls.RemoveAt(fplEncoderParameters.Controls.Count - 1);
                                 }
@@ -782,12 +782,12 @@ namespace SimpleMP3Cutter
                         if (lstValueControls[s].Top != lstDescLabels[s].Top)
                         {
                             fplEncoderParameters.SetFlowBreak(lstParameterLabels[s], true);
-                            Label space2 = new Label();
-                            space2.AutoSize = false;
-                            space2.Width = max_width-3;
+                            Label indent_spacer = new Label();
+                            indent_spacer.AutoSize = false;
+                            indent_spacer.Width = max_width-3;
                             int index = fplEncoderParameters.Controls.IndexOf(lstValueControls[s]);
-                            fplEncoderParameters.Controls.Add(space2);
-                            fplEncoderParameters.Controls.SetChildIndex(space2, index);
+                            fplEncoderParameters.Controls.Add(indent_spacer);
+                            fplEncoderParameters.Controls.SetChildIndex(indent_spacer, index);
                          }
                     }
                 }
