@@ -721,17 +721,17 @@ namespace SimpleMP3Cutter
                                     Match comboRegexMatch = comboRegex.Match(line);
                                     string cmb = comboRegexMatch.Groups["cmb"].Value.Trim();
                                     string cmb_desc = comboRegexMatch.Groups["desc"].Value.Trim();
-                                    CheckBox cbcb = new CheckBox();
-                                    cbcb.Text = cmb + (cmb_desc.Trim() == string.Empty ? "" : " - " + cmb_desc);
-                                    cbcb.ThreeState = true;
+                                    CheckBox flag_value_box = new CheckBox();
+                                    flag_value_box.Text = cmb + (cmb_desc.Trim() == string.Empty ? "" : " - " + cmb_desc);
+                                    flag_value_box.ThreeState = true;
                                     // Indeterminate means "leave as the engine default". Only
                                     // boxes moved to checked or unchecked produce a +name or
                                     // -name.
-                                    cbcb.CheckState = CheckState.Indeterminate;
-                                    cbcb.AutoSize = true;
-                                    cbcb.Font = new Font(label_parameter.Font.FontFamily, font_size, FontStyle.Regular);
-                                    fplEncoderParameters.Controls.Add(cbcb);
-                                    lstValueControls.Add(cbcb);
+                                    flag_value_box.CheckState = CheckState.Indeterminate;
+                                    flag_value_box.AutoSize = true;
+                                    flag_value_box.Font = new Font(label_parameter.Font.FontFamily, font_size, FontStyle.Regular);
+                                    fplEncoderParameters.Controls.Add(flag_value_box);
+                                    lstValueControls.Add(flag_value_box);
                                     lstDescLabels.Add(label_desc);
                                     lstParameterLabels.Add(label_parameter);
                                     o.flagParameter = cmb;
