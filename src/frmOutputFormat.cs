@@ -250,7 +250,7 @@ namespace SimpleMP3Cutter
             string muxers = "";
             if (noext != null)
                 muxers  =  noext.Attributes.GetNamedItem("label").Value;
-            string[] muxers2 = muxers.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] muxer_names = muxers.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
    
             added_encoders_parameters = true;
             float font_size = label1.Font.Size;
@@ -273,9 +273,9 @@ namespace SimpleMP3Cutter
                         break;
                     }
                 }
-                for (int m = 0; m < muxers2.Length; m++)
+                for (int m = 0; m < muxer_names.Length; m++)
                 {
-                    if (line.ToLower().StartsWith(muxers2[m].ToLower()))
+                    if (line.ToLower().StartsWith(muxer_names[m].ToLower()))
                     {
                         ok = true;
                         break;
