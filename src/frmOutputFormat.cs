@@ -1009,7 +1009,7 @@ namespace SimpleMP3Cutter
 
         private bool InFillEncoders = false;
 
-        private void SaveChangedParametersArgs(XmlNode nopre)
+        private void SaveChangedParametersArgs(XmlNode savedValues)
         {
             string ext = cmbFileExtension.Text.Trim().ToLower();
 
@@ -1020,12 +1020,12 @@ namespace SimpleMP3Cutter
 
             // Only entries for the current extension are cleared before rewriting. Values saved
             // for other extensions of the same encoder are kept.
-            XmlNodeList savedValueExtendedNodes = nopre.SelectNodes(".//SavedExtendedValue[@fileext='" + ext+"']");
+            XmlNodeList savedValueExtendedNodes = savedValues.SelectNodes(".//SavedExtendedValue[@fileext='" + ext+"']");
             if (savedValueExtendedNodes != null)
             {
                 foreach (XmlNode n in savedValueExtendedNodes)
                 {
-                    nopre.RemoveChild(n);
+                    savedValues.RemoveChild(n);
                 }
             }
 
@@ -1056,7 +1056,7 @@ namespace SimpleMP3Cutter
                                 paramname.Value = f.ToString();
                                 ele.Attributes.Append(paramname);
                                 ele.InnerText = "+";
-                                nopre.AppendChild(ele);
+                                savedValues.AppendChild(ele);
                             }
                             else if (((CheckBox)lstValueControls[f]).CheckState == CheckState.Unchecked)
                             {
@@ -1074,7 +1074,7 @@ namespace SimpleMP3Cutter
                                 paramname.Value = f.ToString();
                                 ele.Attributes.Append(paramname);
                                 ele.InnerText = "-";
-                                nopre.AppendChild(ele);
+                                savedValues.AppendChild(ele);
 
                             }
                         }
@@ -1095,7 +1095,7 @@ namespace SimpleMP3Cutter
                             paramname.Value = f.ToString();
                             ele.Attributes.Append(paramname);
                             ele.InnerText = ((CheckBox)lstValueControls[f]).Checked.ToString();
-                            nopre.AppendChild(ele);
+                            savedValues.AppendChild(ele);
                         }
                     }
                 }
@@ -1117,7 +1117,7 @@ namespace SimpleMP3Cutter
                         paramname.Value = f.ToString();
                         ele.Attributes.Append(paramname);
                         ele.InnerText = ((ComboBox)lstValueControls[f]).SelectedIndex.ToString();
-                        nopre.AppendChild(ele);
+                        savedValues.AppendChild(ele);
                     }
                 }
                 else if (lstValueControls[f] is NumericUpDown)
@@ -1140,7 +1140,7 @@ namespace SimpleMP3Cutter
                         // The number is saved with a dot decimal separator. The loader parses it
                         // as en-US, so the value survives a change of system locale.
                         ele.InnerText = ((NumericUpDown)lstValueControls[f]).Value.ToString().Replace(",", ".");
-                        nopre.AppendChild(ele);
+                        savedValues.AppendChild(ele);
                     }
                 }
                 else if (lstValueControls[f] is TextBox)
@@ -1161,7 +1161,7 @@ namespace SimpleMP3Cutter
                         paramname.Value = f.ToString();
                         ele.Attributes.Append(paramname);
                         ele.InnerText = ((TextBox)lstValueControls[f]).Text;
-                        nopre.AppendChild(ele);
+                        savedValues.AppendChild(ele);
                     }
                 }
             }
