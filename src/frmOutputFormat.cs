@@ -1476,15 +1476,15 @@ namespace SimpleMP3Cutter
                             {
                                 maxbr = br[f].Substring(iind + 1).Trim();
 
-                                decimal minsrd = SimpleMP3Cutter.Module.StringToDecimal(minbr);
-                                decimal maxsrd = SimpleMP3Cutter.Module.StringToDecimal(maxbr);
+                                decimal minbrd = SimpleMP3Cutter.Module.StringToDecimal(minbr);
+                                decimal maxbrd = SimpleMP3Cutter.Module.StringToDecimal(maxbr);
 
                                 // As in the sample-rate branch, a source bitrate that does not
                                 // parse only hides the "Same as Source" entry.
                                 try
                                 {
                                     decimal lfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
-                                    if (lfbr >= minsrd && lfbr <= maxsrd)
+                                    if (lfbr >= minbrd && lfbr <= maxbrd)
                                         existsbr = true;
                                 }
                                 catch { }
@@ -1493,13 +1493,13 @@ namespace SimpleMP3Cutter
                                 // This uses the same 15-step split as the sample-rate range. For
                                 // example, 32-320 gives a step of 19.2, so the entries are 32,
                                 // 51.20, 70.40, … 300.80 and 320.
-                                decimal diff = maxsrd - minsrd;
+                                decimal diff = maxbrd - minbrd;
                                 decimal step = new decimal(15);
                                 decimal inc = diff / step;
                                 cmbBitRate.Items.Add(minbr);
                                 for (int k = 1; k < 15; k++)
                                 {
-                                    decimal val = minsrd + k * inc;
+                                    decimal val = minbrd + k * inc;
                                     if (val > new decimal(1000))
                                     {
                                         decimal dec = new decimal(1000);
