@@ -2053,20 +2053,20 @@ namespace SimpleMP3Cutter
 
 
             //Test -args excutable arguments format string
-            string ttargs = txtArgs.Text;
+            string test_args = txtArgs.Text;
             // The placeholders are swapped for real source values only for the test run. txtArgs
             // keeps the placeholders and is saved with them.
-            ttargs = ttargs.Replace("[SAME_SAMPLE_RATE_AS_SOURCE]", frmMainOwner.finfo.ArgsSamplingRate);
-            ttargs = ttargs.Replace("[SAME_CHANNELS_AS_SOURCE]", frmMainOwner.finfo.ArgsChannels);
-            ttargs = ttargs.Replace("[SAME_BITS_PER_SAMPLE_AS_SOURCE]", frmMainOwner.finfo.BitsPerSample);
-            ttargs = ttargs.Replace("[SAME_BITRATE_AS_SOURCE]", frmMainOwner.finfo.ArgsBitRate);
+            test_args = test_args.Replace("[SAME_SAMPLE_RATE_AS_SOURCE]", frmMainOwner.finfo.ArgsSamplingRate);
+            test_args = test_args.Replace("[SAME_CHANNELS_AS_SOURCE]", frmMainOwner.finfo.ArgsChannels);
+            test_args = test_args.Replace("[SAME_BITS_PER_SAMPLE_AS_SOURCE]", frmMainOwner.finfo.BitsPerSample);
+            test_args = test_args.Replace("[SAME_BITRATE_AS_SOURCE]", frmMainOwner.finfo.ArgsBitRate);
             // The additional parameters are already inside txtArgs from GetArgs, and this line
             // appends them a second time for the test.
-            ttargs += " " + txtAdditionalFFMpegParameters.Text;
+            test_args += " " + txtAdditionalFFMpegParameters.Text;
             FFMpegTest ffmpegtest = new FFMpegTest(frmMainOwner);
             // Nothing is saved and the dialog stays open unless the engine accepts the arguments
             // for the chosen extension.
-            if (!ffmpegtest.TestIfFormatArgsCorrect(ttargs, cmbFileExtension.Text))
+            if (!ffmpegtest.TestIfFormatArgsCorrect(test_args, cmbFileExtension.Text))
             {
                 Module.ShowMessage("Wrong Output Format Settings ! Try changing them !");
                 return;
