@@ -1940,8 +1940,7 @@ namespace SimpleMP3Cutter
                 if (tabControl1.SelectedTab == tabPage2)
                 {
                     //generate output string
-                    string outputstr = GetArgs();
-                    txtArgs.Text = outputstr;
+                    txtArgs.Text = GetArgs();
                 }
         }
 
