@@ -52,12 +52,12 @@ namespace SimpleMP3Cutter
           
             // The engine help text is kept line by line. ShowEncoderParameters parses it every
             // time the parameter page is built.
-            using (StreamReader b = new StreamReader(Application.StartupPath + "\\fullhelp.txt"))
+            using (StreamReader reader = new StreamReader(Application.StartupPath + "\\fullhelp.txt"))
             {
-                string sb = null;
-                while ((sb = b.ReadLine()) != null)
+                string help_line = null;
+                while ((help_line = reader.ReadLine()) != null)
                 {
-                    input.Add(sb);
+                    input.Add(help_line);
                 }
             }
         }
