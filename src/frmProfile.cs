@@ -289,7 +289,7 @@ namespace SimpleMP3Cutter
 		/// Writes the default profiles when no settings file exists. The first row must stay the
 		/// "Same as Input" row, because the reading code treats row 0 specially.
 		/// </summary>
-		private void WriteSettingsTest()
+		private void WriteDefaultProfileSettings()
 		{
 			System.Data.DataTable dt  =new DataTable("profile_settings");
 			
@@ -486,7 +486,7 @@ namespace SimpleMP3Cutter
 			lstFormatSettingsName.Clear();
 			if (!File.Exists(Module.AppDataDirectory + "settings\\profile_settings.xml"))
 			{
-				WriteSettingsTest();
+				WriteDefaultProfileSettings();
 			}
 			
 			// Index 0 of both lists stands for "Same as Input". Its entry in lstFormatSettings is
