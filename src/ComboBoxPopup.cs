@@ -71,7 +71,7 @@ namespace SimpleMP3Cutter
             if (txt.IndexOf(" - ") < 0)
             {
                 SizeF szBottom = e.Graphics.MeasureString(txt, this.Font);
-                e.Graphics.DrawString(txt, this.Font, Brushes.Black, new RectangleF((float)topTextBoxRectangle.X, (float)(topTextBoxRectangle.Y + yDelta), szBottom.Width, (float)topTextBoxRectangle.Height));
+                e.Graphics.DrawString(txt, this.Font, Brushes.Black, new RectangleF(topTextBoxRectangle.X, topTextBoxRectangle.Y + yDelta, szBottom.Width, topTextBoxRectangle.Height));
             }
             else
             {
@@ -82,12 +82,12 @@ namespace SimpleMP3Cutter
                 System.Drawing.Font fReg = new System.Drawing.Font(this.Font, System.Drawing.FontStyle.Regular);
                 System.Drawing.Font fBold = new System.Drawing.Font(this.Font, System.Drawing.FontStyle.Bold);
                 SizeF szBold = e.Graphics.MeasureString(txtBold, fBold);
-                e.Graphics.DrawString(txtBold, fBold, Brushes.Black, new RectangleF((float)topTextBoxRectangle.X, (float)(topTextBoxRectangle.Y + yDelta), szBold.Width, (float)topTextBoxRectangle.Height));
+                e.Graphics.DrawString(txtBold, fBold, Brushes.Black, new RectangleF(topTextBoxRectangle.X, topTextBoxRectangle.Y + yDelta, szBold.Width, topTextBoxRectangle.Height));
 
                 SizeF szSmall = e.Graphics.MeasureString(txtRegular, fReg);
                 // The regular part starts where the bold text ends and is drawn one pixel higher
                 // than the bold part.
-                e.Graphics.DrawString(txtRegular, fReg, Brushes.Black, new RectangleF((float)(topTextBoxRectangle.X + szBold.Width), (float)(topTextBoxRectangle.Y + yDelta2), szBold.Width + szSmall.Width, (float)topTextBoxRectangle.Height));
+                e.Graphics.DrawString(txtRegular, fReg, Brushes.Black, new RectangleF(topTextBoxRectangle.X + szBold.Width, topTextBoxRectangle.Y + yDelta2, szBold.Width + szSmall.Width, topTextBoxRectangle.Height));
                 fReg.Dispose();
                 fBold.Dispose();
             }

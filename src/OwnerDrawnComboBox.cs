@@ -92,8 +92,8 @@ namespace SimpleMP3Cutter
                 Brushes.Black,
                 new RectangleF(e.Bounds.X,
                                 e.Bounds.Y,
-                                (float)size.Width,
-                                (float)e.Bounds.Height));
+                                size.Width,
+                                e.Bounds.Height));
             }
             else
             {
@@ -110,8 +110,8 @@ namespace SimpleMP3Cutter
                     Brushes.Black,
                     new RectangleF(e.Bounds.X,
                                     e.Bounds.Y,
-                                    (float)textSize.Width,
-                                    (float)e.Bounds.Height));
+                                    textSize.Width,
+                                    e.Bounds.Height));
 
                 SizeF sizeR = e.Graphics.MeasureString(sString2, FontR);
 
@@ -121,7 +121,7 @@ namespace SimpleMP3Cutter
                     new RectangleF(e.Bounds.X + textSize.Width,
                                     e.Bounds.Y,
                                     textSize.Width + sizeR.Width,
-                                    (float)e.Bounds.Height));
+                                    e.Bounds.Height));
                 FontR.Dispose();
             }
 
