@@ -1344,11 +1344,11 @@ namespace SimpleMP3Cutter
                         {
                             try
                             {
-                                decimal srcsr = SimpleMP3Cutter.Module.StringToDecimal(sr[f].Trim());
+                                decimal listsr = SimpleMP3Cutter.Module.StringToDecimal(sr[f].Trim());
                                 // Encoders are compared with the source via finfo. Parse failures
                                 // only hide the "Same as Source" entry.
                                 decimal sfsr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsSamplingRate);
-                                if (srcsr == sfsr)
+                                if (listsr == sfsr)
                                     existssr = true;
                             }
                             catch { }
@@ -1443,9 +1443,9 @@ namespace SimpleMP3Cutter
 
                             try
                             {
-                                decimal lfbr = SimpleMP3Cutter.Module.StringToDecimal(br[f].Trim());
-                                decimal gfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
-                                if (lfbr == gfbr)
+                                decimal listbr = SimpleMP3Cutter.Module.StringToDecimal(br[f].Trim());
+                                decimal sfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
+                                if (listbr == sfbr)
                                     existsbr = true;
                             }
                             catch { }
@@ -1463,9 +1463,9 @@ namespace SimpleMP3Cutter
                             {
                                 try
                                 {
-                                    decimal lfbr = SimpleMP3Cutter.Module.StringToDecimal(minbr.Trim());
-                                    decimal gfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
-                                    if (gfbr >= lfbr)
+                                    decimal sminbr = SimpleMP3Cutter.Module.StringToDecimal(minbr.Trim());
+                                    decimal sfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
+                                    if (sfbr >= sminbr)
                                         existsbr = true;
                                 }
                                 catch { }
@@ -1483,8 +1483,8 @@ namespace SimpleMP3Cutter
                                 // parse only hides the "Same as Source" entry.
                                 try
                                 {
-                                    decimal lfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
-                                    if (lfbr >= minbrd && lfbr <= maxbrd)
+                                    decimal sfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
+                                    if (sfbr >= minbrd && sfbr <= maxbrd)
                                         existsbr = true;
                                 }
                                 catch { }
