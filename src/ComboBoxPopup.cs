@@ -62,7 +62,7 @@ namespace SimpleMP3Cutter
 
             int yDelta = 4;
 
-            int yDelta2 = 3;
+            int yDeltaRegular = 3;
             // Splits just after the space before " - ". For "MP3 - MPEG audio", the bold part is
             // "MP3 " and the regular part is "- MPEG audio".
             int idxSpace = txt.IndexOf(" - ") + 1;
@@ -70,8 +70,8 @@ namespace SimpleMP3Cutter
             // Bold part
             if (txt.IndexOf(" - ") < 0)
             {
-                SizeF szBottom = e.Graphics.MeasureString(txt, this.Font);
-                e.Graphics.DrawString(txt, this.Font, Brushes.Black, new RectangleF(topTextBoxRectangle.X, topTextBoxRectangle.Y + yDelta, szBottom.Width, topTextBoxRectangle.Height));
+                SizeF szText = e.Graphics.MeasureString(txt, this.Font);
+                e.Graphics.DrawString(txt, this.Font, Brushes.Black, new RectangleF(topTextBoxRectangle.X, topTextBoxRectangle.Y + yDelta, szText.Width, topTextBoxRectangle.Height));
             }
             else
             {
@@ -87,7 +87,7 @@ namespace SimpleMP3Cutter
                 SizeF szSmall = e.Graphics.MeasureString(txtRegular, fReg);
                 // The regular part starts where the bold text ends and is drawn one pixel higher
                 // than the bold part.
-                e.Graphics.DrawString(txtRegular, fReg, Brushes.Black, new RectangleF(topTextBoxRectangle.X + szBold.Width, topTextBoxRectangle.Y + yDelta2, szBold.Width + szSmall.Width, topTextBoxRectangle.Height));
+                e.Graphics.DrawString(txtRegular, fReg, Brushes.Black, new RectangleF(topTextBoxRectangle.X + szBold.Width, topTextBoxRectangle.Y + yDeltaRegular, szBold.Width + szSmall.Width, topTextBoxRectangle.Height));
                 fReg.Dispose();
                 fBold.Dispose();
             }
