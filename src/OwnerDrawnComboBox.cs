@@ -97,15 +97,15 @@ namespace SimpleMP3Cutter
             }
             else
             {
-                string sString1 = itemString.Substring(0, subStrPos);
-                string sString2 = itemString.Substring(subStrPos);
+                string firstPart = itemString.Substring(0, subStrPos);
+                string secondPart = itemString.Substring(subStrPos);
                 // The part after the split is always drawn regular. It starts where the measured
                 // first part ends.
                 Font FontR = new Font(this.Font, FontStyle.Regular);
 
-                SizeF textSize = e.Graphics.MeasureString(sString1, this.Font);
+                SizeF textSize = e.Graphics.MeasureString(firstPart, this.Font);
 
-                e.Graphics.DrawString(sString1,
+                e.Graphics.DrawString(firstPart,
                     this.Font,
                     Brushes.Black,
                     new RectangleF(e.Bounds.X,
@@ -113,9 +113,9 @@ namespace SimpleMP3Cutter
                                     textSize.Width,
                                     e.Bounds.Height));
 
-                SizeF sizeR = e.Graphics.MeasureString(sString2, FontR);
+                SizeF sizeR = e.Graphics.MeasureString(secondPart, FontR);
 
-                e.Graphics.DrawString(sString2,
+                e.Graphics.DrawString(secondPart,
                     FontR,
                     Brushes.Black,
                     new RectangleF(e.Bounds.X + textSize.Width,
