@@ -58,15 +58,15 @@ namespace SimpleMP3Cutter
 
             // "All Formats" is always index 0. Document groups follow from index 1 in document
             // order, one past their position in fcategories and fcategoriesIds.
-            var fcat = new FormatCategory(TranslateHelper.Translate("All Formats"));
-            FormatCategories.Add(fcat);
+            var catAll = new FormatCategory(TranslateHelper.Translate("All Formats"));
+            FormatCategories.Add(catAll);
 
             for (int i = 0; i < xmlFormatTypes.Count; i++)
             {
-                var tfcat = new FormatCategory(TranslateHelper.Translate(xmlFormatTypes[i].Attributes.GetNamedItem("name").Value));
-                fcategories.Add(tfcat);
+                var catType = new FormatCategory(TranslateHelper.Translate(xmlFormatTypes[i].Attributes.GetNamedItem("name").Value));
+                fcategories.Add(catType);
                 fcategoriesIds.Add(xmlFormatTypes[i].Attributes.GetNamedItem("id").Value);
-                this.FormatCategories.Add(tfcat);
+                this.FormatCategories.Add(catType);
             }
 
 
@@ -92,7 +92,7 @@ namespace SimpleMP3Cutter
                 if (findex >= 0)
                 {
                     // The same MediaFormat object goes into its group and into All Formats.
-                    fcategories[findex].AddFormat(fname, fext, fdesc, fcat);
+                    fcategories[findex].AddFormat(fname, fext, fdesc, catAll);
                 }
             }
 
