@@ -366,11 +366,11 @@ namespace SimpleMP3Cutter
                             int start_nfrom = nfrom;
 
                             List<ComboBoxItemTextValue> lstIntCmbValues = new List<ComboBoxItemTextValue>();
-                            EncoderMuxerParameter o = new EncoderMuxerParameter();
-                            o.from = from;
-                            o.to = to;
-                            o.sdefault = def;
-                            o.parameter = parameter;
+                            EncoderMuxerParameter option = new EncoderMuxerParameter();
+                            option.from = from;
+                            option.to = to;
+                            option.sdefault = def;
+                            option.parameter = parameter;
                            
                             int last_consumed_line = f;
                             f++;
@@ -434,8 +434,8 @@ namespace SimpleMP3Cutter
                                 lstValueControls.Add(cb);
                                 lstDescLabels.Add(null);
                                 lstParameterLabels.Add(null);
-                                o.valueType = EncoderMuxerParameter.valueTypeEnum.flagType;
-                                parameters.Add(o);
+                                option.valueType = EncoderMuxerParameter.valueTypeEnum.flagType;
+                                parameters.Add(option);
                                 fplEncoderParameters.Controls.Add(cb);
                                 cb.Left = 0;
                                 fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
@@ -472,12 +472,12 @@ namespace SimpleMP3Cutter
                                         // twoloop", "default -1").
                                         if (lstIntCmbValues[m].Value.ToString() == def || lstIntCmbValues[m].Text.StartsWith(def + " "))
                                             cmbValues.SelectedIndex = m;
-                                        o.intCmbValues.Add(lstIntCmbValues[m].Value);
+                                        option.intCmbValues.Add(lstIntCmbValues[m].Value);
                                     }
                                     cmbValues.Width        =   combo_width;
                                     cmbValues.Font = new Font(cmbValues.Font.FontFamily, font_size, FontStyle.Regular);
                                     lstValueControls.Add(cmbValues);
-                                    o.valueType = EncoderMuxerParameter.valueTypeEnum.intCmbType;
+                                    option.valueType = EncoderMuxerParameter.valueTypeEnum.intCmbType;
                                     fplEncoderParameters.Controls.Add(cmbValues);
                                 }
                                 else
@@ -508,10 +508,10 @@ namespace SimpleMP3Cutter
                                         }
                                     }
                                     lstValueControls.Add(nudint);
-                                    o.valueType = EncoderMuxerParameter.valueTypeEnum.intType;
+                                    option.valueType = EncoderMuxerParameter.valueTypeEnum.intType;
                                     fplEncoderParameters.Controls.Add(nudint);
                                 }
-                                parameters.Add(o);
+                                parameters.Add(option);
                               
                                 fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                                 // This steps back to the last line consumed, because the loop end
@@ -542,17 +542,17 @@ namespace SimpleMP3Cutter
                             lstDescLabels.Add(label_desc2);
                             lstParameterLabels.Add(label_string_parameter);
                            
-                            EncoderMuxerParameter o = new EncoderMuxerParameter();
-                            o.sdefault = def;
-                            o.parameter = parameter;
+                            EncoderMuxerParameter option = new EncoderMuxerParameter();
+                            option.sdefault = def;
+                            option.parameter = parameter;
                           
                             TextBox txt = new TextBox();
                             txt.Width = 185;
                             txt.Text = def;
                             lstValueControls.Add(txt);
                             fplEncoderParameters.Controls.Add(txt);
-                            o.valueType = EncoderMuxerParameter.valueTypeEnum.stringType;
-                            parameters.Add(o);
+                            option.valueType = EncoderMuxerParameter.valueTypeEnum.stringType;
+                            parameters.Add(option);
                              fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                         }
                         else if (floatValueRegex.IsMatch(line))
@@ -592,11 +592,11 @@ namespace SimpleMP3Cutter
                             lstParameterLabels.Add(label_float_parameter);
 
                           
-                            EncoderMuxerParameter o = new EncoderMuxerParameter();
-                            o.sdefault = def;
-                            o.from = from;
-                            o.to = to;
-                            o.parameter = parameter;
+                            EncoderMuxerParameter option = new EncoderMuxerParameter();
+                            option.sdefault = def;
+                            option.from = from;
+                            option.to = to;
+                            option.parameter = parameter;
                            
                             NumericUpDown nudf = new NumericUpDown();
                             nudf.Minimum = dfrom;
@@ -610,8 +610,8 @@ namespace SimpleMP3Cutter
                             nudf.Increment = 0.1M;
                             nudf.DecimalPlaces = 6;
                             lstValueControls.Add(nudf);
-                            o.valueType = EncoderMuxerParameter.valueTypeEnum.floatType;
-                            parameters.Add(o);
+                            option.valueType = EncoderMuxerParameter.valueTypeEnum.floatType;
+                            parameters.Add(option);
                             fplEncoderParameters.Controls.Add(nudf);
                             fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                         }
@@ -652,11 +652,11 @@ namespace SimpleMP3Cutter
                             lstParameterLabels.Add(label_float_parameter);
 
                            
-                            EncoderMuxerParameter o = new EncoderMuxerParameter();
-                            o.sdefault = def;
-                            o.from = from;
-                            o.to = to;
-                            o.parameter = parameter;
+                            EncoderMuxerParameter option = new EncoderMuxerParameter();
+                            option.sdefault = def;
+                            option.from = from;
+                            option.to = to;
+                            option.parameter = parameter;
                            
                             NumericUpDown nudbl = new NumericUpDown();
                             nudbl.Minimum = dfrom;
@@ -668,8 +668,8 @@ namespace SimpleMP3Cutter
                             nudbl.Increment = 0.1M;
                             nudbl.DecimalPlaces = 6;
                             lstValueControls.Add(nudbl);
-                            o.valueType = EncoderMuxerParameter.valueTypeEnum.doubleType;
-                            parameters.Add(o);
+                            option.valueType = EncoderMuxerParameter.valueTypeEnum.doubleType;
+                            parameters.Add(option);
                             fplEncoderParameters.Controls.Add(nudbl);
                             fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                         }
@@ -693,10 +693,10 @@ namespace SimpleMP3Cutter
                             fplEncoderParameters.Controls.Add(label_parameter);
 
                            
-                            EncoderMuxerParameter o = new EncoderMuxerParameter();
-                            o.sdefault = def;
-                            o.parameter = parameter;
-                            o.valueType = EncoderMuxerParameter.valueTypeEnum.FFMpegFlagType;
+                            EncoderMuxerParameter option = new EncoderMuxerParameter();
+                            option.sdefault = def;
+                            option.parameter = parameter;
+                            option.valueType = EncoderMuxerParameter.valueTypeEnum.FFMpegFlagType;
 
                             fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                             
@@ -713,10 +713,10 @@ namespace SimpleMP3Cutter
                                      // checkbox, all with the same parameter name.
                                      // GetChangedParametersArgs relies on these entries being
                                      // adjacent to merge them into one argument.
-                                     o = new EncoderMuxerParameter();
-                                    o.sdefault = def;
-                                    o.parameter = parameter;
-                                    o.valueType = EncoderMuxerParameter.valueTypeEnum.FFMpegFlagType;
+                                     option = new EncoderMuxerParameter();
+                                    option.sdefault = def;
+                                    option.parameter = parameter;
+                                    option.valueType = EncoderMuxerParameter.valueTypeEnum.FFMpegFlagType;
 
                                     Match comboRegexMatch = comboRegex.Match(line);
                                     string cmb = comboRegexMatch.Groups["cmb"].Value.Trim();
@@ -734,8 +734,8 @@ namespace SimpleMP3Cutter
                                     lstValueControls.Add(flag_value_box);
                                     lstDescLabels.Add(label_desc);
                                     lstParameterLabels.Add(label_parameter);
-                                    o.flagParameter = cmb;
-                                    parameters.Add(o);
+                                    option.flagParameter = cmb;
+                                    parameters.Add(option);
                                     fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                                 }
                                 last_consumed_line = f;
