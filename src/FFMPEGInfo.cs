@@ -31,39 +31,39 @@ namespace SimpleMP3Cutter
             try
             {
                 frmLog.WriteToLog("Getting Audio Info", true);
-                System.Diagnostics.Process psImage = new System.Diagnostics.Process();
+                System.Diagnostics.Process psFFMpeg = new System.Diagnostics.Process();
 
                 if (Properties.Settings.Default.FFMPEG64Bit == 1)
                 {
-                    psImage.StartInfo.FileName = "ffmpeg64 ";
+                    psFFMpeg.StartInfo.FileName = "ffmpeg64 ";
                 }
                 else
                 {
-                    psImage.StartInfo.FileName = "ffmpeg32 ";
+                    psFFMpeg.StartInfo.FileName = "ffmpeg32 ";
                 }
-                psImage.StartInfo.WorkingDirectory = Application.StartupPath;
-                psImage.StartInfo.CreateNoWindow = true;
-                psImage.StartInfo.UseShellExecute = false;
-                psImage.StartInfo.RedirectStandardError = true;
-                psImage.StartInfo.RedirectStandardOutput = true;
-                psImage.OutputDataReceived += new System.Diagnostics.DataReceivedEventHandler(psImage_OutputDataReceived);
-                psImage.ErrorDataReceived += new System.Diagnostics.DataReceivedEventHandler(psImage_ErrorDataReceived);
+                psFFMpeg.StartInfo.WorkingDirectory = Application.StartupPath;
+                psFFMpeg.StartInfo.CreateNoWindow = true;
+                psFFMpeg.StartInfo.UseShellExecute = false;
+                psFFMpeg.StartInfo.RedirectStandardError = true;
+                psFFMpeg.StartInfo.RedirectStandardOutput = true;
+                psFFMpeg.OutputDataReceived += new System.Diagnostics.DataReceivedEventHandler(psFFMpeg_OutputDataReceived);
+                psFFMpeg.ErrorDataReceived += new System.Diagnostics.DataReceivedEventHandler(psFFMpeg_ErrorDataReceived);
 
-                psImage.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
+                psFFMpeg.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
                 // No output file is named, so all the details come from ffmpeg's stderr listing of
                 // the input.
-                psImage.StartInfo.Arguments = " -vn -i \"" + filepath + "\" -aframes 1";
+                psFFMpeg.StartInfo.Arguments = " -vn -i \"" + filepath + "\" -aframes 1";
 
                 LastFFMpegOutput = "";
                 last_line = "";
-                psImage.Start();
-                psImage.BeginErrorReadLine();
-                psImage.BeginOutputReadLine();
-                psImage.WaitForExit();
-                psImage.Close();
-                frmLog.WriteToLog("Executing FFMPEG with Arguments " + psImage.StartInfo.Arguments, true);
-                psImage.Dispose();
-                psImage = null;
+                psFFMpeg.Start();
+                psFFMpeg.BeginErrorReadLine();
+                psFFMpeg.BeginOutputReadLine();
+                psFFMpeg.WaitForExit();
+                psFFMpeg.Close();
+                frmLog.WriteToLog("Executing FFMPEG with Arguments " + psFFMpeg.StartInfo.Arguments, true);
+                psFFMpeg.Dispose();
+                psFFMpeg = null;
 
                 StringReader sr = new StringReader(LastFFMpegOutput);
                 string line;
@@ -99,14 +99,14 @@ namespace SimpleMP3Cutter
                     System.Text.RegularExpressions.Regex patt = new System.Text.RegularExpressions.Regex("^\\s+?Stream .+?Audio:(.+?)$", System.Text.RegularExpressions.RegexOptions.Multiline);
                     if (patt.IsMatch(AllMediaDetails))
                     {
-                        string[] sa = patt.Match(AllMediaDetails).Groups[1].Value.Split(new string[] { "," }, StringSplitOptions.None);
+                        string[] audioFields = patt.Match(AllMediaDetails).Groups[1].Value.Split(new string[] { "," }, StringSplitOptions.None);
                         // Substring(1) drops the space after each comma. Fewer than four fields
                         // throws, and fields already set keep their values.
-                        this.AudioFormat = sa[0].Substring(1);
-                        this.SamplingRate = sa[1].Substring(1);
-                        this.Channels = sa[2].Substring(1);
-                        this.BitsPerSample = sa[3].Substring(1);
-                        this.BitRate = sa.Length > 4 ? sa[4].Substring(1) : "";
+                        this.AudioFormat = audioFields[0].Substring(1);
+                        this.SamplingRate = audioFields[1].Substring(1);
+                        this.Channels = audioFields[2].Substring(1);
+                        this.BitsPerSample = audioFields[3].Substring(1);
+                        this.BitRate = audioFields.Length > 4 ? audioFields[4].Substring(1) : "";
                         // The Args forms would be "44100", "128K" and "2". Layouts other than
                         // stereo or mono pass through unchanged.
                         this.ArgsSamplingRate = this.SamplingRate.Replace(" Hz", "");
@@ -125,7 +125,7 @@ namespace SimpleMP3Cutter
             }
         }
 
-        void psImage_ErrorDataReceived(object sender, System.Diagnostics.DataReceivedEventArgs e)
+        void psFFMpeg_ErrorDataReceived(object sender, System.Diagnostics.DataReceivedEventArgs e)
         {
             string txt = e.Data;
 
@@ -138,7 +138,7 @@ namespace SimpleMP3Cutter
             LastFFMpegOutput += txt + "\r\n";
         }
 
-        void psImage_OutputDataReceived(object sender, System.Diagnostics.DataReceivedEventArgs e)
+        void psFFMpeg_OutputDataReceived(object sender, System.Diagnostics.DataReceivedEventArgs e)
         {
         }
 

@@ -52,12 +52,12 @@ namespace SimpleMP3Cutter
           
             // The engine help text is kept line by line. ShowEncoderParameters parses it every
             // time the parameter page is built.
-            using (StreamReader b = new StreamReader(Application.StartupPath + "\\fullhelp.txt"))
+            using (StreamReader reader = new StreamReader(Application.StartupPath + "\\fullhelp.txt"))
             {
-                string sb = null;
-                while ((sb = b.ReadLine()) != null)
+                string help_line = null;
+                while ((help_line = reader.ReadLine()) != null)
                 {
-                    input.Add(sb);
+                    input.Add(help_line);
                 }
             }
         }
@@ -250,13 +250,13 @@ namespace SimpleMP3Cutter
             string muxers = "";
             if (noext != null)
                 muxers  =  noext.Attributes.GetNamedItem("label").Value;
-            string[] muxers2 = muxers.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] muxer_names = muxers.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
    
             added_encoders_parameters = true;
             float font_size = label1.Font.Size;
 
-            List<Label> lstLabel = new List<Label>();
-            List<Label> lstLBR = new List<Label>();
+            List<Label> lstDescLabels = new List<Label>();
+            List<Label> lstParameterLabels = new List<Label>();
 
             encoder                  =    encoder.ToLower();
             int combo_width = 285;
@@ -273,9 +273,9 @@ namespace SimpleMP3Cutter
                         break;
                     }
                 }
-                for (int m = 0; m < muxers2.Length; m++)
+                for (int m = 0; m < muxer_names.Length; m++)
                 {
-                    if (line.ToLower().StartsWith(muxers2[m].ToLower()))
+                    if (line.ToLower().StartsWith(muxer_names[m].ToLower()))
                     {
                         ok = true;
                         break;
@@ -320,13 +320,13 @@ namespace SimpleMP3Cutter
                         fplEncoderParameters.Controls.Add(lmux);
                     }
 
-                    Label ifbreak = new Label();
-                    ifbreak.Text           =   " ";
-                    ifbreak.AutoSize       =   true;
+                    Label blank_spacer = new Label();
+                    blank_spacer.Text           =   " ";
+                    blank_spacer.AutoSize       =   true;
                     // A flow break after the heading and after the blank spacer starts each
                     // section on fresh rows.
                     fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
-                    fplEncoderParameters.Controls.Add(ifbreak);
+                    fplEncoderParameters.Controls.Add(blank_spacer);
                     fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
 
                     // A section runs until the first empty line in the help text.
@@ -366,13 +366,13 @@ namespace SimpleMP3Cutter
                             int start_nfrom = nfrom;
 
                             List<ComboBoxItemTextValue> lstIntCmbValues = new List<ComboBoxItemTextValue>();
-                            EncoderMuxerParameter o = new EncoderMuxerParameter();
-                            o.from = from;
-                            o.to = to;
-                            o.sdefault = def;
-                            o.parameter = parameter;
+                            EncoderMuxerParameter option = new EncoderMuxerParameter();
+                            option.from = from;
+                            option.to = to;
+                            option.sdefault = def;
+                            option.parameter = parameter;
                            
-                            int store_n2 = f;
+                            int last_consumed_line = f;
                             f++;
                             // The named-value lines follow the parameter, indented. They end at a
                             // blank line or the next line starting with "-".
@@ -395,7 +395,7 @@ namespace SimpleMP3Cutter
                                     lstIntCmbValues.Add(cbv);
                                     start_nfrom += 1;
                                 }
-                                store_n2 = f;
+                                last_consumed_line = f;
                                 f++;
                             }
                             int ito = -1;
@@ -419,7 +419,7 @@ namespace SimpleMP3Cutter
                                 // This removes the blank spacer added after the section heading,
                                 // so the first checkbox sits right under the heading. The width
                                 // check makes sure only that exact spacer label is removed.
-                                if (fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1] is Label && fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1].Text == " " && fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1].Width==ifbreak.Width)
+                                if (fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1] is Label && fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1].Text == " " && fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1].Width==blank_spacer.Width)
                                 {
                                     fplEncoderParameters.Controls.RemoveAt(fplEncoderParameters.Controls.Count - 1);
                                 }
@@ -432,10 +432,10 @@ namespace SimpleMP3Cutter
                                
                                 cb.AutoSize = true;
                                 lstValueControls.Add(cb);
-                                lstLabel.Add(null);
-                                lstLBR.Add(null);
-                                o.valueType = EncoderMuxerParameter.valueTypeEnum.flagType;
-                                parameters.Add(o);
+                                lstDescLabels.Add(null);
+                                lstParameterLabels.Add(null);
+                                option.valueType = EncoderMuxerParameter.valueTypeEnum.flagType;
+                                parameters.Add(option);
                                 fplEncoderParameters.Controls.Add(cb);
                                 cb.Left = 0;
                                 fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
@@ -458,8 +458,8 @@ namespace SimpleMP3Cutter
                                 label_int_paramneter.Font = new Font(label_int_paramneter.Font.FontFamily, font_size, FontStyle.Regular);
                                 fplEncoderParameters.Controls.Add(label_int_paramneter);
 
-                                lstLabel.Add(label_desc);
-                                lstLBR.Add(label_int_paramneter);
+                                lstDescLabels.Add(label_desc);
+                                lstParameterLabels.Add(label_int_paramneter);
                                
                                 if (lstIntCmbValues.Count > 0)
                                 {
@@ -472,12 +472,12 @@ namespace SimpleMP3Cutter
                                         // twoloop", "default -1").
                                         if (lstIntCmbValues[m].Value.ToString() == def || lstIntCmbValues[m].Text.StartsWith(def + " "))
                                             cmbValues.SelectedIndex = m;
-                                        o.intCmbValues.Add(lstIntCmbValues[m].Value);
+                                        option.intCmbValues.Add(lstIntCmbValues[m].Value);
                                     }
                                     cmbValues.Width        =   combo_width;
                                     cmbValues.Font = new Font(cmbValues.Font.FontFamily, font_size, FontStyle.Regular);
                                     lstValueControls.Add(cmbValues);
-                                    o.valueType = EncoderMuxerParameter.valueTypeEnum.intCmbType;
+                                    option.valueType = EncoderMuxerParameter.valueTypeEnum.intCmbType;
                                     fplEncoderParameters.Controls.Add(cmbValues);
                                 }
                                 else
@@ -508,15 +508,15 @@ namespace SimpleMP3Cutter
                                         }
                                     }
                                     lstValueControls.Add(nudint);
-                                    o.valueType = EncoderMuxerParameter.valueTypeEnum.intType;
+                                    option.valueType = EncoderMuxerParameter.valueTypeEnum.intType;
                                     fplEncoderParameters.Controls.Add(nudint);
                                 }
-                                parameters.Add(o);
+                                parameters.Add(option);
                               
                                 fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                                 // This steps back to the last line consumed, because the loop end
                                 // adds one. Without it, the next parameter line would be skipped.
-                                f = store_n2;
+                                f = last_consumed_line;
                             }
                         }
                         else if (stringValueRegex.IsMatch(line))
@@ -539,20 +539,20 @@ namespace SimpleMP3Cutter
                             label_string_parameter.Font = new Font(label_string_parameter.Font.FontFamily, font_size, FontStyle.Regular);
                             fplEncoderParameters.Controls.Add(label_string_parameter);
 
-                            lstLabel.Add(label_desc2);
-                            lstLBR.Add(label_string_parameter);
+                            lstDescLabels.Add(label_desc2);
+                            lstParameterLabels.Add(label_string_parameter);
                            
-                            EncoderMuxerParameter o = new EncoderMuxerParameter();
-                            o.sdefault = def;
-                            o.parameter = parameter;
+                            EncoderMuxerParameter option = new EncoderMuxerParameter();
+                            option.sdefault = def;
+                            option.parameter = parameter;
                           
                             TextBox txt = new TextBox();
                             txt.Width = 185;
                             txt.Text = def;
                             lstValueControls.Add(txt);
                             fplEncoderParameters.Controls.Add(txt);
-                            o.valueType = EncoderMuxerParameter.valueTypeEnum.stringType;
-                            parameters.Add(o);
+                            option.valueType = EncoderMuxerParameter.valueTypeEnum.stringType;
+                            parameters.Add(option);
                              fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                         }
                         else if (floatValueRegex.IsMatch(line))
@@ -588,15 +588,15 @@ namespace SimpleMP3Cutter
                             label_float_parameter.Font = new Font(label_float_parameter.Font.FontFamily, font_size, FontStyle.Regular);
                             fplEncoderParameters.Controls.Add(label_float_parameter);
 
-                            lstLabel.Add(label_desc3);
-                            lstLBR.Add(label_float_parameter);
+                            lstDescLabels.Add(label_desc3);
+                            lstParameterLabels.Add(label_float_parameter);
 
                           
-                            EncoderMuxerParameter o = new EncoderMuxerParameter();
-                            o.sdefault = def;
-                            o.from = from;
-                            o.to = to;
-                            o.parameter = parameter;
+                            EncoderMuxerParameter option = new EncoderMuxerParameter();
+                            option.sdefault = def;
+                            option.from = from;
+                            option.to = to;
+                            option.parameter = parameter;
                            
                             NumericUpDown nudf = new NumericUpDown();
                             nudf.Minimum = dfrom;
@@ -610,8 +610,8 @@ namespace SimpleMP3Cutter
                             nudf.Increment = 0.1M;
                             nudf.DecimalPlaces = 6;
                             lstValueControls.Add(nudf);
-                            o.valueType = EncoderMuxerParameter.valueTypeEnum.floatType;
-                            parameters.Add(o);
+                            option.valueType = EncoderMuxerParameter.valueTypeEnum.floatType;
+                            parameters.Add(option);
                             fplEncoderParameters.Controls.Add(nudf);
                             fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                         }
@@ -648,15 +648,15 @@ namespace SimpleMP3Cutter
                             label_float_parameter.Font = new Font(label_float_parameter.Font.FontFamily, font_size, FontStyle.Regular);
                             fplEncoderParameters.Controls.Add(label_float_parameter);
 
-                            lstLabel.Add(label_desc3);
-                            lstLBR.Add(label_float_parameter);
+                            lstDescLabels.Add(label_desc3);
+                            lstParameterLabels.Add(label_float_parameter);
 
                            
-                            EncoderMuxerParameter o = new EncoderMuxerParameter();
-                            o.sdefault = def;
-                            o.from = from;
-                            o.to = to;
-                            o.parameter = parameter;
+                            EncoderMuxerParameter option = new EncoderMuxerParameter();
+                            option.sdefault = def;
+                            option.from = from;
+                            option.to = to;
+                            option.parameter = parameter;
                            
                             NumericUpDown nudbl = new NumericUpDown();
                             nudbl.Minimum = dfrom;
@@ -668,8 +668,8 @@ namespace SimpleMP3Cutter
                             nudbl.Increment = 0.1M;
                             nudbl.DecimalPlaces = 6;
                             lstValueControls.Add(nudbl);
-                            o.valueType = EncoderMuxerParameter.valueTypeEnum.doubleType;
-                            parameters.Add(o);
+                            option.valueType = EncoderMuxerParameter.valueTypeEnum.doubleType;
+                            parameters.Add(option);
                             fplEncoderParameters.Controls.Add(nudbl);
                             fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                         }
@@ -693,14 +693,14 @@ namespace SimpleMP3Cutter
                             fplEncoderParameters.Controls.Add(label_parameter);
 
                            
-                            EncoderMuxerParameter o = new EncoderMuxerParameter();
-                            o.sdefault = def;
-                            o.parameter = parameter;
-                            o.valueType = EncoderMuxerParameter.valueTypeEnum.FFMpegFlagType;
+                            EncoderMuxerParameter option = new EncoderMuxerParameter();
+                            option.sdefault = def;
+                            option.parameter = parameter;
+                            option.valueType = EncoderMuxerParameter.valueTypeEnum.FFMpegFlagType;
 
                             fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                             
-                            int store_k     =    f;
+                            int last_consumed_line     =    f;
                              f++;
                             while (f < input.Count && input[f].Trim() != string.Empty && !input[f].Trim().StartsWith("-"))
                             {
@@ -713,39 +713,39 @@ namespace SimpleMP3Cutter
                                      // checkbox, all with the same parameter name.
                                      // GetChangedParametersArgs relies on these entries being
                                      // adjacent to merge them into one argument.
-                                     o = new EncoderMuxerParameter();
-                                    o.sdefault = def;
-                                    o.parameter = parameter;
-                                    o.valueType = EncoderMuxerParameter.valueTypeEnum.FFMpegFlagType;
+                                     option = new EncoderMuxerParameter();
+                                    option.sdefault = def;
+                                    option.parameter = parameter;
+                                    option.valueType = EncoderMuxerParameter.valueTypeEnum.FFMpegFlagType;
 
                                     Match comboRegexMatch = comboRegex.Match(line);
                                     string cmb = comboRegexMatch.Groups["cmb"].Value.Trim();
                                     string cmb_desc = comboRegexMatch.Groups["desc"].Value.Trim();
-                                    CheckBox cbcb = new CheckBox();
-                                    cbcb.Text = cmb + (cmb_desc.Trim() == string.Empty ? "" : " - " + cmb_desc);
-                                    cbcb.ThreeState = true;
+                                    CheckBox flag_value_box = new CheckBox();
+                                    flag_value_box.Text = cmb + (cmb_desc.Trim() == string.Empty ? "" : " - " + cmb_desc);
+                                    flag_value_box.ThreeState = true;
                                     // Indeterminate means "leave as the engine default". Only
                                     // boxes moved to checked or unchecked produce a +name or
                                     // -name.
-                                    cbcb.CheckState = CheckState.Indeterminate;
-                                    cbcb.AutoSize = true;
-                                    cbcb.Font = new Font(label_parameter.Font.FontFamily, font_size, FontStyle.Regular);
-                                    fplEncoderParameters.Controls.Add(cbcb);
-                                    lstValueControls.Add(cbcb);
-                                    lstLabel.Add(label_desc);
-                                    lstLBR.Add(label_parameter);
-                                    o.flagParameter = cmb;
-                                    parameters.Add(o);
+                                    flag_value_box.CheckState = CheckState.Indeterminate;
+                                    flag_value_box.AutoSize = true;
+                                    flag_value_box.Font = new Font(label_parameter.Font.FontFamily, font_size, FontStyle.Regular);
+                                    fplEncoderParameters.Controls.Add(flag_value_box);
+                                    lstValueControls.Add(flag_value_box);
+                                    lstDescLabels.Add(label_desc);
+                                    lstParameterLabels.Add(label_parameter);
+                                    option.flagParameter = cmb;
+                                    parameters.Add(option);
                                     fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                                 }
-                                store_k = f;
+                                last_consumed_line = f;
                                f++;
                             }
                             fplEncoderParameters.SetFlowBreak(fplEncoderParameters.Controls[fplEncoderParameters.Controls.Count - 1], true);
                             
-                            // This has the same step-back rule as the int branch: store_k is the
+                            // This has the same step-back rule as the int branch: f goes back to the
                             // last consumed line, and the f++ below moves past it.
-                            f     =     store_k;
+                            f     =     last_consumed_line;
                         }
                         f++;
                     }
@@ -770,24 +770,24 @@ namespace SimpleMP3Cutter
                 {
                     // The parameter-name label is widened to push its value control to that
                     // column, except when the label already sits at the row start.
-                    if (max_width - lstLBR[s].Left > 0 && lstLBR[s].Left != 3)
+                    if (max_width - lstParameterLabels[s].Left > 0 && lstParameterLabels[s].Left != 3)
                     {
-                        lstLBR[s].AutoSize = false;
-                        lstLBR[s].Width = max_width - lstLBR[s].Left;
+                        lstParameterLabels[s].AutoSize = false;
+                        lstParameterLabels[s].Width = max_width - lstParameterLabels[s].Left;
                     }
                     else
                     {
                         // If the value control wrapped onto another row than its description, a
                         // fixed-width spacer is inserted before it to indent it to the column.
-                        if (lstValueControls[s].Top != lstLabel[s].Top)
+                        if (lstValueControls[s].Top != lstDescLabels[s].Top)
                         {
-                            fplEncoderParameters.SetFlowBreak(lstLBR[s], true);
-                            Label space2 = new Label();
-                            space2.AutoSize = false;
-                            space2.Width = max_width-3;
+                            fplEncoderParameters.SetFlowBreak(lstParameterLabels[s], true);
+                            Label indent_spacer = new Label();
+                            indent_spacer.AutoSize = false;
+                            indent_spacer.Width = max_width-3;
                             int index = fplEncoderParameters.Controls.IndexOf(lstValueControls[s]);
-                            fplEncoderParameters.Controls.Add(space2);
-                            fplEncoderParameters.Controls.SetChildIndex(space2, index);
+                            fplEncoderParameters.Controls.Add(indent_spacer);
+                            fplEncoderParameters.Controls.SetChildIndex(indent_spacer, index);
                          }
                     }
                 }
@@ -1009,7 +1009,7 @@ namespace SimpleMP3Cutter
 
         private bool InFillEncoders = false;
 
-        private void SaveChangedParametersArgs(XmlNode nopre)
+        private void SaveChangedParametersArgs(XmlNode savedValues)
         {
             string ext = cmbFileExtension.Text.Trim().ToLower();
 
@@ -1020,12 +1020,12 @@ namespace SimpleMP3Cutter
 
             // Only entries for the current extension are cleared before rewriting. Values saved
             // for other extensions of the same encoder are kept.
-            XmlNodeList savedValueExtendedNodes = nopre.SelectNodes(".//SavedExtendedValue[@fileext='" + ext+"']");
+            XmlNodeList savedValueExtendedNodes = savedValues.SelectNodes(".//SavedExtendedValue[@fileext='" + ext+"']");
             if (savedValueExtendedNodes != null)
             {
                 foreach (XmlNode n in savedValueExtendedNodes)
                 {
-                    nopre.RemoveChild(n);
+                    savedValues.RemoveChild(n);
                 }
             }
 
@@ -1056,7 +1056,7 @@ namespace SimpleMP3Cutter
                                 paramname.Value = f.ToString();
                                 ele.Attributes.Append(paramname);
                                 ele.InnerText = "+";
-                                nopre.AppendChild(ele);
+                                savedValues.AppendChild(ele);
                             }
                             else if (((CheckBox)lstValueControls[f]).CheckState == CheckState.Unchecked)
                             {
@@ -1074,7 +1074,7 @@ namespace SimpleMP3Cutter
                                 paramname.Value = f.ToString();
                                 ele.Attributes.Append(paramname);
                                 ele.InnerText = "-";
-                                nopre.AppendChild(ele);
+                                savedValues.AppendChild(ele);
 
                             }
                         }
@@ -1095,7 +1095,7 @@ namespace SimpleMP3Cutter
                             paramname.Value = f.ToString();
                             ele.Attributes.Append(paramname);
                             ele.InnerText = ((CheckBox)lstValueControls[f]).Checked.ToString();
-                            nopre.AppendChild(ele);
+                            savedValues.AppendChild(ele);
                         }
                     }
                 }
@@ -1117,7 +1117,7 @@ namespace SimpleMP3Cutter
                         paramname.Value = f.ToString();
                         ele.Attributes.Append(paramname);
                         ele.InnerText = ((ComboBox)lstValueControls[f]).SelectedIndex.ToString();
-                        nopre.AppendChild(ele);
+                        savedValues.AppendChild(ele);
                     }
                 }
                 else if (lstValueControls[f] is NumericUpDown)
@@ -1140,7 +1140,7 @@ namespace SimpleMP3Cutter
                         // The number is saved with a dot decimal separator. The loader parses it
                         // as en-US, so the value survives a change of system locale.
                         ele.InnerText = ((NumericUpDown)lstValueControls[f]).Value.ToString().Replace(",", ".");
-                        nopre.AppendChild(ele);
+                        savedValues.AppendChild(ele);
                     }
                 }
                 else if (lstValueControls[f] is TextBox)
@@ -1161,7 +1161,7 @@ namespace SimpleMP3Cutter
                         paramname.Value = f.ToString();
                         ele.Attributes.Append(paramname);
                         ele.InnerText = ((TextBox)lstValueControls[f]).Text;
-                        nopre.AppendChild(ele);
+                        savedValues.AppendChild(ele);
                     }
                 }
             }
@@ -1344,11 +1344,11 @@ namespace SimpleMP3Cutter
                         {
                             try
                             {
-                                decimal srcsr = SimpleMP3Cutter.Module.StringToDecimal(sr[f].Trim());
+                                decimal listsr = SimpleMP3Cutter.Module.StringToDecimal(sr[f].Trim());
                                 // Encoders are compared with the source via finfo. Parse failures
                                 // only hide the "Same as Source" entry.
                                 decimal sfsr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsSamplingRate);
-                                if (srcsr == sfsr)
+                                if (listsr == sfsr)
                                     existssr = true;
                             }
                             catch { }
@@ -1443,9 +1443,9 @@ namespace SimpleMP3Cutter
 
                             try
                             {
-                                decimal lfbr = SimpleMP3Cutter.Module.StringToDecimal(br[f].Trim());
-                                decimal gfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
-                                if (lfbr == gfbr)
+                                decimal listbr = SimpleMP3Cutter.Module.StringToDecimal(br[f].Trim());
+                                decimal sfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
+                                if (listbr == sfbr)
                                     existsbr = true;
                             }
                             catch { }
@@ -1463,9 +1463,9 @@ namespace SimpleMP3Cutter
                             {
                                 try
                                 {
-                                    decimal lfbr = SimpleMP3Cutter.Module.StringToDecimal(minbr.Trim());
-                                    decimal gfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
-                                    if (gfbr >= lfbr)
+                                    decimal sminbr = SimpleMP3Cutter.Module.StringToDecimal(minbr.Trim());
+                                    decimal sfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
+                                    if (sfbr >= sminbr)
                                         existsbr = true;
                                 }
                                 catch { }
@@ -1476,15 +1476,15 @@ namespace SimpleMP3Cutter
                             {
                                 maxbr = br[f].Substring(iind + 1).Trim();
 
-                                decimal minsrd = SimpleMP3Cutter.Module.StringToDecimal(minbr);
-                                decimal maxsrd = SimpleMP3Cutter.Module.StringToDecimal(maxbr);
+                                decimal minbrd = SimpleMP3Cutter.Module.StringToDecimal(minbr);
+                                decimal maxbrd = SimpleMP3Cutter.Module.StringToDecimal(maxbr);
 
                                 // As in the sample-rate branch, a source bitrate that does not
                                 // parse only hides the "Same as Source" entry.
                                 try
                                 {
-                                    decimal lfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
-                                    if (lfbr >= minsrd && lfbr <= maxsrd)
+                                    decimal sfbr = SimpleMP3Cutter.Module.StringToDecimal(frmMainOwner.finfo.ArgsBitRate);
+                                    if (sfbr >= minbrd && sfbr <= maxbrd)
                                         existsbr = true;
                                 }
                                 catch { }
@@ -1493,13 +1493,13 @@ namespace SimpleMP3Cutter
                                 // This uses the same 15-step split as the sample-rate range. For
                                 // example, 32-320 gives a step of 19.2, so the entries are 32,
                                 // 51.20, 70.40, … 300.80 and 320.
-                                decimal diff = maxsrd - minsrd;
+                                decimal diff = maxbrd - minbrd;
                                 decimal step = new decimal(15);
                                 decimal inc = diff / step;
                                 cmbBitRate.Items.Add(minbr);
                                 for (int k = 1; k < 15; k++)
                                 {
-                                    decimal val = minsrd + k * inc;
+                                    decimal val = minbrd + k * inc;
                                     if (val > new decimal(1000))
                                     {
                                         decimal dec = new decimal(1000);
@@ -1940,8 +1940,7 @@ namespace SimpleMP3Cutter
                 if (tabControl1.SelectedTab == tabPage2)
                 {
                     //generate output string
-                    string outputstr = GetArgs();
-                    txtArgs.Text = outputstr;
+                    txtArgs.Text = GetArgs();
                 }
         }
 
@@ -2053,20 +2052,20 @@ namespace SimpleMP3Cutter
 
 
             //Test -args excutable arguments format string
-            string ttargs = txtArgs.Text;
+            string test_args = txtArgs.Text;
             // The placeholders are swapped for real source values only for the test run. txtArgs
             // keeps the placeholders and is saved with them.
-            ttargs = ttargs.Replace("[SAME_SAMPLE_RATE_AS_SOURCE]", frmMainOwner.finfo.ArgsSamplingRate);
-            ttargs = ttargs.Replace("[SAME_CHANNELS_AS_SOURCE]", frmMainOwner.finfo.ArgsChannels);
-            ttargs = ttargs.Replace("[SAME_BITS_PER_SAMPLE_AS_SOURCE]", frmMainOwner.finfo.BitsPerSample);
-            ttargs = ttargs.Replace("[SAME_BITRATE_AS_SOURCE]", frmMainOwner.finfo.ArgsBitRate);
+            test_args = test_args.Replace("[SAME_SAMPLE_RATE_AS_SOURCE]", frmMainOwner.finfo.ArgsSamplingRate);
+            test_args = test_args.Replace("[SAME_CHANNELS_AS_SOURCE]", frmMainOwner.finfo.ArgsChannels);
+            test_args = test_args.Replace("[SAME_BITS_PER_SAMPLE_AS_SOURCE]", frmMainOwner.finfo.BitsPerSample);
+            test_args = test_args.Replace("[SAME_BITRATE_AS_SOURCE]", frmMainOwner.finfo.ArgsBitRate);
             // The additional parameters are already inside txtArgs from GetArgs, and this line
             // appends them a second time for the test.
-            ttargs += " " + txtAdditionalFFMpegParameters.Text;
+            test_args += " " + txtAdditionalFFMpegParameters.Text;
             FFMpegTest ffmpegtest = new FFMpegTest(frmMainOwner);
             // Nothing is saved and the dialog stays open unless the engine accepts the arguments
             // for the chosen extension.
-            if (!ffmpegtest.TestIfFormatArgsCorrect(ttargs, cmbFileExtension.Text))
+            if (!ffmpegtest.TestIfFormatArgsCorrect(test_args, cmbFileExtension.Text))
             {
                 Module.ShowMessage("Wrong Output Format Settings ! Try changing them !");
                 return;
